@@ -1,0 +1,6 @@
+namespace AlarmManagementSystem
+{
+    partial class MainForm
+    {
+    }
+}
