@@ -135,6 +135,14 @@ namespace IGSS
                     }
                 }
 
+                // found a value for the last parameter found (space separator); it is taken as
+                // given, without its enclosing quotes, so a trailing newline stays
+                else if (Parameter != null)
+                {
+                    if (!Parameters.ContainsKey(Parameter)) Parameters.Add(Parameter,Remover.Replace(Txt,"$1"));
+                    Parameter = null;
+                }
+
                 // extracts unnamed parameters of the form file=<???>
                 else
                 {

@@ -36,6 +36,15 @@ namespace IGSS
             PORTAL,
             JUSTLOGIN,
             WINPAGER,
+
+            // The same rights under the names the programs use.
+            CONFIGDEF = DEF, ACC_VIEWCONFIG = DEF, DISPLAY_DESIGN_ACCESS = DEF, ACC_READ_WRITE = DEF,
+            ACC_MODIFY = DEF, MODIFY = DEF,
+            CONFIGUSERS = ADMIN,
+            ACCRIGHT_igss_tools = SYSTEM, ACCRIGHT_MAINTENANCE = SYSTEM, DB_EDIT = SYSTEM, DB_DELETE = SYSTEM,
+            OPER_TGL = SENDCMD,
+            AR_VIEWAUDITTRAIL = ACCDIA,
+            ACC_LANGUAGE = JUSTLOGIN,
         };
         public enum MDBVALUETYPE { DWORD, TEXT, BINARY };
         public class STATIONDATA

@@ -13,7 +13,8 @@ namespace IGSS
         [Flags]
         public enum REQUIRE
         {
-            PREVIOUS = 1
+            PREVIOUS = 1,
+            NO = 0, YES = PREVIOUS
         }
 
         [DllImport("IGSSdataClient9.dll", CallingConvention = CallingConvention.Cdecl)]
@@ -81,7 +82,7 @@ namespace IGSS
             int rc = 0;
             if (m_hndl != 0)
             {
-                IGSS.READSTATE res = readNextRecord(m_hndl, out rc);
+                IGSS.READSTATE res = readNextRecord(m_hndl, ref rc);
                 if (IGSS.READSTATE.FAILED == res)
                     throw new dataClientExeption("getCurBclRec, readNextRecord", rc);
                 else if (IGSS.READSTATE.RECRIVED == res)

@@ -16,6 +16,7 @@ namespace IGSS
         public enum HDMTYPE
         {
             UNKNOWN = 0,
+            RAW = UNKNOWN,
             HOUR = 1,
             DAY = 2,
             MONTH = 3
@@ -24,7 +25,8 @@ namespace IGSS
         [Flags]
         public enum REQUIRE
         {
-            PREVIOUS = 1
+            PREVIOUS = 1,
+            NO = 0, YES = PREVIOUS
         }
 
         [DllImport("IGSSdataClient9.dll", CallingConvention = CallingConvention.Cdecl)]
@@ -88,7 +90,7 @@ namespace IGSS
             int rc = 0;
             if (m_hndl != 0)
             {
-                IGSS.READSTATE res = readNextRecord(m_hndl, out rc);
+                IGSS.READSTATE res = readNextRecord(m_hndl, ref rc);
                 if (IGSS.READSTATE.FAILED == res)
                     throw new dataClientExeption("getCurHdmRec, readNextRecord", rc);
                 else if (IGSS.READSTATE.RECRIVED == res)

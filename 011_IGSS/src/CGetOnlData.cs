@@ -60,7 +60,7 @@ namespace IGSS
             int rc = 0;
             if (m_hndl != 0)
             {
-                IGSS.READSTATE res = readNextRecord(m_hndl, out rc);
+                IGSS.READSTATE res = readNextRecord(m_hndl, ref rc);
                 if (IGSS.READSTATE.FAILED == res)
                     throw new dataClientExeption("getCurOnlRec, readNextRecord", rc);
                 else if (IGSS.READSTATE.RECRIVED == res)

@@ -115,6 +115,7 @@ namespace IGSS {
                 m_cmds = new string[cmdCount];
             }
         }
+        internal void setFelms(CFelms felms) { m_felms = felms; }
         /// <summary>
         /// Get states text.
         /// </summary>
@@ -139,6 +140,16 @@ namespace IGSS {
                 return ((Digital)m_felms[typix]).cmds;
             }
         }
+    }
+
+    /// <summary>
+    /// A table element: len values under one name.
+    /// </summary>
+    public class Table : Element {
+        /// <summary>
+        /// Number of values (table atoms).
+        /// </summary>
+        public Int32 len;
     }
 
     /// <summary>

@@ -9,6 +9,8 @@ namespace IGSS
 		/// Alarm number not defined
 		/// </summary>
 		public static IGSSALMNO UNDEFINED = (IGSSALMNO)(0);
+		public static IGSSALMNO IGS_NOALNO = UNDEFINED;	// no alarm number
+		public static IGSSALMNO ALMNO_NON = UNDEFINED;
 
 		/// <summary>
 		/// Primary alarm number for diagram items

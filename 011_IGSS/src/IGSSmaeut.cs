@@ -4,7 +4,8 @@ using System.Runtime.InteropServices;
 namespace IGSS
 {
 	public enum MINIDUMP_DETAILS {
-		MINIMAL, FULL };
+		MINIMAL, FULL,
+		NONE = MINIMAL, none = MINIMAL, MINIDUMP_NORMAL = MINIMAL, APPTHREADEXCEPTION = MINIMAL, MINIDUMP_FULL = FULL };
                 
 	/// <summary>
 	/// Bit flags meant to be combined with |. Each member is a distinct power of two from 0x0001 to
@@ -23,7 +24,8 @@ namespace IGSS
 		IDCOPOK = 0x0080,
 		IWINAPP = 0x0100,
 		IDDCTRM = 0x0200,
-		SUPPRESSDUAL = 0x0400
+		SUPPRESSDUAL = 0x0400,
+		INI_ISTART = IDCOK
 	}
 
 	public enum IGSSINFO
@@ -48,7 +50,9 @@ namespace IGSS
 	{
         APPLICATION = 0,
         SUBSYSTEM = 1,
-        DRIVER = 2
+        DRIVER = 2,
+        FACILITYAPPL = APPLICATION, FACILITYSUBSYS = SUBSYSTEM,
+        ALL = 3, EVENT_ONLY = 4
 	}
 
 	/// <summary>
@@ -83,6 +87,13 @@ namespace IGSS
 		SYNCSERVER = 21,
 		DUMPCLIENT = 22,
 		ANALYZER = 23,
+		ALARMPLUS = MAINTENANCE,
+		ANALOG_ALARM = ALARM,
+		COM = DASHBOARD,
+		IGSSDASHBOARD = DASHBOARD,
+		CONTROLBUILDER = DASHBOARD,
+		GLOBAL_LIMIT = NONE,
+		IGSSGLOBAL = GENERAL,
 
 		GENERAL = 257,
 		ACCCTRL = 258,
@@ -278,7 +289,30 @@ namespace IGSS
         /// <summary>
         /// Equal to LASTUSERPROG, so this is the highest valid id, not a count past it.
         /// </summary>
-        MAXAPPIDS = 49
+        MAXAPPIDS = 49,
+
+        // The same applications under the names the programs use.
+        APPLICATION_FIRST_DRIVER = FIRSTDRIVER, APPLICATION_LAST_DRIVER = LASTDRIVER,
+        APPLICATION_FIRST_CORE = FIRSTCORE, APPLICATION_LAST_CORE = LASTCORE,
+        APPLICATION_FIRST_APPLICATION = FIRSTAPP, APPLICATION_LAST_APPLICATION = LASTAPP,
+        APPLICATION_FIRST_USER = FIRSTUSERPROG, APPLICATION_LAST_USER = LASTUSERPROG,
+        IGSSLoggingID = GENHDM, IGSSIndividualLog24ID = GENHDM,
+        ODBC_SERVER = ODBCSERVER, AP_ODBCCFG = ODBCSERVER,
+        AP_SUPERVISE = RUN, SUPERVISE = RUN, RUNTIME = RUN, IGSSSYS = RUN, MIMIC = RUN,
+        MIMIC_VIEWER = IGSS,
+        AP_ALARM = ALARM,
+        AP_DASHBOARD = DASHBOARD, IAT_APP_DASHBOARD = DASHBOARD,
+        AP_AUDITTRAIL = AUDITTRAIL, AUDIT_TRAIL = AUDITTRAIL,
+        AP_JOBSCHEDULER = JOBSCH, JOB_SCHEDULE = JOBSCH,
+        AP_MAINTENANCE = MNT, MAINTENANCE = MNT, IGSSAPPID_MAINTENANCE = MNT,
+        AP_REPORTEDITOR = MRE,
+        AP_NOTIFY = AMS, NOTIFIER = AMS, APPID_NOTIFIER = AMS, IGSSEVALCID = AMS, IGSS_ALARM_MANAGEMENT_APP_ID = AMS,
+        AP_WINPAGER = WINPAGER, WINPAGERX = WINPAGER,
+        AP_CONFIGURATION = DEF, SYSCON = DEF, AP_CSE = DEF,
+        AP_ACCESS = USERADM, USER_ADMIN = USERADM,
+        WEBSYM_EDIT = SYMBOLEDIT,
+        AP_BROADCAST = BROADCAST,
+        WEBDEF = FIRSTUSERPROG, WEBSERVER = FIRSTUSERPROG + 1
     }
 
     /// <summary>
@@ -412,8 +446,10 @@ namespace IGSS
         AB_ack_alarm = 107,
 
         I2_message = 108,
+        SENDPACKET = I2_message,
 
         StopDCA     = 109,
+        STARTSTOP   = StopDCA,
         StartDCA    = 112,
 		ConfigLoaded   = 113,
 		OnlineUpdate   = 114,
@@ -542,7 +578,9 @@ namespace IGSS
         DC,
         MNT,
         SALM,
-        MODULE_MAX = 255
+        MODULE_MAX = 255,
+        MNOTIFIER = SALM,
+        MWEBDEF = WAP
     }
 
     /// <summary>
@@ -589,7 +627,16 @@ namespace IGSS
         MAJOROPERATIONS,
         MINOROPERATIONS,
         ALLOPERATIONS,
-        DEBUGTRACE
+        DEBUGTRACE,
+
+        // The same levels under the names the programs use.
+        MCLINE_ALWAYS = ALWAYS, LOG_FATAL = ALWAYS, LOG_NONE = ALWAYS, NONE = ALWAYS, IGSS_LL_0 = ALWAYS,
+        DBG_0 = ALWAYS, MIN = ALWAYS, MINIMUM = ALWAYS,
+        NORMAL = MAJOROPERATIONS, LOGOPER = MAJOROPERATIONS, MASTER = MAJOROPERATIONS, GSS = MAJOROPERATIONS,
+        DBG_1 = MAJOROPERATIONS, DBGLEVEL_1 = MAJOROPERATIONS,
+        PARAMETER = MINOROPERATIONS,
+        VERBOSE = ALLOPERATIONS,
+        DEBUG = DEBUGTRACE, DBG_4 = DEBUGTRACE
     }
 
     [StructLayout(LayoutKind.Sequential,  Pack = 4)]

@@ -597,6 +597,27 @@ namespace IGSS {
         public void logException(LOGLEVEL level, Exception ex, string fmt, params object[] args) {
             logException(Convert.ToInt32(level), ex, fmt, args);
         }
+        /// <summary>Logs an exception with the given severity, always (level 0).</summary>
+        public void logException(SEVERITY severity, Exception ex, string fmt, params object[] args) {
+            string text;
+            try {
+                text = String.Format(fmt, args);
+            }
+            catch {
+                text = fmt;
+            }
+            for (; ex != null; ex = ex.InnerException)
+                text += "\r\n" + ExceptionUtils.getExceptionString(ex);
+            logEvent(severity, 0, "{0}", text);
+        }
+        /// <summary>Log levels under the flag names that callers use.</summary>
+        public static class LOG_FLAGS {
+            public const int INFO = (int)LOGLEVEL.ALWAYS;
+        }
+        /// <summary>Where an event goes; the event log file is the one destination (level 0).</summary>
+        public static class DESTINATION {
+            public const int TO_FILE = (int)LOGLEVEL.ALWAYS;
+        }
         /// <summary>
         /// Create a minidump for the current application using pre-configured defaults.
         /// </summary>

@@ -67,7 +67,15 @@ namespace IGSS
 			/// 0 and INI_USER = 1 from declaration order. Reordering or inserting members changes
 			/// which store a call reaches.
 			/// </summary>
-			INI_SYSTEM, INI_USER
+			INI_SYSTEM, INI_USER,
+
+			// The names the programs use. A value written under one of them is read back under
+			// another (004, 007, 010), so they all reach the one user store.
+			HKCU = INI_USER, HKLM = INI_USER, USER = INI_USER, REG_USER = INI_USER, CURRENTUSER = INI_USER,
+			TOUSERINI = INI_USER, INIFILE = INI_USER, REGFILE = INI_USER, AUTO = INI_USER, REG_AUTO = INI_USER,
+			DEFAULT = INI_USER, PROG = INI_USER, MAIN = INI_USER, MACH = INI_USER, LOCAL = INI_USER,
+			LOCAL_MACHINE = INI_USER, LOCALMACHINE = INI_USER, REG_LOCAL_MACHINE = INI_USER, REG_MACHINE = INI_USER,
+			GLOBAL = INI_USER, REG_GLOBAL = INI_USER, REG_GLOBALE = INI_USER, WINDOWS = INI_USER, BOTH = INI_USER
 		};
 
 		// Get registry data

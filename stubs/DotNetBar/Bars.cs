@@ -1,0 +1,31 @@
+// Stand-in for the DevComponents DotNetBar suite: bars, docking and the bar manager on WinForms.
+// Own code, written from the callers in this repository.
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar {
+    /// <summary>A tool bar, status bar or menu bar: a row of items.</summary>
+    public class Bar : ItemControl {
+        public Bar() { Height = 26; }
+        public Bar(string text) : this() { Text = text; }
+        public eBarType BarType { get; set; }
+        public eGrabHandleStyle GrabHandleStyle { get; set; }
+        public bool Stretch { get; set; }
+        public int ItemSpacing { get; set; }
+        public int PaddingTop { get; set; }
+    }
+
+    /// <summary>Holds the menus that pop up over controls; its items' sub-items are the menus.</summary>
+    public class ContextMenuBar : Bar {
+        public ContextMenuBar() { Visible = false; }
+    }
+
+    public class DotNetBarManager : Component {
+        public delegate void PopupOpenEventHandler(object sender, PopupOpenEventArgs e);
+        public DotNetBarManager() { }
+        public DotNetBarManager(IContainer c) { c.Add(this); }
+        public string LicenseKey { get { return ""; } set { } }
+        public Form ParentForm { get; set; }
+    }
+}

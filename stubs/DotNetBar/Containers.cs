@@ -1,0 +1,32 @@
+// Stand-in for the DevComponents DotNetBar suite: item containers and simple items.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar {
+    /// <summary>Holds sub-items in a row or column inside a bar or menu.</summary>
+    public class ItemContainer : BaseItem {
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+        public eOrientation LayoutOrientation { get; set; }
+        public eHorizontalItemsAlignment HorizontalItemAlignment { get; set; }
+        public eVerticalItemsAlignment VerticalItemAlignment { get; set; }
+        public int ItemSpacing { get; set; }
+        public Size MinimumSize { get; set; }
+        protected override Control CreateView() {
+            return new FlowLayoutPanel { AutoSize = true, WrapContents = false, MinimumSize = MinimumSize,
+                FlowDirection = LayoutOrientation == eOrientation.Vertical ? FlowDirection.TopDown : FlowDirection.LeftToRight };
+        }
+        protected override void UpdateView(Control v) {
+            v.Controls.Clear();
+            foreach (BaseItem i in SubItems) v.Controls.Add(i.View);
+        }
+        protected internal override void OnSubItemsChanged() { if (HasView) UpdateView(View); }
+    }
+
+    public class LabelItem : BaseItem {
+        public LabelItem() { }
+        public LabelItem(string name, string text) : base(name, text) { }
+        public StringAlignment TextAlignment { get; set; }
+        public Color ForeColor { get { return View.ForeColor; } set { View.ForeColor = value; } }
+        public int Width { get { return View.Width; } set { var l = (Label)View; l.AutoSize = false; l.Width = value; } }
+    }
+}

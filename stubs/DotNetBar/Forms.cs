@@ -1,0 +1,56 @@
+// Stand-in for the DevComponents DotNetBar suite: forms, message box, styles and tooltips.
+// Own code, written from the callers in this repository.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar {
+    public class Office2007Form : Form { }
+    public class Office2007RibbonForm : Office2007Form { }
+
+    public static class MessageBoxEx {
+        public static DialogResult Show(string text) { return MessageBox.Show(text); }
+        public static DialogResult Show(string text, string caption) { return MessageBox.Show(text, caption); }
+        public static DialogResult Show(string text, string caption, MessageBoxButtons b) { return MessageBox.Show(text, caption, b); }
+        public static DialogResult Show(string text, string caption, MessageBoxButtons b, MessageBoxIcon i) { return MessageBox.Show(text, caption, b, i); }
+        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons b, MessageBoxIcon i) { return MessageBox.Show(owner, text, caption, b, i); }
+    }
+
+    /// <summary>Holds the chosen colour scheme; WinForms draws the controls its own way.</summary>
+    public class StyleManager : Component {
+        public StyleManager() { }
+        public StyleManager(IContainer c) { c.Add(this); }
+        public eStyle ManagerStyle { get; set; }
+    }
+
+    public class SuperTooltipInfo {
+        public SuperTooltipInfo() { }
+        public SuperTooltipInfo(string header, string footer, string body, Image bodyImage, Image footerImage, eTooltipColor color) {
+            HeaderText = header; FooterText = footer; BodyText = body; BodyImage = bodyImage; FooterImage = footerImage; Color = color;
+        }
+        public SuperTooltipInfo(string header, string footer, string body, Image bodyImage, Image footerImage, eTooltipColor color, bool headerVisible, bool footerVisible, Size customSize)
+            : this(header, footer, body, bodyImage, footerImage, color) { }
+        public string HeaderText { get; set; }
+        public string FooterText { get; set; }
+        public string BodyText { get; set; }
+        public Image BodyImage { get; set; }
+        public Image FooterImage { get; set; }
+        public eTooltipColor Color { get; set; }
+    }
+
+    /// <summary>Shows the header and body of a SuperTooltipInfo as a plain tooltip.</summary>
+    public class SuperTooltip : Component {
+        readonly ToolTip tip = new ToolTip();
+        public SuperTooltip() { }
+        public SuperTooltip(IContainer c) { c.Add(this); }
+        public string LicenseKey { get { return ""; } set { } }
+        public Font DefaultFont { get; set; }
+        public Size MinimumTooltipSize { get; set; }
+        public void SetSuperTooltip(object target, SuperTooltipInfo info) {
+            var c = target as Control ?? (target as BaseItem)?.View;
+            if (c != null) tip.SetToolTip(c, info == null ? null : (info.HeaderText + "\n" + info.BodyText).Trim());
+        }
+        protected override void Dispose(bool disposing) { if (disposing) tip.Dispose(); base.Dispose(disposing); }
+    }
+}

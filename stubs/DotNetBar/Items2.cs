@@ -1,0 +1,163 @@
+// Stand-in for the DevComponents DotNetBar suite: check boxes, combo boxes, text boxes and the
+// other item kinds, shown as plain WinForms controls. Own code, written from the callers.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar {
+    public enum eEventSource { Code, Mouse, Keyboard }
+    public class CheckBoxChangeEventArgs : EventArgs {
+        public CheckBoxChangeEventArgs(CheckBoxItem item, bool newChecked, eEventSource source) { NewCheckedItem = item; NewChecked = newChecked; EventSource = source; }
+        public CheckBoxItem NewCheckedItem { get; }
+        public bool NewChecked { get; }
+        public eEventSource EventSource { get; }
+        public bool Cancel { get; set; }
+    }
+    public delegate void CheckBoxChangeEventHandler(object sender, CheckBoxChangeEventArgs e);
+
+    public class CheckBoxItem : BaseItem {
+        bool isChecked;
+        public CheckBoxItem() { }
+        public CheckBoxItem(string name, string text) : base(name, text) { }
+        public eCheckBoxStyle CheckBoxStyle { get; set; }
+        public event CheckBoxChangeEventHandler CheckedChanged;
+        public bool Checked { get { return isChecked; } set { SetChecked(value, eEventSource.Code); } }
+
+        internal void SetChecked(bool value, eEventSource source) {
+            if (isChecked == value) return;
+            isChecked = value;
+            var box = ViewIfMade as CheckBox;
+            if (box != null) box.Checked = value;
+            if (value && CheckBoxStyle == eCheckBoxStyle.RadioButton) {
+                // a radio button clears the other radio buttons beside it
+                var siblings = Parent != null ? Parent.SubItems : (GetOwner() as ItemControl)?.Items;
+                if (siblings != null)
+                    foreach (BaseItem i in siblings)
+                        if (i != this && i is CheckBoxItem && ((CheckBoxItem)i).CheckBoxStyle == eCheckBoxStyle.RadioButton)
+                            ((CheckBoxItem)i).SetChecked(false, source);
+            }
+            CheckedChanged?.Invoke(this, new CheckBoxChangeEventArgs(this, value, source));
+        }
+        protected override Control CreateView() {
+            var b = new CheckBox { AutoSize = true, AutoCheck = false, Checked = isChecked };
+            b.Click += (s, e) => {
+                if (CheckBoxStyle == eCheckBoxStyle.RadioButton) SetChecked(true, eEventSource.Mouse);
+                else SetChecked(!isChecked, eEventSource.Mouse);
+                RaiseClick();
+            };
+            return b;
+        }
+    }
+
+    public class ComboBoxItem : BaseItem {
+        readonly ComboBox combo = new ComboBox { Width = 120, DropDownStyle = ComboBoxStyle.DropDownList };
+        public ComboBoxItem() {
+            combo.SelectedIndexChanged += (s, e) => SelectedIndexChanged?.Invoke(this, e);
+            combo.TextChanged += (s, e) => ComboBoxTextChanged?.Invoke(this, e);
+        }
+        public ComboBoxItem(string name, string text) : this() { Name = name; Text = text; }
+        public event EventHandler SelectedIndexChanged;
+        public event EventHandler ComboBoxTextChanged;
+        public ComboBox.ObjectCollection Items { get { return combo.Items; } }
+        public int SelectedIndex { get { return combo.SelectedIndex; } set { combo.SelectedIndex = value; } }
+        public object SelectedItem { get { return combo.SelectedItem; } set { combo.SelectedItem = value; } }
+        public int ComboWidth { get { return combo.Width; } set { combo.Width = value; } }
+        public ComboBoxStyle DropDownStyle { get { return combo.DropDownStyle; } set { combo.DropDownStyle = value; } }
+        public string Caption { get; set; }
+        public ComboBox ComboBoxEx { get { return combo; } }
+        public int ItemHeight { get { return combo.ItemHeight; } set { combo.ItemHeight = value; } }
+        public int DropDownHeight { get { return combo.DropDownHeight; } set { combo.DropDownHeight = value; } }
+        protected override Control CreateView() { return combo; }
+        protected override void UpdateView(Control v) { if (combo.DropDownStyle != ComboBoxStyle.DropDownList) combo.Text = Text; }
+        public override string Text {
+            get { return combo.DropDownStyle == ComboBoxStyle.DropDownList ? base.Text : combo.Text; }
+            set { base.Text = value; }
+        }
+    }
+
+    public class TextBoxItem : BaseItem {
+        public delegate void TextChangedEventHandler(object sender);
+        readonly TextBox box = new TextBox { Width = 120 };
+        public TextBoxItem() { box.TextChanged += (s, e) => InputTextChanged?.Invoke(this); }
+        public TextBoxItem(string name, string text) : this() { Name = name; Text = text; }
+        public event TextChangedEventHandler InputTextChanged;
+        public override string Text { get { return box.Text; } set { box.Text = value; } }
+        public string ControlText { get { return box.Text; } set { box.Text = value; } }
+        public int TextBoxWidth { get { return box.Width; } set { box.Width = value; } }
+        public TextBox TextBox { get { return box; } }
+        protected override Control CreateView() { return box; }
+        protected override void UpdateView(Control v) { }
+    }
+
+    /// <summary>Shows a control of the caller's own inside a bar.</summary>
+    public class ControlContainerItem : BaseItem {
+        Control control;
+        readonly Panel host = new Panel { AutoSize = true };
+        public ControlContainerItem() { }
+        public ControlContainerItem(string name) { Name = name; }
+        public bool AllowItemResize { get; set; }
+        public eMenuVisibility MenuVisibility { get; set; }
+        public Control Control {
+            get { return control; }
+            set { host.Controls.Clear(); control = value; if (value != null) host.Controls.Add(value); }
+        }
+        protected override Control CreateView() { return host; }
+        protected override void UpdateView(Control v) { }
+    }
+
+    public class ProgressBarItem : BaseItem {
+        readonly ProgressBar bar = new ProgressBar { Width = 120 };
+        public int Value { get { return bar.Value; } set { bar.Value = value; } }
+        public int Minimum { get { return bar.Minimum; } set { bar.Minimum = value; } }
+        public int Maximum { get { return bar.Maximum; } set { bar.Maximum = value; } }
+        public int Width { get { return bar.Width; } set { bar.Width = value; } }
+        public ElementStyle BackStyle { get; } = new ElementStyle();
+        public float ChunkGradientAngle { get; set; }
+        protected override Control CreateView() { return bar; }
+        protected override void UpdateView(Control v) { }
+    }
+
+    public class SliderItem : BaseItem {
+        readonly TrackBar track = new TrackBar { Width = 120, AutoSize = false, Height = 24, TickStyle = TickStyle.None };
+        public SliderItem() { track.ValueChanged += (s, e) => ValueChanged?.Invoke(this, e); }
+        public event EventHandler ValueChanged;
+        public int Value { get { return track.Value; } set { track.Value = value; } }
+        public int Minimum { get { return track.Minimum; } set { track.Minimum = value; } }
+        public int Maximum { get { return track.Maximum; } set { track.Maximum = value; } }
+        public int Step { get { return track.SmallChange; } set { track.SmallChange = value; } }
+        public int Width { get { return track.Width; } set { track.Width = value; } }
+        protected override Control CreateView() { return track; }
+        protected override void UpdateView(Control v) { }
+    }
+
+    public class ColorPreviewEventArgs : EventArgs {
+        public ColorPreviewEventArgs(Color c) { Color = c; }
+        public Color Color { get; }
+    }
+    public delegate void ColorPreviewEventHandler(object sender, ColorPreviewEventArgs e);
+    public class PopupOpenEventArgs : EventArgs { public bool Cancel { get; set; } }
+
+    /// <summary>A button that lets the user pick a colour in a colour dialog.</summary>
+    public class ColorPickerDropDown : ButtonItem {
+        public Color SelectedColor { get; set; }
+        public event EventHandler SelectedColorChanged;
+        public event ColorPreviewEventHandler ColorPreview;
+        public event DotNetBarManager.PopupOpenEventHandler PopupOpen;
+        protected override void OnClick() {
+            base.OnClick();
+            var open = new PopupOpenEventArgs();
+            PopupOpen?.Invoke(this, open);
+            if (open.Cancel) return;
+            using (var d = new ColorDialog { Color = SelectedColor }) {
+                if (d.ShowDialog() != DialogResult.OK) return;
+                ColorPreview?.Invoke(this, new ColorPreviewEventArgs(d.Color));
+                SelectedColor = d.Color;
+                SelectedColorChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+    }
+
+    public class GalleryContainer : ItemContainer { }
+    public class QatCustomizeItem : BaseItem { }
+    public class Office2007StartButton : ButtonItem { }
+}

@@ -1,0 +1,27 @@
+// Stand-in for the DevComponents DotNetBar suite: panels, buttons, tabs and bars on WinForms.
+// Own code, written from the callers in this repository.
+using System;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar {
+    public class PanelEx : Panel {
+        public ItemStyle Style { get; } = new ItemStyle();
+        public ItemStyle StyleMouseDown { get; } = new ItemStyle();
+        public ItemStyle StyleMouseOver { get; } = new ItemStyle();
+        public eDotNetBarStyle ColorSchemeStyle { get; set; }
+        public Color CanvasColor { get; set; }
+        public bool MarkupUsesStyleAlignment { get; set; }
+    }
+
+    public class ButtonX : Button {
+        public eButtonColor ColorTable { get; set; }
+        public eDotNetBarStyle Style { get; set; }
+    }
+
+    public class ExpandablePanel : PanelEx {
+        public bool Expanded { get; set; } = true;
+    }
+}

@@ -1,0 +1,104 @@
+// Stand-in for the DevComponents DotNetBar suite: item hosts and the ribbon (tabs, panels, bars)
+// built on plain WinForms controls. Own code, written from the callers in this repository.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar {
+    /// <summary>A control that shows its items' views in a row or column.</summary>
+    public class ItemControl : Control {
+        readonly SubItemsCollection items;
+        protected readonly FlowLayoutPanel Flow = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoSize = false, WrapContents = false };
+
+        public ItemControl() {
+            items = new SubItemsCollection(null, this);
+            Controls.Add(Flow);
+        }
+        public SubItemsCollection Items { get { return items; } }
+        public string LicenseKey { get { return ""; } set { } }
+        public eDotNetBarStyle Style { get; set; }
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+
+        /// <summary>Puts the views of the items into the row again.</summary>
+        public virtual void RecalcLayout() {
+            Flow.SuspendLayout();
+            Flow.Controls.Clear();
+            foreach (BaseItem i in items) Flow.Controls.Add(i.View);
+            Flow.ResumeLayout();
+        }
+    }
+
+    public class RibbonStrip : ItemControl {
+        public RibbonStrip() { Height = 28; Flow.FlowDirection = FlowDirection.LeftToRight; }
+        internal void Select(RibbonTabItem tab) {
+            foreach (BaseItem i in Items)
+                if (i is RibbonTabItem && i != tab) ((RibbonTabItem)i).Checked = false;
+        }
+    }
+
+    public class RibbonTabItem : ButtonItem {
+        RibbonPanel panel;
+        public RibbonPanel Panel { get { return panel; } set { panel = value; if (value != null) value.Visible = Checked; } }
+        public override bool Checked {
+            get { return base.Checked; }
+            set {
+                base.Checked = value;
+                var s = GetOwner() as RibbonStrip;
+                if (value && s != null) s.Select(this);
+                if (Panel != null) Panel.Visible = value;
+                if (value && s != null && s.Parent is RibbonControl) ((RibbonControl)s.Parent).OnTabChecked();
+            }
+        }
+        protected override void OnClick() { Checked = true; base.OnClick(); }
+        public void Select() { Checked = true; }
+    }
+
+    public class RibbonPanel : Panel {
+        public eDotNetBarStyle ColorSchemeStyle { get; set; }
+        public ElementStyle Style { get; } = new ElementStyle();
+        public ElementStyle StyleMouseDown { get; } = new ElementStyle();
+        public ElementStyle StyleMouseOver { get; } = new ElementStyle();
+    }
+
+    public class RibbonBar : ItemControl {
+        readonly Label title = new Label { Dock = DockStyle.Bottom, Height = 16, TextAlign = ContentAlignment.MiddleCenter };
+        public RibbonBar() { Controls.Add(title); Width = 120; }
+        public ElementStyle TitleStyle { get; } = new ElementStyle();
+        public ElementStyle TitleStyleMouseOver { get; } = new ElementStyle();
+        public ElementStyle BackgroundMouseOverStyle { get; } = new ElementStyle();
+        public bool AutoOverflowEnabled { get; set; }
+        public bool ContainerControlProcessDialogKey { get; set; }
+        public override string Text { get { return base.Text; } set { base.Text = value; title.Text = value; } }
+    }
+
+    /// <summary>Tabs in a strip on top; the chosen tab's panel fills the rest.</summary>
+    public class RibbonControl : Control {
+        readonly RibbonStrip strip = new RibbonStrip();
+        public RibbonControl() { Controls.Add(strip); Height = 150; }
+        public RibbonStrip RibbonStrip { get { return strip; } }
+        public SubItemsCollection Items { get { return strip.Items; } }
+        public string LicenseKey { get { return ""; } set { } }
+        public eDotNetBarStyle Style { get; set; }
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+        public bool AutoExpand { get; set; }
+        public bool CanCustomize { get; set; }
+        public bool CaptionVisible { get; set; }
+        public bool KeyTipsEnabled { get; set; }
+        public Font KeyTipsFont { get; set; }
+        public int TabGroupHeight { get; set; }
+        public event EventHandler SelectedRibbonTabChanged;
+        internal void OnTabChecked() { SelectedRibbonTabChanged?.Invoke(this, EventArgs.Empty); }
+        public RibbonTabItem SelectedRibbonTabItem {
+            get { foreach (BaseItem i in Items) if (i is RibbonTabItem && ((RibbonTabItem)i).Checked) return (RibbonTabItem)i; return null; }
+            set { if (value != null) value.Checked = true; }
+        }
+        public void RecalcLayout() { strip.RecalcLayout(); PerformLayout(); }
+        protected override void OnLayout(LayoutEventArgs e) {
+            Rectangle r = DisplayRectangle;
+            strip.SetBounds(r.X, r.Y, r.Width, strip.Height);
+            foreach (Control c in Controls)
+                if (c is RibbonPanel) c.SetBounds(r.X, r.Y + strip.Height, r.Width, Math.Max(0, r.Height - strip.Height));
+        }
+    }
+}

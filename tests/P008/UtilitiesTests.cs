@@ -1,0 +1,174 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using IGSS;
+using Xunit;
+
+namespace IGSS.Tests.P008
+{
+    public class UtilitiesTests
+    {
+        public UtilitiesTests()
+        {
+            Thread.CurrentThread.CurrentUICulture = CultureInfo.InvariantCulture;
+        }
+
+        [Fact]
+        public void Arguments_ParsesValuesSwitchesAndFiles()
+        {
+            var args = new Arguments(new[] { "plant.elm", "/oan:17", "-user='bob'", "--readonly", "-seconds", "30", "-master", "-dbg", "notes.txt" });
+            Assert.Equal("17", args["oan"]);
+            Assert.Equal("bob", args["-user"]);
+            Assert.Equal("30", args["seconds"]);
+            Assert.True(args.readonlyParameterFound());
+            Assert.True(args.masterParameterFound());
+            Assert.False(args.designParameterFound());
+            // a bare switch before a plain argument takes it as its value
+            Assert.Equal("notes.txt", args["dbg"]);
+            Assert.False(args.debugParameterFound());
+            Assert.Equal("plant.elm", args.getFileParameter(".ELM"));
+            Assert.Null(args.getFileParameter(".txt"));
+        }
+
+        [Fact]
+        public void StringUtils_SplitAndJoinWithQualifiers()
+        {
+            string[] parts = "a, \"b,c\" , ,d".Split(",", "\"");
+            Assert.Equal(new[] { "a", "b,c", "d" }, parts);
+            Assert.Equal("a,\"b,c\",d", StringUtils.Join(parts, ",", "\""));
+            Assert.Equal(42, "42".ToInt32Def(7));
+            Assert.Equal(7, "4x2".ToInt32Def(7));
+        }
+
+        [Fact]
+        public void StringUtils_DueTimeText()
+        {
+            Assert.Equal("now", StringUtils.getDueTimeHuman(0, true));
+            Assert.Equal("3 mins 5 secs", StringUtils.getDueTimeHuman(185, true));
+            Assert.Equal("1 hour 1 min", StringUtils.getDueTimeHuman(3660, true));
+            Assert.Equal("1 day 2 hours", StringUtils.getDueTimeHuman(26 * 3600, false));
+            Assert.Equal("2 weeks 1 day", StringUtils.getDueTimeHuman(15 * 86400, false));
+        }
+
+        [Fact]
+        public void WildcardToRegex_MatchesAnywhereAndKeepsOtherCharactersLiteral()
+        {
+            Assert.Matches(RegExUtils.wildcardToRegex("p?mp*1"), "Station PUMP-01 running");
+            Assert.DoesNotMatch(RegExUtils.wildcardToRegex("p?mp*1"), "pmp1");
+            Assert.DoesNotMatch(RegExUtils.wildcardToRegex("a.b"), "axb");
+        }
+
+        [Fact]
+        public void BitSet_SetsTogglesAndClears()
+        {
+            var bits = new BitSet(8);
+            bits.setBit(3);
+            bits.toggleBit(5);
+            bits[7] = true;
+            bits.toggleBit(3);
+            Assert.Equal("00000101", string.Concat(Enumerable.Range(0, 8).Select(i => bits[i] ? "1" : "0")));
+            bits.setAll();
+            bits.clearBit(0);
+            Assert.False(bits.isBitSet(0));
+            Assert.True(bits.isBitSet(6));
+        }
+
+        private class Picker : TimeSpanPicker
+        {
+            public void Press(Keys key) { OnKeyDown(new KeyEventArgs(key)); }
+        }
+
+        [Fact]
+        public void TimeSpanPicker_TakesTypedTextOnReturn()
+        {
+            using (var picker = new Picker { MinValue = TimeSpan.Zero, MaxValue = TimeSpan.FromDays(10) })
+            {
+                TimeSpan changed = TimeSpan.Zero;
+                picker.ValueChanged += (s, e) => changed = picker.Value;
+                // more than 23 hours overflows TimeSpan.Parse and goes through the field split
+                picker.Text = "26:30:15 1 day";
+                picker.Press(Keys.Return);
+                Assert.Equal(new TimeSpan(1, 2, 30, 15), changed);
+                Assert.Equal("26:30:15 1 day", picker.Text);
+                picker.Text = "1:02:03";
+                picker.Press(Keys.Return);
+                Assert.Equal(new TimeSpan(1, 2, 3), picker.Value);
+                Assert.Equal("1:02:03 0 days", picker.Text);
+            }
+        }
+
+        [Fact]
+        public void ListView_WritesCsvOfAllAndOfSelectedRows()
+        {
+            using (var form = new Form())
+            {
+                var list = new ListView { View = View.Details };
+                form.Controls.Add(list);
+                list.Columns.Add("Name");
+                list.Columns.Add("Value");
+                list.Items.Add(new ListViewItem(new[] { "P1", "on" }));
+                list.Items.Add(new ListViewItem(new[] { "P2", "off" }));
+                list.Items.Add(new ListViewItem(new[] { "P3", "on" }));
+                string path = Path.GetTempFileName();
+                try
+                {
+                    Assert.True(list.saveAllCellsToFileAsCSV(";", path, false));
+                    Assert.Equal("P1;on\r\nP2;off\r\nP3;on\r\n", File.ReadAllText(path));
+                }
+                finally
+                {
+                    File.Delete(path);
+                }
+                // selection is read from the window, as in a list on screen
+                Assert.NotEqual(IntPtr.Zero, list.Handle);
+                list.Items[0].Selected = true;
+                list.Items[2].Selected = true;
+                Assert.Equal("P1,on\r\nP3,on\r\n", list.getCSVTextFromSelectedCells(","));
+            }
+        }
+
+        [Fact]
+        public void FormPlacement_RoundTripsAndKeepsFormOnDesktop()
+        {
+            using (var form = new Form { StartPosition = FormStartPosition.Manual })
+            using (var placement = new FormPlacementState(form, true))
+            {
+                placement.activateEvents();
+                placement.setPlacementString("Minimized 10 20 300 200");
+                Assert.Equal("Normal 10 20 300 200", placement.getPlacementString());
+                Assert.Equal(new System.Drawing.Rectangle(10, 20, 300, 200), form.Bounds);
+
+                System.Drawing.Rectangle desktop = FormUtils.GetDesktopWorkingArea();
+                placement.setPlacementString("Normal 90000 20 300 200");
+                Assert.True(desktop.Contains(form.Bounds));
+                Assert.Equal(new System.Drawing.Size(300, 200), form.Size);
+
+                string kept = placement.getPlacementString();
+                placement.setPlacementString("Normal ten 20 300 200");
+                Assert.Equal(kept, placement.getPlacementString());
+            }
+        }
+
+        [Fact]
+        public void ProgressManager_NestsAndRaisesEventsOnce()
+        {
+            var manager = new ProgressManager();
+            int begins = 0, ends = 0;
+            manager.ProgressBeginEvent += (s, e) => begins++;
+            manager.ProgressEndEvent += (s, e) => ends++;
+            using (new ProgressHelper(manager))
+            {
+                Assert.False(manager.beginProgress());
+                Assert.False(manager.endProgress());
+                Assert.Equal(0, ends);
+            }
+            Assert.Equal(1, begins);
+            Assert.Equal(1, ends);
+            Assert.True(manager.endProgress());
+            Assert.Equal(1, ends);
+        }
+    }
+}
