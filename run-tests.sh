@@ -6,7 +6,11 @@ cd "$(dirname "$0")"
 export MONO_IOMAP=all
 make -s -C stubs/native
 dotnet build IGSS.slnx -nologo -v:q -clp:ErrorsOnly
-export IGSS_DATA="${IGSS_DATA:-$PWD/stubs/native/sample}"
+# the stand-in writes into its data folder: the tests get a fresh copy of the sample
+if [ -z "$IGSS_DATA" ]; then
+  export IGSS_DATA="$PWD/build/${BUILD_SLOT}data"
+  rm -rf "$IGSS_DATA" && cp -r stubs/native/sample "$IGSS_DATA"
+fi
 out=$(mktemp)
 set +e
 xvfb-run -a mono build/${BUILD_SLOT}xunit/xunit.console.exe build/${BUILD_SLOT}bin/IGSS.Tests.dll -noappdomain -parallel none -noshadow 2>&1 | tee "$out"

@@ -4,8 +4,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Resources;
-using IGSSPERMS;
-using IGSSSTATION;
 using IGSS;
 using IGSS.Properties;
 using System.Xml.Serialization;

@@ -461,7 +461,7 @@ namespace IGSS
             this.columnHeaderWordCount = new System.Windows.Forms.ColumnHeader();
             this.columnHeaderInformation = new System.Windows.Forms.ColumnHeader();
             this.packetImages = new System.Windows.Forms.ImageList(this.components);
-            this.cultureManager = new IGSSUtilities.CultureManager(this.components);
+            this.cultureManager = new CultureManager(this.components);
             this.panelBorder.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -612,7 +612,7 @@ namespace IGSS
         private System.Windows.Forms.ColumnHeader columnHeaderImage;
         private System.Windows.Forms.ImageList packetImages;
         private System.ComponentModel.IContainer components;
-        private IGSSUtilities.CultureManager cultureManager;
+        private CultureManager cultureManager;
 
         #endregion
         }

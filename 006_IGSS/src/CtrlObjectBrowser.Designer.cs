@@ -1,5 +1,3 @@
-using ManagedBase;
-using IGSSUtilities;
 
 namespace IGSS
 {

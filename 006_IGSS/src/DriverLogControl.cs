@@ -1,4 +1,3 @@
-using IGSSUtilities;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,4 +1,3 @@
-using IGSSXUtils.Controls;
 
 namespace IGSS
 {

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using IGSS.Drivers;
 using System.Drawing.Drawing2D;
-using IGSSXUtils.Controls;
 
 namespace IGSS
 {

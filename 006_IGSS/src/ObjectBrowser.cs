@@ -3,10 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-using ManagedBase;
-using IGSSUtilities;
-using IGSSDefinitions;
-using IGSS.Drivers;
 
 namespace IGSS
 {

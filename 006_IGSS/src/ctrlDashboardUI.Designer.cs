@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
-using IGSSUtilities;
-using ManagedBase;
 
 namespace IGSS
 {

@@ -4,8 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using System.Drawing;
-using IGSSUtilities;
-using ManagedBase;
 
 namespace IGSS
 {

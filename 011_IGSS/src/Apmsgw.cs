@@ -74,25 +74,24 @@ namespace IGSS
             foreach (ANALYZE_ATOMVAL_DBL v in atomvals)
             {
                 Marshal.WriteInt32(valsP, (int)v.oan);
-                // Pointer arithmetic goes through int, which assumes a 32-bit process.
-                valsP = (IntPtr)((int)valsP + sizeof(int));
+                valsP = IntPtr.Add(valsP, sizeof(int));
 
                 Marshal.WriteInt32(valsP, (int)v.at);
-                valsP = (IntPtr)((int)valsP + 4);
+                valsP = IntPtr.Add(valsP, 4);
 
                 double* valP = (double*)valsP;
                 *valP = (double)v.val;
-                valsP = (IntPtr)((int)valsP + sizeof(double));
+                valsP = IntPtr.Add(valsP, sizeof(double));
 
                 // The time is written as a UTC FILETIME.
                 Marshal.WriteInt64(valsP, ((DateTime)v.time).ToFileTimeUtc());
-                valsP = (IntPtr)((int)valsP + sizeof(Int64)); // skip FILETIME size ;  
+                valsP = IntPtr.Add(valsP, sizeof(Int64)); // skip FILETIME size ;  
 
                 Marshal.WriteInt32(valsP, (int)((UInt32)v.quality));
-                valsP = (IntPtr)((int)valsP + sizeof(int));
+                valsP = IntPtr.Add(valsP, sizeof(int));
 
                 Marshal.WriteInt32(valsP, (int)v.user);
-                valsP = (IntPtr)((int)valsP + sizeof(int));
+                valsP = IntPtr.Add(valsP, sizeof(int));
             }
 
             // The count is passed as short, so the per-call maximum has to fit into 16 bits.
@@ -133,7 +132,7 @@ namespace IGSS
             foreach (ANALYZE_ATOMVAL_STR v in atomvals)
             {
                 Marshal.WriteInt32(valsP, (int)v.oan);
-                valsP = (IntPtr)((int)valsP + sizeof(int));
+                valsP = IntPtr.Add(valsP, sizeof(int));
 
                 // if fixed length ... 
                 IntPtr sP = Marshal.StringToHGlobalAnsi(v.val);
@@ -147,25 +146,25 @@ namespace IGSS
                     if (j < v.val.Length + 1)
                     {
                         *valP = *((sbyte*)s1P);
-                        s1P = (IntPtr)((int)s1P + 1);
+                        s1P = IntPtr.Add(s1P, 1);
                     }
                     else
                     {
                         *valP = 0;
                     }
-                    valsP = (IntPtr)((int)valsP + 1);  // inc by byte
+                    valsP = IntPtr.Add(valsP, 1);  // inc by byte
                 }
 
                 // The temporary ANSI copy is freed once its bytes are in the packed buffer.
                 Marshal.FreeHGlobal(sP);
                 Marshal.WriteInt64(valsP, ((DateTime)v.time).ToFileTimeUtc());
-                valsP = (IntPtr)((int)valsP + sizeof(Int64)); // skip FILETIME size ;  
+                valsP = IntPtr.Add(valsP, sizeof(Int64)); // skip FILETIME size ;  
 
                 Marshal.WriteInt32(valsP, (int)((UInt32)v.quality));
-                valsP = (IntPtr)((int)valsP + sizeof(int));
+                valsP = IntPtr.Add(valsP, sizeof(int));
 
                 Marshal.WriteInt32(valsP, (int)v.user);
-                valsP = (IntPtr)((int)valsP + sizeof(int));
+                valsP = IntPtr.Add(valsP, sizeof(int));
             }
 
             bool result = ap_op_analyseCtrl_strVal(vals, (short)atomvals.Length);
@@ -186,7 +185,7 @@ namespace IGSS
             foreach (Byte[] alData in rawAlrecs)
             {
                 Marshal.Copy(alData, 0, aledataP, alData.Length);
-                aledataP = (IntPtr)((int)aledataP + alData.Length);
+                aledataP = IntPtr.Add(aledataP, alData.Length);
             }
 
 

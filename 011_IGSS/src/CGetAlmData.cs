@@ -72,7 +72,7 @@ namespace IGSS
 		/// </summary>
 		public bool setInterval(IGSSTIME lpftStart, IGSSTIME lpftEnd, REQUIRE require)
 		{
-			return SetAlmInterval(m_hndl, ((DateTime) lpftStart).ToFileTime(), ((DateTime)  lpftEnd).ToFileTime(), require);
+			return SetAlmInterval(m_hndl, ((DateTime) lpftStart).ToFileTimeUtc(), ((DateTime)  lpftEnd).ToFileTimeUtc(), require);
 		}
 		/// <summary>
 		/// Advances the cursor and decodes the current alarm record. It returns null at the end of
@@ -102,50 +102,50 @@ namespace IGSS
 						ret.oan = (IGSSOBJOAN)Marshal.ReadInt32(lpALREC);
 						// Every step moves the pointer by the size of the field just read, so the
 						// order of these lines must match the native record exactly.
-						lpALREC = new IntPtr(lpALREC.ToInt32()+sizeof(UInt32));
-						lpALREC = new IntPtr(lpALREC.ToInt32()+sizeof(Int32));
+						lpALREC = IntPtr.Add(lpALREC, sizeof(UInt32));
+						lpALREC = IntPtr.Add(lpALREC, sizeof(Int32));
 						ret.state = (ALMSTATE)Marshal.ReadByte(lpALREC);
-						lpALREC = new IntPtr(lpALREC.ToInt32()+sizeof(Byte));
+						lpALREC = IntPtr.Add(lpALREC, sizeof(Byte));
 						ret.bMnt = (0 != Marshal.ReadByte(lpALREC));
-						lpALREC = new IntPtr(lpALREC.ToInt32()+sizeof(Byte));
-						lpALREC = new IntPtr(lpALREC.ToInt32()+sizeof(UInt16));
+						lpALREC = IntPtr.Add(lpALREC, sizeof(Byte));
+						lpALREC = IntPtr.Add(lpALREC, sizeof(UInt16));
 						ret.iuBegUser = (IGSSUSER) Marshal.ReadInt32(lpALREC);
-						lpALREC = new IntPtr(lpALREC.ToInt32() + sizeof(UInt32));
+						lpALREC = IntPtr.Add(lpALREC, sizeof(UInt32));
 						ret.iuAckUser = (IGSSUSER) Marshal.ReadInt32(lpALREC);
-						lpALREC = new IntPtr(lpALREC.ToInt32() + sizeof(UInt32));
+						lpALREC = IntPtr.Add(lpALREC, sizeof(UInt32));
 						ret.iuEndUser = (IGSSUSER) Marshal.ReadInt32(lpALREC);
-						lpALREC = new IntPtr(lpALREC.ToInt32() + sizeof(UInt32));
+						lpALREC = IntPtr.Add(lpALREC, sizeof(UInt32));
 						// alno is at offset 24, and the UInt32 at 28 is skipped, so the FILETIME
 						// fields start at the 8-aligned offset 32.
 						ret.alno = (IGSSALMNO) Marshal.ReadInt32(lpALREC);
-						lpALREC = new IntPtr(lpALREC.ToInt32() + sizeof(UInt32));
-						lpALREC = new IntPtr(lpALREC.ToInt32()+sizeof(UInt32));
+						lpALREC = IntPtr.Add(lpALREC, sizeof(UInt32));
+						lpALREC = IntPtr.Add(lpALREC, sizeof(UInt32));
 						// The times are at offsets 32, 40 and 48 and are read as UTC FILETIME
 						// values.
 						ret.beg_time = (IGSSTIME) DateTime.FromFileTimeUtc(Marshal.ReadInt64(lpALREC));
-						lpALREC = new IntPtr(lpALREC.ToInt32() + sizeof(UInt64));
+						lpALREC = IntPtr.Add(lpALREC, sizeof(UInt64));
 						ret.ack_time = (IGSSTIME) DateTime.FromFileTimeUtc(Marshal.ReadInt64(lpALREC));
-						lpALREC = new IntPtr(lpALREC.ToInt32() + sizeof(UInt64));
+						lpALREC = IntPtr.Add(lpALREC, sizeof(UInt64));
 						ret.end_time = (IGSSTIME)DateTime.FromFileTimeUtc(Marshal.ReadInt64(lpALREC));
-						lpALREC = new IntPtr(lpALREC.ToInt32() + sizeof(UInt64));
+						lpALREC = IntPtr.Add(lpALREC, sizeof(UInt64));
 						unsafe
 						{
 							// The four doubles are read in place at offsets 56, 64, 72 and 80.
 							ret.beg_val = (IGSSANAVAL)(*((Double*) lpALREC.ToPointer()));
-							lpALREC = new IntPtr(lpALREC.ToInt32() + sizeof(Double));
+							lpALREC = IntPtr.Add(lpALREC, sizeof(Double));
 							ret.ack_val = (IGSSANAVAL)(*((Double*)lpALREC.ToPointer()));
-							lpALREC = new IntPtr(lpALREC.ToInt32() + sizeof(Double));
+							lpALREC = IntPtr.Add(lpALREC, sizeof(Double));
 							ret.end_val = (IGSSANAVAL)(*((Double*)lpALREC.ToPointer()));
-							lpALREC = new IntPtr(lpALREC.ToInt32() + sizeof(Double));
+							lpALREC = IntPtr.Add(lpALREC, sizeof(Double));
 							ret.worst = (IGSSANAVAL)(*((Double*)lpALREC.ToPointer()));
-							lpALREC = new IntPtr(lpALREC.ToInt32() + sizeof(Double));
+							lpALREC = IntPtr.Add(lpALREC, sizeof(Double));
 						}
 						// note is at offset 88. After it come a skipped UInt32 at 92, another at
 						// 96 and four doubles, so the record ends at 96 + 32 = 128 bytes.
 						ret.note = (Int32) (IGSSOBJOAN) Marshal.ReadInt32(lpALREC);
-						lpALREC = new IntPtr(lpALREC.ToInt32() + sizeof(UInt32));
-						lpALREC = new IntPtr(lpALREC.ToInt32() + sizeof(UInt32));
-						lpALREC = new IntPtr(lpALREC.ToInt32() + sizeof(Double)*4);
+						lpALREC = IntPtr.Add(lpALREC, sizeof(UInt32));
+						lpALREC = IntPtr.Add(lpALREC, sizeof(UInt32));
+						lpALREC = IntPtr.Add(lpALREC, sizeof(Double)*4);
 					}
 				}
 			}
@@ -176,19 +176,19 @@ namespace IGSS
 					if ( IntPtr.Zero != lpALREC )
 					{
 						oan = (IGSSOBJOAN)Marshal.ReadInt32(lpWR);
-						lpWR = new IntPtr(lpWR.ToInt32()+sizeof(UInt32));
+						lpWR = IntPtr.Add(lpWR, sizeof(UInt32));
 						// This jumps over 4+1+1+2+3*4 = 20 bytes from offset 4, which lands on
 						// alno at offset 24, the same offset used in getCurAlmRec.
-						lpWR = new IntPtr(lpWR.ToInt32()+(sizeof(Int32)+sizeof(Byte)+sizeof(Byte)+sizeof(UInt16) + sizeof(UInt32)*3));
+						lpWR = IntPtr.Add(lpWR, (sizeof(Int32)+sizeof(Byte)+sizeof(Byte)+sizeof(UInt16) + sizeof(UInt32)*3));
 						alno = (IGSSALMNO) Marshal.ReadInt32(lpWR);
-						lpWR = new IntPtr(lpWR.ToInt32() + sizeof(UInt32));
-						lpWR = new IntPtr(lpWR.ToInt32()+sizeof(UInt32));
+						lpWR = IntPtr.Add(lpWR, sizeof(UInt32));
+						lpWR = IntPtr.Add(lpWR, sizeof(UInt32));
 						beg_time = (IGSSTIME) DateTime.FromFileTimeUtc(Marshal.ReadInt64(lpWR));
-						lpWR = new IntPtr(lpWR.ToInt32() + sizeof(UInt64));
+						lpWR = IntPtr.Add(lpWR, sizeof(UInt64));
 						ack_time = (IGSSTIME) DateTime.FromFileTimeUtc(Marshal.ReadInt64(lpWR));
-						lpWR = new IntPtr(lpWR.ToInt32() + sizeof(UInt64));
+						lpWR = IntPtr.Add(lpWR, sizeof(UInt64));
 						end_time = (IGSSTIME)DateTime.FromFileTimeUtc(Marshal.ReadInt64(lpWR));
-						lpWR = new IntPtr(lpWR.ToInt32() + sizeof(UInt64));
+						lpWR = IntPtr.Add(lpWR, sizeof(UInt64));
 						// here are doubles and UInt32  -> 40
 						ret = new byte[128];
 						// The copy starts from the original record pointer, not lpWR, so the

@@ -62,24 +62,24 @@ namespace IGSS
 						// unacknowledged and acknowledged colours at 8 and 12, and the two blink
 						// flags at 16 and 20.
 						ret.alno = (IGSSALMNO) Marshal.ReadInt32(lpATX);
-						lpATX = new IntPtr(lpATX.ToInt32()+sizeof(UInt32));
+						lpATX = IntPtr.Add(lpATX, sizeof(UInt32));
 						ret.prio = Marshal.ReadInt32(lpATX);
-						lpATX = new IntPtr(lpATX.ToInt32()+sizeof(Int32));
+						lpATX = IntPtr.Add(lpATX, sizeof(Int32));
 						ret.unAckColor = colorFromIGSScolor(Marshal.ReadInt32(lpATX));
-						lpATX = new IntPtr(lpATX.ToInt32()+sizeof(Int32));
+						lpATX = IntPtr.Add(lpATX, sizeof(Int32));
 						ret.ackColor = colorFromIGSScolor(Marshal.ReadInt32(lpATX));
-						lpATX = new IntPtr(lpATX.ToInt32()+sizeof(Int32));
+						lpATX = IntPtr.Add(lpATX, sizeof(Int32));
 						// Any nonzero value counts as blinking.
 						ret.unAckBlink = (0 == Marshal.ReadInt32(lpATX)) ? false : true;
-						lpATX = new IntPtr(lpATX.ToInt32()+sizeof(Int32));
+						lpATX = IntPtr.Add(lpATX, sizeof(Int32));
 						ret.ackBlink = (0 == Marshal.ReadInt32(lpATX)) ? false : true;
-						lpATX = new IntPtr(lpATX.ToInt32()+sizeof(Int32));
+						lpATX = IntPtr.Add(lpATX, sizeof(Int32));
 						// The title is read up to its first zero byte inside the fixed 256-byte
 						// field that starts at offset 24.
 						ret.title = Marshal.PtrToStringAnsi(lpATX);
 
 						// 255 + 1 = 256 bytes moves past the title field.
-						lpATX = new IntPtr(lpATX.ToInt32()+sizeof(Byte)* (255) + 1);
+						lpATX = IntPtr.Add(lpATX, sizeof(Byte)* (255) + 1);
 					}
 				}
 			}

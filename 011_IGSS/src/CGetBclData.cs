@@ -66,9 +66,8 @@ namespace IGSS
 
         public bool setInterval( IGSSTIME lpftStart, IGSSTIME lpftEnd)
         {
-            // Times are converted with ToFileTime, which treats them as local time, while records
-            // are decoded as UTC FILETIMEs.
-            return SetBclInterval(m_hndl, ((DateTime)lpftStart).ToFileTime(), ((DateTime)lpftEnd).ToFileTime());
+            // The bounds are UTC times, as the records are.
+            return SetBclInterval(m_hndl, ((DateTime)lpftStart).ToFileTimeUtc(), ((DateTime)lpftEnd).ToFileTimeUtc());
         }
 
 
@@ -94,21 +93,21 @@ namespace IGSS
                         // Packed layout: 4-byte oan, 1-byte atom, 1-byte drm, 2-byte period, then
                         // FILETIME at 8, double at 16 and quality at 24, 28 bytes in all.
                         vl.oan = (IGSS.IGSSOBJOAN)(Marshal.ReadInt32(ptr));
-                        ptr = new IntPtr(ptr.ToInt32() + 4);
+                        ptr = IntPtr.Add(ptr, 4);
                         vl.atom = (IGSS.IGSS_ATOMIX)(Marshal.ReadByte(ptr));
-                        ptr = new IntPtr(ptr.ToInt32() + 1);
+                        ptr = IntPtr.Add(ptr, 1);
                         vl.drm = (DR)(Marshal.ReadByte(ptr));
-                        ptr = new IntPtr(ptr.ToInt32() + 1);
+                        ptr = IntPtr.Add(ptr, 1);
                         // The period is read as a signed 16-bit value and widened, so values above
                         // 32767 come back negative.
                         vl.period = (Int32)(Marshal.ReadInt16(ptr));
-                        ptr = new IntPtr(ptr.ToInt32() + 2);
+                        ptr = IntPtr.Add(ptr, 2);
                         vl.time = (IGSSTIME)( DateTime.FromFileTimeUtc(Marshal.ReadInt64(ptr)));
-                        ptr = new IntPtr(ptr.ToInt32() + 8);
+                        ptr = IntPtr.Add(ptr, 8);
                         vl.value = (IGSSANAVAL)(double)Marshal.PtrToStructure(ptr,typeof(double));
-                        ptr = new IntPtr(ptr.ToInt32() + 8);
+                        ptr = IntPtr.Add(ptr, 8);
                         vl.quality = (IGSSQUALITY)(uint)(Marshal.ReadInt32(ptr));
-                        ptr = new IntPtr(ptr.ToInt32() + 4);
+                        ptr = IntPtr.Add(ptr, 4);
                     }
                 }
             }

@@ -112,8 +112,7 @@ namespace IGSS
 		/// <summary>The interval; the bounds are UTC times.</summary>
 		public bool setInterval(IGSSTIME start, IGSSTIME end)
 		{
-			return SetLogInterval(m_hndl, DateTime.SpecifyKind((DateTime)start, DateTimeKind.Utc).ToFileTimeUtc(),
-				DateTime.SpecifyKind((DateTime)end, DateTimeKind.Utc).ToFileTimeUtc());
+			return SetLogInterval(m_hndl, ((DateTime)start).ToFileTimeUtc(), ((DateTime)end).ToFileTimeUtc());
 		}
 
 		/// <summary>

@@ -63,22 +63,22 @@ namespace IGSS
 						// at 0, poan at 4, dsub at 8, ndix at 12, sdix at 16, fdix at 20, typix at
 						// 24 and oan at 28.
 						ret.dix = Marshal.ReadInt32(lpDescr);
-						lpDescr = new IntPtr(lpDescr.ToInt32()+sizeof(UInt32));
+						lpDescr = IntPtr.Add(lpDescr, sizeof(UInt32));
 						ret.poan = (IGSSOBJOAN) Marshal.ReadInt32(lpDescr);
-						lpDescr = new IntPtr(lpDescr.ToInt32()+sizeof(UInt32));
+						lpDescr = IntPtr.Add(lpDescr, sizeof(UInt32));
 						// Any nonzero value sets dsub.
 						ret.dsub = (0 != Marshal.ReadInt32(lpDescr));
-						lpDescr = new IntPtr(lpDescr.ToInt32()+sizeof(Int32));
+						lpDescr = IntPtr.Add(lpDescr, sizeof(Int32));
 						ret.ndix = Marshal.ReadInt32(lpDescr);
-						lpDescr = new IntPtr(lpDescr.ToInt32()+sizeof(Int32));
+						lpDescr = IntPtr.Add(lpDescr, sizeof(Int32));
 						ret.sdix = Marshal.ReadInt32(lpDescr);
-						lpDescr = new IntPtr(lpDescr.ToInt32()+sizeof(Int32));
+						lpDescr = IntPtr.Add(lpDescr, sizeof(Int32));
 						ret.fdix = Marshal.ReadInt32(lpDescr);
-						lpDescr = new IntPtr(lpDescr.ToInt32()+sizeof(Int32));
+						lpDescr = IntPtr.Add(lpDescr, sizeof(Int32));
 						ret.typix = Marshal.ReadInt32(lpDescr);
-						lpDescr = new IntPtr(lpDescr.ToInt32()+sizeof(Int32));
+						lpDescr = IntPtr.Add(lpDescr, sizeof(Int32));
 						ret.oan = (IGSSOBJOAN) Marshal.ReadInt32(lpDescr);
-						lpDescr = new IntPtr(lpDescr.ToInt32()+sizeof(UInt32));
+						lpDescr = IntPtr.Add(lpDescr, sizeof(UInt32));
 					}
 				}
 			}

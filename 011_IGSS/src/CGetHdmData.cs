@@ -75,9 +75,8 @@ namespace IGSS
 
         public bool setInterval(IGSSTIME lpftStart, IGSSTIME lpftEnd)
         {
-            // ToFileTime treats the bounds as local time, so a UTC IGSSTIME would be shifted by
-            // the zone offset.
-            return SetHdmInterval(m_hndl, ((DateTime)lpftStart).ToFileTime(), ((DateTime)lpftEnd).ToFileTime());
+            // The bounds are UTC times, as the records are.
+            return SetHdmInterval(m_hndl, ((DateTime)lpftStart).ToFileTimeUtc(), ((DateTime)lpftEnd).ToFileTimeUtc());
         }
 
         /// <summary>
@@ -102,20 +101,20 @@ namespace IGSS
                         // Uses the same packed 28-byte layout as the historical records: int, two
                         // bytes, short, FILETIME, double, quality.
                         vl.oan = (IGSS.IGSSOBJOAN)(Marshal.ReadInt32(ptr));
-                        ptr = new IntPtr(ptr.ToInt32() + 4);
+                        ptr = IntPtr.Add(ptr, 4);
                         vl.atom = (IGSS.IGSS_ATOMIX)(Marshal.ReadByte(ptr));
-                        ptr = new IntPtr(ptr.ToInt32() + 1);
+                        ptr = IntPtr.Add(ptr, 1);
                         vl.drm = (DR)(Marshal.ReadByte(ptr));
-                        ptr = new IntPtr(ptr.ToInt32() + 1);
+                        ptr = IntPtr.Add(ptr, 1);
                         vl.period = (Int32)(Marshal.ReadInt16(ptr));
-                        ptr = new IntPtr(ptr.ToInt32() + 2);
+                        ptr = IntPtr.Add(ptr, 2);
                         // The record time is decoded as UTC.
                         vl.time = (IGSSTIME)(DateTime.FromFileTimeUtc(Marshal.ReadInt64(ptr)));
-                        ptr = new IntPtr(ptr.ToInt32() + 8);
+                        ptr = IntPtr.Add(ptr, 8);
                         vl.value = (IGSSANAVAL)(double)Marshal.PtrToStructure(ptr, typeof(double));
-                        ptr = new IntPtr(ptr.ToInt32() + 8);
+                        ptr = IntPtr.Add(ptr, 8);
                         vl.quality = (IGSSQUALITY)(uint)(Marshal.ReadInt32(ptr));
-                        ptr = new IntPtr(ptr.ToInt32() + 4);
+                        ptr = IntPtr.Add(ptr, 4);
                     }
                 }
             }

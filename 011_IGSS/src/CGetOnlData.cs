@@ -75,25 +75,24 @@ namespace IGSS
                         // Fields are read at fixed offsets: four 4-byte ints (0 to 15), an 8-byte
                         // FILETIME at 16, a 4-byte quality at 24, an 8-byte double at 28 and an
                         // ANSI string at 36.
-                        ptr = new IntPtr(ptr.ToInt32() + 4);
+                        ptr = IntPtr.Add(ptr, 4);
                         vl.atom = (IGSS.IGSS_ATOMIX)(Marshal.ReadInt32(ptr));
-                        ptr = new IntPtr(ptr.ToInt32() + 4);
+                        ptr = IntPtr.Add(ptr, 4);
                         vl.alno = (IGSS.IGSSALMNO)(Marshal.ReadInt32(ptr));
-                        ptr = new IntPtr(ptr.ToInt32() + 4);
+                        ptr = IntPtr.Add(ptr, 4);
                         vl.almState = (ALMASK)(Marshal.ReadInt32(ptr));
-                        ptr = new IntPtr(ptr.ToInt32() + 4);
-                        // The FILETIME is taken as UTC, while setInterval in the other readers
-                        // converts with the local-time ToFileTime.
+                        ptr = IntPtr.Add(ptr, 4);
+                        // The FILETIME is taken as UTC.
                         vl.time = (IGSSTIME)(DateTime.FromFileTimeUtc(Marshal.ReadInt64(ptr)));
-                        ptr = new IntPtr(ptr.ToInt32() + 8);
+                        ptr = IntPtr.Add(ptr, 8);
                         vl.quality = (IGSSQUALITY)(uint)(Marshal.ReadInt32(ptr));
-                        ptr = new IntPtr(ptr.ToInt32() + 4);
+                        ptr = IntPtr.Add(ptr, 4);
                         vl.val = (IGSSANAVAL)(double)Marshal.PtrToStructure(ptr, typeof(double));
-                        ptr = new IntPtr(ptr.ToInt32() + 8);
+                        ptr = IntPtr.Add(ptr, 8);
                         // The string is read up to its terminating zero, so the 245-byte field
                         // width only matters for the offset step after it.
                         vl.sval = Marshal.PtrToStringAnsi(ptr) ;
-                        ptr = new IntPtr(ptr.ToInt32() + 245);
+                        ptr = IntPtr.Add(ptr, 245);
                     }
                 }
             }            

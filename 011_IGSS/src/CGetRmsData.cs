@@ -214,11 +214,11 @@ namespace IGSS
         // The record holds fixed-width fields: the name starts 40 bytes in, the extension 64 bytes
         // after that, and a flag byte 5 bytes after that (40 + 64 + 5 = byte 109). Each string is
         // read up to its terminating zero.
-        bufPtr = new IntPtr(bufPtr.ToInt32() + 40);
+        bufPtr = IntPtr.Add(bufPtr, 40);
         string fileName = System.Runtime.InteropServices.Marshal.PtrToStringAnsi(bufPtr);
-        bufPtr = new IntPtr(bufPtr.ToInt32() + 64);
+        bufPtr = IntPtr.Add(bufPtr, 64);
         string fileExt = System.Runtime.InteropServices.Marshal.PtrToStringAnsi(bufPtr);
-        bufPtr = new IntPtr(bufPtr.ToInt32() + 5);
+        bufPtr = IntPtr.Add(bufPtr, 5);
 
         // On entry filePath is the target folder; on return it is the full file path. For example,
         // folder "C:\out" with name "daily" and extension "pdf" gives "C:\out\daily.pdf".
@@ -268,18 +268,18 @@ namespace IGSS
 
             // The record starts with the id as text, so it is read before the pointer moves 40
             // bytes to the name field.
-            bufPtr = new IntPtr(bufPtr.ToInt32() + 40);
+            bufPtr = IntPtr.Add(bufPtr, 40);
             // If the id text is not a valid GUID, this throws a FormatException, which ends the
             // listing without returning the records already read.
             item.id = new Guid(buffer);
 
             item.name = System.Runtime.InteropServices.Marshal.PtrToStringAnsi(bufPtr);
-            bufPtr = new IntPtr(bufPtr.ToInt32() + 64);
+            bufPtr = IntPtr.Add(bufPtr, 64);
             item.ext = System.Runtime.InteropServices.Marshal.PtrToStringAnsi(bufPtr);
-            bufPtr = new IntPtr(bufPtr.ToInt32() + 5);
+            bufPtr = IntPtr.Add(bufPtr, 5);
             // Any nonzero byte counts as hidden.
             item.hidden = (0 == System.Runtime.InteropServices.Marshal.ReadByte(bufPtr)) ? false : true;
-            bufPtr = new IntPtr(bufPtr.ToInt32() + 1);
+            bufPtr = IntPtr.Add(bufPtr, 1);
             list.Add(item);
           }
         }

@@ -95,21 +95,21 @@ namespace IGSS
                         // Each record is read as a packed native layout: 4-byte id, then a 32-byte
                         // name field. The offsets must match the client's struct exactly, or every
                         // later field reads from the wrong place.
-                        pData = new IntPtr(pData.ToInt32() + 4);
+                        pData = IntPtr.Add(pData, 4);
                         retItem.formatName = Marshal.PtrToStringAnsi(pData);
                         // Skipping the whole 32-byte field, not the string length, keeps the next
                         // read aligned. Example: id at 0, name at 4, type at 36, default flag at
                         // 40, reference at 41, record length 81.
-                        pData = new IntPtr(pData.ToInt32() + 32);
+                        pData = IntPtr.Add(pData, 32);
                         retItem.formatType = (REPFMTTYPE)Marshal.ReadInt32(pData);
-                        pData = new IntPtr(pData.ToInt32() + 4);
+                        pData = IntPtr.Add(pData, 4);
                         retItem.fmtDefault = 0 != Marshal.ReadByte(pData);
-                        pData = new IntPtr(pData.ToInt32() + 1);
+                        pData = IntPtr.Add(pData, 1);
                         // The reference is a 40-byte text field holding a GUID string. Empty means
                         // no link; any other text must parse as a Guid, or the constructor throws
                         // a FormatException that escapes as-is instead of as the client error.
                         string tmpGuid = Marshal.PtrToStringAnsi(pData);
-                        pData = new IntPtr(pData.ToInt32() + 40);
+                        pData = IntPtr.Add(pData, 40);
                         if (tmpGuid.Length == 0)
                         {   // no RMS reference
                             retItem.RMSref = Guid.Empty;
@@ -158,18 +158,18 @@ namespace IGSS
                     {
                         ReportSection retItem = new ReportSection();
                         retItem.sectionID = Marshal.ReadInt32(pData);
-                        pData = new IntPtr(pData.ToInt32() + 4);
+                        pData = IntPtr.Add(pData, 4);
                         retItem.formatID = Marshal.ReadInt32(pData);
-                        pData = new IntPtr(pData.ToInt32() + 4);
+                        pData = IntPtr.Add(pData, 4);
                         retItem.description = Marshal.PtrToStringAnsi(pData);
                         // The description occupies 255 bytes, so the page-break byte sits at
                         // offset 263 and the serial number at 264, an unaligned int that ReadInt32
                         // still reads.
-                        pData = new IntPtr(pData.ToInt32() + 255);
+                        pData = IntPtr.Add(pData, 255);
                         retItem.pageBreak = 0 != Marshal.ReadByte(pData);
-                        pData = new IntPtr(pData.ToInt32() + 1);
+                        pData = IntPtr.Add(pData, 1);
                         retItem.serialNo = Marshal.ReadInt32(pData);
-                        pData = new IntPtr(pData.ToInt32() + 4);
+                        pData = IntPtr.Add(pData, 4);
                         retDic.Add(retItem.sectionID, retItem);
                     }
                 }
@@ -205,36 +205,36 @@ namespace IGSS
                     {
                         ReportElem retItem = new ReportElem();
                         retItem.elmID = Marshal.ReadInt32(pData);
-                        pData = new IntPtr(pData.ToInt32() + 4);
+                        pData = IntPtr.Add(pData, 4);
                         retItem.sectionID = Marshal.ReadInt32(pData);
-                        pData = new IntPtr(pData.ToInt32() + 4);
+                        pData = IntPtr.Add(pData, 4);
                         retItem.area = Marshal.PtrToStringAnsi(pData);
                         // Offsets for an element record: id 0, section 4, area 8, name 40, table
                         // index 72, reduction 76, description 80, unit 335, decimals 351, serial
                         // 355, then four flag bytes at 359 to 362.
-                        pData = new IntPtr(pData.ToInt32() + 32);
+                        pData = IntPtr.Add(pData, 32);
                         retItem.ename = Marshal.PtrToStringAnsi(pData);
-                        pData = new IntPtr(pData.ToInt32() + 32);
+                        pData = IntPtr.Add(pData, 32);
                         retItem.tabIx = Marshal.ReadInt32(pData);
-                        pData = new IntPtr(pData.ToInt32() + 4);
+                        pData = IntPtr.Add(pData, 4);
                         retItem.reduction = (DR)Marshal.ReadInt32(pData);
-                        pData = new IntPtr(pData.ToInt32() + 4);
+                        pData = IntPtr.Add(pData, 4);
                         retItem.description = Marshal.PtrToStringAnsi(pData);
-                        pData = new IntPtr(pData.ToInt32() + 255);
+                        pData = IntPtr.Add(pData, 255);
                         retItem.unit = Marshal.PtrToStringAnsi(pData);
-                        pData = new IntPtr(pData.ToInt32() + 16);
+                        pData = IntPtr.Add(pData, 16);
                         retItem.decimals = Marshal.ReadInt32(pData);
-                        pData = new IntPtr(pData.ToInt32() + 4);
+                        pData = IntPtr.Add(pData, 4);
                         retItem.serialNo = Marshal.ReadInt32(pData);
-                        pData = new IntPtr(pData.ToInt32() + 4);
+                        pData = IntPtr.Add(pData, 4);
                         retItem.totalInReport = 0 != Marshal.ReadByte(pData);
-                        pData = new IntPtr(pData.ToInt32() + 1);
+                        pData = IntPtr.Add(pData, 1);
                         retItem.idealInReport = 0 != Marshal.ReadByte(pData);
-                        pData = new IntPtr(pData.ToInt32() + 1);
+                        pData = IntPtr.Add(pData, 1);
                         retItem.redInReport = 0 != Marshal.ReadByte(pData);
-                        pData = new IntPtr(pData.ToInt32() + 1);
+                        pData = IntPtr.Add(pData, 1);
                         retItem.varInReport = 0 != Marshal.ReadByte(pData);
-                        pData = new IntPtr(pData.ToInt32() + 1);
+                        pData = IntPtr.Add(pData, 1);
                         retDic.Add(retItem.elmID, retItem);
                     }
                 }

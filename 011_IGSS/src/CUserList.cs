@@ -81,11 +81,11 @@ namespace IGSS
 						ret = new USERINFO();
 						// The user ID is at offset 0, and the name follows at offset 4.
 						ret.userID = (IGSSUSER) Marshal.ReadInt32(lpUser);
-						lpUser = new IntPtr(lpUser.ToInt32()+sizeof(UInt32));
+						lpUser = IntPtr.Add(lpUser, sizeof(UInt32));
 						// The name is read up to its first zero byte. The step below treats it as
 						// a 9-byte field (8 + 1).
 						ret.userName = Marshal.PtrToStringAnsi(lpUser);
-						lpUser = new IntPtr(lpUser.ToInt32()+sizeof(Byte)* (8) + 1);
+						lpUser = IntPtr.Add(lpUser, sizeof(Byte)* (8) + 1);
 					}
 				}
 			}

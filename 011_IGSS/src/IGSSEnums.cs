@@ -20,6 +20,21 @@ namespace IGSS
 		FATALERROR = FATAL, CRITICAL = FATAL, crit = FATAL, LOG_FATAL = FATAL,
 	}
 
+	/// <summary>
+	/// Names of enum values. A value has several names (the programs' spellings); its own name is
+	/// the one declared first.
+	/// </summary>
+	internal static class EnumNames
+	{
+		internal static string first(Type t, object value)
+		{
+			foreach (System.Reflection.FieldInfo f in t.GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+				if (f.GetValue(null).Equals(value))
+					return f.Name;
+			return null;
+		}
+	}
+
 	/// <summary>Flags of a logged event.</summary>
 	public enum DBGFLAGS
 	{

@@ -52,7 +52,7 @@ namespace IGSS
         SUBSYSTEM = 1,
         DRIVER = 2,
         FACILITYAPPL = APPLICATION, FACILITYSUBSYS = SUBSYSTEM,
-        ALL = 3, EVENT_ONLY = 4
+        ALL = APPLICATION, EVENT_ONLY = SUBSYSTEM
 	}
 
 	/// <summary>

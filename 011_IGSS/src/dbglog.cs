@@ -449,7 +449,7 @@ namespace IGSS {
         public static string getSeverityName(SEVERITY severity) {
             string severityName;
             try {
-                severityName = Enum.GetName(typeof(SEVERITY), severity);
+                severityName = EnumNames.first(typeof(SEVERITY), severity);
                 // Severity names that would begin with a digit are declared with a leading '_'. It
                 // is stripped here for display and added back in severityFromName. For an
                 // undefined value GetName gives null, the Length access throws, and the result is

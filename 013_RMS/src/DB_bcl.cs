@@ -1,5 +1,4 @@
 using IGSS;
-using IGSS.IGSSDEF;
 using RMS.Properties;
 
 namespace RMS

@@ -1,6 +1,4 @@
 using IGSS;
-using IGSS.IGSSDEF;
-using IGSS.UTIL;
 
 namespace RMS
 {

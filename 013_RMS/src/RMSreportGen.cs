@@ -5,7 +5,6 @@ using System.IO;
 using IGSS;
 using System.Runtime.InteropServices;
 using Microsoft.Office.Interop.Excel;
-using Misc;
 
 namespace RMS
 {

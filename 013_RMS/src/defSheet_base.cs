@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using IGSS;
-using IGSSconst = IGSS.IGSSLIB.IGSSlibConst;
 using Excel = Microsoft.Office.Interop.Excel;
 
 

@@ -1,6 +1,7 @@
 // Stand-in for the DevComponents DotNetBar suite: bars, docking and the bar manager on WinForms.
 // Own code, written from the callers in this repository.
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
@@ -27,5 +28,15 @@ namespace DevComponents.DotNetBar {
         public DotNetBarManager(IContainer c) { c.Add(this); }
         public string LicenseKey { get { return ""; } set { } }
         public Form ParentForm { get; set; }
+        public eDotNetBarStyle Style { get; set; }
+        public List<eShortcut> AutoDispatchShortcuts { get; } = new List<eShortcut>();
+        public DockSite TopDockSite { get; set; }
+        public DockSite BottomDockSite { get; set; }
+        public DockSite LeftDockSite { get; set; }
+        public DockSite RightDockSite { get; set; }
+        public DockSite ToolbarTopDockSite { get; set; }
+        public DockSite ToolbarBottomDockSite { get; set; }
+        public DockSite ToolbarLeftDockSite { get; set; }
+        public DockSite ToolbarRightDockSite { get; set; }
     }
 }

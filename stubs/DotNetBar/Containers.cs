@@ -26,6 +26,10 @@ namespace DevComponents.DotNetBar {
         public LabelItem() { }
         public LabelItem(string name, string text) : base(name, text) { }
         public StringAlignment TextAlignment { get; set; }
+        public eBorderSide BorderSide { get; set; }
+        public eBorderType BorderType { get; set; }
+        public int PaddingTop { get; set; }
+        public int PaddingBottom { get; set; }
         public Color ForeColor { get { return View.ForeColor; } set { View.ForeColor = value; } }
         public int Width { get { return View.Width; } set { var l = (Label)View; l.AutoSize = false; l.Width = value; } }
     }

@@ -1,5 +1,6 @@
 // Stand-in for the DevComponents DotNetBar suite: plain controls and styles on WinForms.
 // Own code, written from the callers in this repository.
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -18,12 +19,26 @@ namespace DevComponents.DotNetBar {
         public int PaddingRight { get; set; }
         public int PaddingTop { get; set; }
         public int PaddingBottom { get; set; }
+        public eColorSchemePart BackColorSchemePart { get; set; }
+        public int CornerDiameter { get; set; }
+        public eCornerType CornerTypeTopLeft { get; set; }
+        public eCornerType CornerTypeBottomLeft { get; set; }
+        public eStyleBorderType BorderLeft { get; set; }
+        public eStyleBorderType BorderRight { get; set; }
+        public eStyleBorderType BorderTop { get; set; }
+        public eStyleBorderType BorderBottom { get; set; }
+        public int BorderLeftWidth { get; set; }
+        public int BorderRightWidth { get; set; }
+        public int BorderTopWidth { get; set; }
+        public int BorderBottomWidth { get; set; }
+        public BlendCollection BackColorBlend { get; } = new BlendCollection();
     }
 
     /// <summary>A colour given directly or by the part of the colour scheme that it takes.</summary>
     public class ColorEx {
         public Color Color { get; set; }
         public eColorSchemePart ColorSchemePart { get; set; }
+        public byte Alpha { get; set; } = 255;
     }
 
     /// <summary>Look of a panel; kept as set, drawing stays with WinForms.</summary>
@@ -42,6 +57,28 @@ namespace DevComponents.DotNetBar {
         public eCornerType CornerType { get; set; }
         public StringAlignment LineAlignment { get; set; }
         public bool WordWrap { get; set; }
+        public Image BackgroundImage { get; set; }
+        public eBackgroundImagePosition BackgroundImagePosition { get; set; }
+
+        /// <summary>Fills the rectangle with the back colours and draws the border.</summary>
+        public void Paint(Graphics g, Rectangle r) {
+            if (r.Width <= 0 || r.Height <= 0) return;
+            Color c1 = BackColor1.Color, c2 = BackColor2.Color.IsEmpty ? c1 : BackColor2.Color;
+            if (!c1.IsEmpty)
+                using (var b = new System.Drawing.Drawing2D.LinearGradientBrush(r, c1, c2, GradientAngle)) g.FillRectangle(b, r);
+            if (BackgroundImage != null) g.DrawImage(BackgroundImage, r);
+            if (Border != eBorderType.None)
+                using (var p = new Pen(BorderColor.Color.IsEmpty ? SystemColors.ControlDark : BorderColor.Color, Math.Max(1, BorderWidth)))
+                    g.DrawRectangle(p, r.X, r.Y, r.Width - 1, r.Height - 1);
+        }
+
+        public void PaintText(Graphics g, string text, Rectangle r, Font font) {
+            using (var f = new StringFormat { Alignment = Alignment, LineAlignment = LineAlignment })
+            using (var b = new SolidBrush(ForeColor.Color.IsEmpty ? SystemColors.ControlText : ForeColor.Color)) {
+                if (!WordWrap) f.FormatFlags |= StringFormatFlags.NoWrap;
+                g.DrawString(text, font, b, r, f);
+            }
+        }
     }
 
     public class LabelX : Label {

@@ -1,6 +1,7 @@
 // Stand-in for the DevComponents DotNetBar suite: forms, message box, styles and tooltips.
 // Own code, written from the callers in this repository.
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -39,6 +40,13 @@ namespace DevComponents.DotNetBar {
         public eTooltipColor Color { get; set; }
     }
 
+    public class SuperTooltipEventArgs : EventArgs {
+        public SuperTooltipEventArgs(object source, SuperTooltipInfo info) { Source = source; TooltipInfo = info; }
+        public object Source { get; }
+        public SuperTooltipInfo TooltipInfo { get; }
+    }
+    public delegate void SuperTooltipEventHandler(object sender, SuperTooltipEventArgs e);
+
     /// <summary>Shows the header and body of a SuperTooltipInfo as a plain tooltip.</summary>
     public class SuperTooltip : Component {
         readonly ToolTip tip = new ToolTip();
@@ -47,10 +55,23 @@ namespace DevComponents.DotNetBar {
         public string LicenseKey { get { return ""; } set { } }
         public Font DefaultFont { get; set; }
         public Size MinimumTooltipSize { get; set; }
+        readonly Dictionary<Control, KeyValuePair<object, SuperTooltipInfo>> infos = new Dictionary<Control, KeyValuePair<object, SuperTooltipInfo>>();
+        public event SuperTooltipEventHandler BeforeTooltipDisplay;
+
         public void SetSuperTooltip(object target, SuperTooltipInfo info) {
             var c = target as Control ?? (target as BaseItem)?.View;
-            if (c != null) tip.SetToolTip(c, info == null ? null : (info.HeaderText + "\n" + info.BodyText).Trim());
+            if (c == null) return;
+            if (info == null) { infos.Remove(c); tip.SetToolTip(c, null); return; }
+            infos[c] = new KeyValuePair<object, SuperTooltipInfo>(target, info);
+            tip.SetToolTip(c, TextOf(info));
+            if (infos.Count == 1) tip.Popup += (s, e) => {
+                KeyValuePair<object, SuperTooltipInfo> p;
+                if (e.AssociatedControl == null || !infos.TryGetValue(e.AssociatedControl, out p)) return;
+                BeforeTooltipDisplay?.Invoke(this, new SuperTooltipEventArgs(p.Key, p.Value));
+                if (tip.GetToolTip(e.AssociatedControl) != TextOf(p.Value)) tip.SetToolTip(e.AssociatedControl, TextOf(p.Value));
+            };
         }
+        static string TextOf(SuperTooltipInfo i) { return (i.HeaderText + "\n" + i.BodyText).Trim(); }
         protected override void Dispose(bool disposing) { if (disposing) tip.Dispose(); base.Dispose(disposing); }
     }
 }

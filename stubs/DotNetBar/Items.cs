@@ -83,6 +83,7 @@ namespace DevComponents.DotNetBar {
         protected Control ViewIfMade { get { return view; } }
 
         protected internal virtual void OnSubItemsChanged() { }
+        public override string ToString() { return Text; }
         protected virtual void OnClick() { Click?.Invoke(this, EventArgs.Empty); }
         public virtual void RaiseClick() { OnClick(); }
 
@@ -112,6 +113,7 @@ namespace DevComponents.DotNetBar {
         public ButtonItem(string name, string text) : base(name, text) { }
         public Image Image { get; set; }
         public Icon Icon { get; set; }
+        public Image PressedImage { get; set; }
         public eButtonStyle ButtonStyle { get; set; }
         public eImagePosition ImagePosition { get; set; }
         public eButtonColor ColorTable { get; set; }

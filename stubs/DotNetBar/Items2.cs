@@ -126,6 +126,8 @@ namespace DevComponents.DotNetBar {
         public int Maximum { get { return track.Maximum; } set { track.Maximum = value; } }
         public int Step { get { return track.SmallChange; } set { track.SmallChange = value; } }
         public int Width { get { return track.Width; } set { track.Width = value; } }
+        public eSliderLabelPosition LabelPosition { get; set; }
+        public int LabelWidth { get; set; }
         protected override Control CreateView() { return track; }
         protected override void UpdateView(Control v) { }
     }
@@ -143,17 +145,20 @@ namespace DevComponents.DotNetBar {
         public event EventHandler SelectedColorChanged;
         public event ColorPreviewEventHandler ColorPreview;
         public event DotNetBarManager.PopupOpenEventHandler PopupOpen;
+        public event EventHandler PopupFinalized;
         protected override void OnClick() {
             base.OnClick();
             var open = new PopupOpenEventArgs();
             PopupOpen?.Invoke(this, open);
             if (open.Cancel) return;
             using (var d = new ColorDialog { Color = SelectedColor }) {
-                if (d.ShowDialog() != DialogResult.OK) return;
-                ColorPreview?.Invoke(this, new ColorPreviewEventArgs(d.Color));
-                SelectedColor = d.Color;
-                SelectedColorChanged?.Invoke(this, EventArgs.Empty);
+                if (d.ShowDialog() == DialogResult.OK) {
+                    ColorPreview?.Invoke(this, new ColorPreviewEventArgs(d.Color));
+                    SelectedColor = d.Color;
+                    SelectedColorChanged?.Invoke(this, EventArgs.Empty);
+                }
             }
+            PopupFinalized?.Invoke(this, EventArgs.Empty);
         }
     }
 

@@ -8,7 +8,9 @@ namespace DevComponents.DotNetBar.Controls {
     public class DataGridViewX : DataGridView {
         public bool PaintEnhancedSelection { get; set; }
     }
-    public class ListViewEx : ListView { }
+    public class ListViewEx : ListView {
+        public ElementStyle Border { get; } = new ElementStyle();
+    }
     public class ProgressBarX : ProgressBar {
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public new eDotNetBarStyle Style { get; set; }
@@ -22,6 +24,7 @@ namespace DevComponents.Editors {
         public ComboItem(string text) { Text = text; }
         public string Text { get; set; }
         public object Tag { get; set; }
+        public int ImageIndex { get; set; } = -1;
         public override string ToString() { return Text; }
     }
 }
@@ -77,7 +80,15 @@ namespace DevComponents.DotNetBar {
 
     public class DockSite : Control { }
     public class DocumentDockContainer { }
-    public static class RibbonPredefinedColorSchemes { }
+    /// <summary>Sets up the colours of the application menu's containers; the menus here are
+    /// plain WinForms menus in the system colours, so these leave the containers as they are.</summary>
+    public static class RibbonPredefinedColorSchemes {
+        public static void SetupFileMenuContainer(ItemContainer c) { }
+        public static void SetupMenuBottomContainer(ItemContainer c) { }
+        public static void SetupTwoColumnMenuContainer(ItemContainer c) { }
+        public static void SetupMenuColumnOneContainer(ItemContainer c) { }
+        public static void SetupMenuColumnTwoContainer(ItemContainer c) { }
+    }
 }
 
 namespace DevComponents.Tree { class NamespaceMarker { } }

@@ -52,6 +52,7 @@ namespace DevComponents.DotNetBar {
         }
         protected override void OnClick() { Checked = true; base.OnClick(); }
         public void Select() { Checked = true; }
+        public new eRibbonTabColor ColorTable { get; set; }
     }
 
     public class RibbonPanel : Panel {
@@ -68,6 +69,9 @@ namespace DevComponents.DotNetBar {
         public ElementStyle TitleStyleMouseOver { get; } = new ElementStyle();
         public ElementStyle BackgroundMouseOverStyle { get; } = new ElementStyle();
         public bool AutoOverflowEnabled { get; set; }
+        public Image OverflowButtonImage { get; set; }
+        public eHorizontalItemsAlignment HorizontalItemAlignment { get; set; }
+        public eVerticalItemsAlignment VerticalItemAlignment { get; set; }
         public bool ContainerControlProcessDialogKey { get; set; }
         public override string Text { get { return base.Text; } set { base.Text = value; title.Text = value; } }
     }

@@ -154,6 +154,7 @@ namespace DevComponents.DotNetBar {
         public eTabStripStyle Style { get; set; }
         public eTabLayoutType TabLayoutType { get; set; }
         public TabColorScheme ColorScheme { get { return strip.ColorScheme; } }
+        public TabControlPanel SelectedPanel { get { return SelectedTab?.AttachedControl as TabControlPanel; } }
         public bool Animate { get; set; }
         public bool ShowFocusRectangle { get; set; }
         public bool ThemeAware { get; set; }

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using DevComponents.DotNetBar;
 using IGSS;
-using IGSS.IGSSUtilities;
 
 namespace DashBoard
 {

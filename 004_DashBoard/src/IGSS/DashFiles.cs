@@ -1,7 +1,6 @@
 #region Using directives
 
 using DevComponents.DotNetBar;
-using IGSS.GenDataService;
 using IGSS.Properties;
 using System;
 using System.Collections.Generic;

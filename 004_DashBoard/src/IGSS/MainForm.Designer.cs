@@ -1,8 +1,6 @@
 namespace IGSS
 {
     using DevComponents.DotNetBar;
-    using IGSSControls;
-    using IGSSUtilities;
     using System;
     using System.ComponentModel;
     using System.Drawing;

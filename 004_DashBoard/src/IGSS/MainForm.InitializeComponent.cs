@@ -2,23 +2,13 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Marquee;
 using Iocomp.Instrumentation.WF;
-using IGSS.Annotation;
-using IGSS.Drawing;
-using IGSS.Translation;
-using IGSS.Analog;
 
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Rendering;
 using DevComponents.DotNetBar.Controls;
-using IGSS.UI;
 
 using IGSS;
-using IGSS.IGSSDB;
-using IGSS.Logging;
-using IGSS.Forms;
-using IGSS.UI.Themes;
 
 namespace IGSS
     {

@@ -5,8 +5,6 @@ using System.Drawing.Printing;
 using System.Globalization;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using AccCtrl;
-using IGSSBDCK;
 using DashBoard;
 using Resources = IGSS.Properties.Resources;
 

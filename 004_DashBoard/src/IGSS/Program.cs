@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Threading;
-using CommonExceptionDialog;
 using DashBoard;
 
 namespace IGSS

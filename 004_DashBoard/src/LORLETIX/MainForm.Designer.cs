@@ -1,4 +1,4 @@
-namespace LORLETIX
+namespace IGSS
 {
 	using System;
 	using DevComponents.DotNetBar;

@@ -9,7 +9,7 @@ using Iocomp.Instrumentation.WF;
 using DevComponents.DotNetBar;
 
 
-namespace LORLETIX
+namespace IGSS
 {
 	public partial class MainForm : Office2007RibbonForm, System.Windows.Forms.IMessageFilter
 	{
@@ -25,19 +25,6 @@ namespace LORLETIX
 		/// </summary>
 		private System.ComponentModel.IContainer components;
 
-		// Definitions for printing
-		private enum PRINTMODE
-		{
-			/// <summary>
-			/// PRINT_NONE is the first member and therefore has the value 0. It is the value
-			/// m_printMode holds before any print or preview sets it.
-			/// </summary>
-			PRINT_NONE,
-			PRINT_WIDGET,
-			PRINT_DASHBOARD,
-			PRINT_WIDGET_PREVIEW,
-			PRINT_DASHBOARD_PREVIEW
-		}
 
 		private string				m_caption;								// caption of the application (without 'modified')
 		private bool				m_editMode;

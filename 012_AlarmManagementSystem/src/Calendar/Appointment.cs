@@ -23,7 +23,6 @@ namespace Calendar
         public List<OperatorType> OperatorTypes = new List<OperatorType>();
         public List<string> FilterNames = new List<string>();
         public string FilterGroupName = "";
-        public string CalendarName = "";
 
         /// <summary>The stored duty that this drawn piece or occurrence was made from.</summary>
         [XmlIgnore] public Appointment AppointmentDaddy;
@@ -32,6 +31,7 @@ namespace Calendar
         [XmlIgnore] public Color BorderColor = Color.Blue;
         private FilterGroup filterGroup;
         private Period inCalendar;
+        private string calendarName = "";
 
         public Appointment() { }
 
@@ -47,7 +47,7 @@ namespace Calendar
             FilterNames = new List<string>(a.FilterNames);
             Filters = new List<Filter>(a.Filters);
             filterGroup = a.filterGroup; FilterGroupName = a.FilterGroupName;
-            inCalendar = a.inCalendar; CalendarName = a.CalendarName;
+            inCalendar = a.inCalendar; calendarName = a.calendarName;
             AppointmentDaddy = a.AppointmentDaddy; BorderColor = a.BorderColor;
         }
 
@@ -64,7 +64,14 @@ namespace Calendar
         public Period InCalendar
         {
             get { return inCalendar; }
-            set { inCalendar = value; CalendarName = value == null ? "" : value.Name; }
+            set { inCalendar = value; calendarName = value == null ? "" : value.Name; }
+        }
+
+        /// <summary>The calendar's name, read from the calendar itself while one is bound (so a renamed one is saved right).</summary>
+        public string CalendarName
+        {
+            get { return inCalendar != null ? inCalendar.Name : calendarName; }
+            set { calendarName = value; }
         }
 
         public void setFilterGroup(FilterGroup fg) { FilterGroup = fg; }
@@ -159,8 +166,8 @@ namespace Calendar
     public class SpecialDay
     {
         public DateTime SpecialDate;
-        public string CalendarName = "";
         private Period inCalendar;
+        private string calendarName = "";
 
         public SpecialDay() { }
 
@@ -174,7 +181,13 @@ namespace Calendar
         public Period InCalendar
         {
             get { return inCalendar; }
-            set { inCalendar = value; CalendarName = value == null ? "" : value.Name; }
+            set { inCalendar = value; calendarName = value == null ? "" : value.Name; }
+        }
+
+        public string CalendarName
+        {
+            get { return inCalendar != null ? inCalendar.Name : calendarName; }
+            set { calendarName = value; }
         }
     }
 
@@ -186,11 +199,18 @@ namespace Calendar
         public override string ToString() { return key; }
     }
 
+    /// <summary>The state (on or off) a setup gives one calendar.</summary>
     public class CalendarState
     {
-        public string PeriodName = "";
+        private string periodName = "";
         public bool State;
         [XmlIgnore] public Period Period;
+
+        public string PeriodName
+        {
+            get { return Period != null ? Period.Name : periodName; }
+            set { periodName = value; }
+        }
     }
 
     public class Calendar

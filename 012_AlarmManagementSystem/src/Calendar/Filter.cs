@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Xml.Serialization;
 using AlarmManagementSystem;
-using IGSS;
 
 namespace Calendar
 {
@@ -132,7 +131,11 @@ namespace Calendar
 
         public void addFilter(Filter f) { Filters.Add(f); FilterNames.Add(f.Name); }
 
-        public void removeFilter(Filter f) { Filters.Remove(f); FilterNames.Remove(f.Name); }
+        public void removeFilter(string name)
+        {
+            Filters.RemoveAll(f => f.Name == name);
+            FilterNames.Remove(name);
+        }
 
         public bool isAlarmFiltered(ALREC_AMS alarm)
         {
@@ -191,9 +194,9 @@ namespace Calendar
         public int driverID;
         public int priority;
         public AlmMask state;
-        public IGSSTIME beg_time;
-        public IGSSTIME ack_time;
-        public IGSSTIME end_time;
+        public DateTime beg_time;
+        public DateTime ack_time;
+        public DateTime end_time;
         public double value;
         public string valuetext = "";
         public double worst;

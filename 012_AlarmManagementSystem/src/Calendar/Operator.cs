@@ -48,8 +48,8 @@ namespace Calendar
         /// <summary>Identifies the operator in the menus during this session.</summary>
         public long IDe { get { return id; } }
 
-        [XmlIgnore] public Filter OperatorFilter { get { return filter; } }
-        [XmlIgnore] public FilterGroup FilterGroup { get { return group; } }
+        [XmlIgnore] public Filter OperatorFilter { get { return filter; } set { setFilter(value); } }
+        [XmlIgnore] public FilterGroup FilterGroup { get { return group; } set { setFilterGroup(value); } }
 
         public void setFilter(Filter f) { filter = f; FilterName = f == null ? "" : f.Name; }
         public void setFilterGroup(FilterGroup g) { group = g; GroupName = g == null ? "" : g.Name; }

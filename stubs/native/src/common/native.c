@@ -375,17 +375,22 @@ void hnd_sort(uint32_t h, int (*cmp)(const void *, const void *))
 	free(t);
 }
 
-/* shared memory: one POSIX shm object per data folder */
+/* shared memory: one POSIX shm object per data folder; a process that moves to another data
+   folder maps that folder's block (the old mapping stays valid for pointers already handed out) */
 unsigned char *shm(void)
 {
 	static unsigned char *base;
+	static char mapped[4096], dir[4096];
 	char name[64], rp[4096], v[64];
 	unsigned h = 5381;
 	const char *p;
 	int fd;
 	struct stat st;
-	if (base) return base;
-	if (!realpath(ddir(), rp)) copystr(rp, sizeof rp, ddir());
+	unsigned char *b;
+	if (base && !strcmp(ddir(), dir)) return base;
+	copystr(dir, sizeof dir, ddir());
+	if (!realpath(dir, rp)) copystr(rp, sizeof rp, dir);
+	if (base && !strcmp(rp, mapped)) return base;
 	for (p = rp; *p; p++) h = h * 33 + (unsigned char)*p;
 	snprintf(name, sizeof name, "/igss9-%u-%08x", (unsigned)getuid(), h);
 	fd = shm_open(name, O_RDWR | O_CREAT, 0600);
@@ -394,9 +399,11 @@ unsigned char *shm(void)
 		close(fd);
 		return NULL;
 	}
-	base = mmap(NULL, SHM_SIZE, PROT_READ | PROT_WRITE, MAP_SHARED, fd, 0);
+	b = mmap(NULL, SHM_SIZE, PROT_READ | PROT_WRITE, MAP_SHARED, fd, 0);
 	close(fd);
-	if (base == MAP_FAILED) return base = NULL;
+	if (b == MAP_FAILED) return NULL;
+	base = b;
+	copystr(mapped, sizeof mapped, rp);
 	/* header refreshed from the data folder; the licence block is always a demo installation */
 	memcpy(base, "IGSSSHM", 8);
 	sysval("state", v, sizeof v);

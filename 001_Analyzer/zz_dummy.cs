@@ -1,0 +1,1 @@
+namespace IGSS { public class AutoSwitchCulture : System.IDisposable { public void Initialize(){} public void Dispose(){} } }
