@@ -13,7 +13,7 @@ if [ -z "$IGSS_DATA" ]; then
 fi
 out=$(mktemp)
 set +e
-xvfb-run -a mono build/${BUILD_SLOT}xunit/xunit.console.exe build/${BUILD_SLOT}bin/IGSS.Tests.dll -noappdomain -parallel none -noshadow 2>&1 | tee "$out"
+timeout 2400 xvfb-run -a mono build/${BUILD_SLOT}xunit/xunit.console.exe build/${BUILD_SLOT}bin/IGSS.Tests.dll -noappdomain -parallel none -noshadow 2>&1 | tee "$out"
 set -e
 line=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+" "$out" | tail -1)
 rm -f "$out"

@@ -625,7 +625,7 @@ namespace Analyzer
             switch (pgrsType)
             {
                 case EventCache.PROGRESSTYPE.LOGSTEP:
-                    toolStripStatusLabel1.Text = Properties.Resources.IDS_PROGRESS_LOG;
+                    toolStripStatusLabel1.Text = string.Format(Properties.Resources.IDS_PROGRESS_LOG, (int)(cur.TotalMilliseconds * 100 / total.TotalMilliseconds));
                     break;
                 case EventCache.PROGRESSTYPE.LOGHOUR:
                     // Loaded fraction scaled to trackbar units. For example, 1 h loaded of 2 h

@@ -93,7 +93,7 @@ namespace Analyzer
             // leaving the handler.
             try {
                 // Log the error with no legacy code
-                dbg.logException(Event.NONE, e.Exception, "ProgramThreadException");
+                dbg.logException(0, e.Exception, "ProgramThreadException");
 
                 dbg.createMiniDumpException(MINIDUMP_DETAILS.NONE, out dumpFile);
 

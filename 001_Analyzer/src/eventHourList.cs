@@ -411,9 +411,9 @@ namespace Analyzer {
             evrec.previous = accVal.accVal;
             accVal.accVal = evrec;
           } else {
-            // The first event of a key without an earlier value must have a status record for it,
-            // otherwise the lookup throws and the hour load fails.
-            evrec.previous = m_statusVals[evrec.key];
+            // The first event of a key links to its status record; without one it is the key's
+            // first value and its previous stays null.
+            m_statusVals.TryGetValue(evrec.key, out evrec.previous);
             accVal = new accRecord(evrec);
             prevAcc.Add(evrec.key,accVal);
           }

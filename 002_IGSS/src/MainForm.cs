@@ -446,7 +446,8 @@ namespace IGSS
 		private void processArguments(bool programStarting)
 		{
 			string oanStr = m_appArguments["OAN"];
-			if (oanStr != null)
+			// Without a loaded configuration there is no object to look up and no filter to set.
+			if (oanStr != null && m_conf != null)
 			{
 				// A missing or non-numeric OAN becomes -1 and is ignored.
 				int oan = StringUtils.ToInt32Def(oanStr, -1);
@@ -1021,6 +1022,11 @@ namespace IGSS
 		private void filePrintPreviewButton_Click(object sender, EventArgs e)
 		{
 			doPrintPreview();
+		}
+
+		private void statusCancelButton_Click(object sender, EventArgs e)
+		{
+			m_cancel = true;
 		}
 
 		private void fileExitButton_Click(object sender, EventArgs e)
@@ -2288,6 +2294,7 @@ namespace IGSS
 			this.statusCancelButton.Name = "statusCancelButton";
 			resources.ApplyResources(this.statusCancelButton, "statusCancelButton");
 			this.statusCancelButton.Visible = false;
+			this.statusCancelButton.Click += new EventHandler(this.statusCancelButton_Click);
 			// 
 			// statusTextLabel
 			// 

@@ -48,10 +48,10 @@ namespace IGSS
             this.commentsDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.approvedByDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.auditTrailBindingSource = new System.Windows.Forms.BindingSource(this.components);
-            this.auditDataSet = new IGSS.AuditTrailDataSet();
-            this.auditTrailTableAdapter = new IGSS.AuditTrailDataSetTableAdapters.AuditTrailTableAdapter();
+            this.auditDataSet = new AuditTrailLib.AuditDataSet();
+            this.auditTrailTableAdapter = new AuditTrailLib.AuditDataSetTableAdapters.AuditTrailTableAdapter();
             this.auditInformationBindingSource = new System.Windows.Forms.BindingSource(this.components);
-            this.auditInformationTableAdapter = new IGSS.AuditTrailDataSetTableAdapters.AuditInformationTableAdapter();
+            this.auditInformationTableAdapter = new AuditTrailLib.AuditDataSetTableAdapters.AuditInformationTableAdapter();
             this.cultureManager = new IGSS.CultureManager(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.auditTrailBindingSource)).BeginInit();
@@ -250,10 +250,10 @@ namespace IGSS
         #endregion
 
         private System.Windows.Forms.BindingSource auditTrailBindingSource;
-        private AuditTrailDataSet auditDataSet;
-        private IGSS.AuditTrailDataSetTableAdapters.AuditTrailTableAdapter auditTrailTableAdapter;
+        private AuditTrailLib.AuditDataSet auditDataSet;
+        private AuditTrailLib.AuditDataSetTableAdapters.AuditTrailTableAdapter auditTrailTableAdapter;
         private System.Windows.Forms.BindingSource auditInformationBindingSource;
-        private IGSS.AuditTrailDataSetTableAdapters.AuditInformationTableAdapter auditInformationTableAdapter;
+        private AuditTrailLib.AuditDataSetTableAdapters.AuditInformationTableAdapter auditInformationTableAdapter;
         private System.Windows.Forms.DataGridViewTextBoxColumn iDDataGridViewTextBoxColumn;
         private System.Windows.Forms.DataGridViewTextBoxColumn eventDateDataGridViewTextBoxColumn;
         private System.Windows.Forms.DataGridViewTextBoxColumn eventTypeDataGridViewTextBoxColumn;

@@ -92,13 +92,13 @@ namespace IGSS
                 return false;
             }
 
-            AuditTrailDataSet.AuditInformationRow infoRow = null;
+            AuditTrailLib.AuditDataSet.AuditInformationRow infoRow = null;
             try
             {
                 auditInformationTableAdapter.Fill(auditDataSet.AuditInformation);
                 // Expects AuditInformation to hold at least one row. An empty table throws here
                 // and the method returns false.
-                infoRow = (AuditTrailDataSet.AuditInformationRow)auditDataSet.AuditInformation.Rows[0];
+                infoRow = (AuditTrailLib.AuditDataSet.AuditInformationRow)auditDataSet.AuditInformation.Rows[0];
 
                 theMark = infoRow.Mark;
                 theDate = infoRow.LastDate;
@@ -122,11 +122,11 @@ namespace IGSS
                 return false;
             }
 
-            AuditTrailDataSet.AuditInformationRow infoRow = null;
+            AuditTrailLib.AuditDataSet.AuditInformationRow infoRow = null;
             try
             {
                 auditInformationTableAdapter.Fill(auditDataSet.AuditInformation);
-                infoRow = (AuditTrailDataSet.AuditInformationRow)auditDataSet.AuditInformation.Rows[0];
+                infoRow = (AuditTrailLib.AuditDataSet.AuditInformationRow)auditDataSet.AuditInformation.Rows[0];
 
                 infoRow.Mark = theMark;
                 infoRow.LastDate = theDate;
@@ -174,7 +174,7 @@ namespace IGSS
                 return false;
             }
 
-            AuditTrailDataSet.AuditTrailRow dlogRow = (AuditTrailDataSet.AuditTrailRow)auditDataSet.AuditTrail.NewRow();
+            AuditTrailLib.AuditDataSet.AuditTrailRow dlogRow = (AuditTrailLib.AuditDataSet.AuditTrailRow)auditDataSet.AuditTrail.NewRow();
             dlogRow.ID = Guid.NewGuid();
             // Stored in UTC. CellFormatting converts it to local time unless the filter's period
             // has showUTC set.
@@ -215,7 +215,7 @@ namespace IGSS
             Guid newID = Guid.Empty;
             bool isOK = false;
 
-            AuditTrailNoteDlg dlg = new AuditTrailNoteDlg();
+            AuditTrailLib.AuditNoteDlg dlg = new AuditTrailLib.AuditNoteDlg();
             dlg.m_helpFile = helpFile;
             dlg.m_noteText = "";
 

@@ -4,8 +4,6 @@ namespace IGSS
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using IGSS.Design;
-    using IGSS.UI;
 
     partial class CommsFilterCtrl
     {

@@ -6,9 +6,6 @@ namespace IGSS
     using System.ComponentModel;
 
     using IGSS;
-    using IGSS.IGSSdb;
-    using IGSS.Design;
-    using IGSS.UI;
 
     /// <summary>
     /// Summary description for CommsFilterCtrl: a control that allows

@@ -71,7 +71,7 @@ namespace IGSS
             if (!this.isConnected)
             {
                 // Connect to shared memory
-                if (!sharedMem.attachSharedMemory((FACILITY)ETCPSTOPDCA, (ushort)16060, false, out this.com, out this.sc, out this.dbg))
+                if (!sharedMem.attachSharedMemory(FACILITY.MASTER, (ushort)16060, false, out this.com, out this.sc, out this.dbg))
                 {
                     // Failed
                     return;
@@ -470,9 +470,9 @@ namespace IGSS
                         {
                             // Atom layout: group is an int at byte 0, offset is an int at byte 4,
                             // and quality is a ushort at byte 12. The value starts at byte 16.
-                            atomGroup = *(int*)&(atompkt.Data[0]);
-                            atomOffset = *(int*)&(atompkt.Data[4]);
-                            atomQuality = (IGSSQUALITY)(*(ushort*)&(atompkt.Data[12]));
+                            atomGroup = BitConverter.ToInt32(atompkt.Data, 0);
+                            atomOffset = BitConverter.ToInt32(atompkt.Data, 4);
+                            atomQuality = (IGSSQUALITY)(uint)BitConverter.ToUInt16(atompkt.Data, 12);
                         
 
                            // Bytes 16 .. 16+15 : BYTE representation of variant: OPCTYPE (4bytes), Physical data type (6 Bytes) 

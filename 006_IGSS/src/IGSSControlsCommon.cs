@@ -42,6 +42,10 @@ namespace IGSS
         HDM_HOUR = 3,           // Hour values
         HDM_DAY = 4,            // Day values
         HDM_MONTH = 5,          // Month values
-        ONLINE = 6
+        ONLINE = 6,
+        // The names the dashboard (004) uses; a dropped object is an element (elm) until a widget
+        // gives it a source, and a dropped live value is an online one.
+        elm = UNKNOWN, LOG_DATA = LOG, log = LOG, LIVE = ONLINE, db = ONLINE,
+        bcl = BCL, HIST = BCL, HS = HDM_HOUR, hour = HDM_HOUR, HDM = HDM_HOUR, DS = HDM_DAY, day = HDM_DAY, MS = HDM_MONTH, month = HDM_MONTH
     }
 }

@@ -162,7 +162,7 @@ namespace IGSS
 			if (true == isThisLicenseCurrentlyInstalled(pathName, true))
 				return true;
 
-            byte major, minor, buildno;
+            int major, minor, buildno;
             // Only version 9.0.0 is accepted; if reading the version fails, the numbers shown in
             // the error come from whatever the out parameters hold.
             if ((true == sharedMem.getOptionTxtVersion(pathName, out major, out minor, out buildno)) &&

@@ -58,7 +58,13 @@ namespace IGSS
         /// Each pane is a distinct power of two; a new pane must take the next free bit (0x0040) so
         /// combined masks stay unambiguous.
         /// </summary>
-        ONLINE = 0x0020     // Browse Online data
+        ONLINE = 0x0020,    // Browse Online data
+        // 002's name: the configuration's objects with their details (the online pane).
+        DETAILS = ONLINE,
+        // The names the dashboard (004) uses: the log panes, the reduced-data panes and the online one.
+        LOGDATA = LOG, LIVE = LOG, logFile = LOG, analog = LOG, digital = LOG, array = LOG,
+        BLK = BCL, HIST = BCL, redundant = BCL, PNTS = HOUR, DMNTS = DAY, COINTS = MONTH, history = HOUR | DAY | MONTH,
+        BROWSE_REDUCTIONS = BCL | HOUR | DAY | MONTH, SYSTEM = ONLINE
         //----------------------------------
     }
 }

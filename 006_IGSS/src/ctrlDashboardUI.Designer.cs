@@ -32,6 +32,13 @@ namespace IGSS
 
         protected override void Dispose(bool disposing)
         {
+            // The finalizer is suppressed so destroy runs once on this path, also when the
+            // hosting form disposes the control.
+            if (disposing)
+            {
+                GC.SuppressFinalize(this);
+                destroy();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -68,15 +68,6 @@ namespace IGSS
             destroy();
         }
 
-        public void Dispose()
-        {
-            // The finalizer is suppressed so destroy runs once on this path; base.Dispose() then
-            // disposes the designer components.
-            GC.SuppressFinalize(this);
-            destroy();
-            base.Dispose();
-        }
-
         private void DashboardUIctrl_Load(object sender, EventArgs e)
         {
             // Key names must match those written in saveSetup. The stored integers are cast

@@ -1,9 +1,6 @@
-using IGSSdefs;
-using IGSSUtilities;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using RTLib;
 
 namespace IGSS
 {

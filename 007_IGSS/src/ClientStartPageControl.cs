@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using System.Diagnostics;
-using IGSSUtilities;
 using IGSS.Properties;
 
 namespace IGSS

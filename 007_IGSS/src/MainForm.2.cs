@@ -6,9 +6,6 @@ using System.Resources;
 using System.Drawing;
 using DevComponents.DotNetBar;
 using DevComponents.AdvTree;
-using IGSSUtilities;
-using IGSSRMS;
-using IGSSControls;
 
 namespace IGSS
 {
@@ -22,7 +19,7 @@ public partial class MainForm : DevComponents.DotNetBar.Office2007RibbonForm
         if (Master.readSaveWindowSizeAndPos())
         {
             string s = formPlacement.getPlacementString();
-            reg.myWritePrivateProfileString("IGSS", "WindowPlacement", s, reg.REGDEST.DEFAULT);
+            reg.myWritePrivateProfileString("IGSS", "WindowPlacement", s, reg.REGDEST.USER);
         }
     }
 
@@ -32,7 +29,7 @@ public partial class MainForm : DevComponents.DotNetBar.Office2007RibbonForm
         // width.
         if (mainFormLoaded && Master.readSaveWindowSizeAndPos())
         {
-            reg.myWritePrivateProfileString("IGSS", "LeftPanelWidth", clientLeftPanel.Width.ToString(), reg.REGDEST.DEFAULT);
+            reg.myWritePrivateProfileString("IGSS", "LeftPanelWidth", clientLeftPanel.Width.ToString(), reg.REGDEST.USER);
         }
     }
 
@@ -743,9 +740,9 @@ public partial class MainForm : DevComponents.DotNetBar.Office2007RibbonForm
     private void starterStoppingEvent(object sender, EventArgs e)
     {
         // stop COM
-        if(tabControls[(int)TABS.COMMUNICATIONS] != null)
+        if(tabControls[(int)TABTYPES.COMMUNICATIONS] != null)
         {
-            ClientCommunicationsControl comControl = (ClientCommunicationsControl)tabControls[(int)TABS.COMMUNICATIONS];
+            ClientCommunicationsControl comControl = (ClientCommunicationsControl)tabControls[(int)TABTYPES.COMMUNICATIONS];
             if(comControl.isPacketMgrStarted())
             {
                 comControl.StopPacketMgr();
@@ -1031,16 +1028,16 @@ public partial class MainForm : DevComponents.DotNetBar.Office2007RibbonForm
     /// </summary>
     private void openIGSSHomePage()
     {
-        if (tabControls[(int)TABS.INFO] != null)
+        if (tabControls[(int)TABTYPES.INFO] != null)
         {
-            clientTabControl.selectTabControl(tabControls[(int)TABS.INFO]);
+            clientTabControl.selectTabControl(tabControls[(int)TABTYPES.INFO]);
         }
         else
         {
             startPage = new ClientStartPageControl();
 
             clientTabControl.addTabControl(startPage, false);
-            tabControls[(int)TABS.INFO] = startPage;
+            tabControls[(int)TABTYPES.INFO] = startPage;
 
             startPage.ProjectClickedEvent += new EventHandler<ClientStartPageControl.ProjectEventArgs>(
                     startPageProjectClickedEvent);

@@ -20,19 +20,19 @@ namespace IGSS
          * ---------------------------------------------- */
         private void openDetailedStatusTab()
         {
-            if (tabControls[(int)TAB.STATUS] == null)
+            if (tabControls[(int)TABTYPES.STATUS] == null)
             {
                 if (Master.anyProjectLoaded())
                 {
                     ClientDetailedStatusControl statusControl = new ClientDetailedStatusControl();
                     clientTabControl.addTabControl(statusControl, true);                
-                    this.tabControls[(int)TAB.STATUS] = statusControl;
+                    this.tabControls[(int)TABTYPES.STATUS] = statusControl;
                     clientTabControl.selectTabControl(statusControl);
                 }
             }
             else
             {
-                clientTabControl.selectTabControl(tabControls[(int)TAB.STATUS]);
+                clientTabControl.selectTabControl(tabControls[(int)TABTYPES.STATUS]);
             }
         }
 
@@ -41,19 +41,19 @@ namespace IGSS
          * ---------------------------------------------- */
         private void openSystemMonitorTab()
         {
-            if (tabControls[(int)TAB.MONITOR] == null)
+            if (tabControls[(int)TABTYPES.MONITOR] == null)
             {
                 if (Master.anyProjectLoaded())
                 {
                     ClientSystemMonitorControl clientSystemMonitorControl = new ClientSystemMonitorControl();
                     clientTabControl.addTabControl(clientSystemMonitorControl, true);
-                    this.tabControls[(int)TAB.MONITOR] = clientSystemMonitorControl;
+                    this.tabControls[(int)TABTYPES.MONITOR] = clientSystemMonitorControl;
                     clientTabControl.selectTabControl(clientSystemMonitorControl);                    
                 }
             }
             else
             {
-                clientTabControl.selectTabControl(tabControls[(int)TAB.MONITOR]);
+                clientTabControl.selectTabControl(tabControls[(int)TABTYPES.MONITOR]);
             }
         }
 
@@ -62,25 +62,25 @@ namespace IGSS
          * ---------------------------------------------- */
         private void openDriverLogTab(bool gotoEnd)
         {
-            if (this.tabControls[(int)TAB.DRIVERLOG] == null)
+            if (this.tabControls[(int)TABTYPES.DRIVERLOG] == null)
             {
                 if (Master.anyProjectLoaded())
                 {
                     ClientDriverLogControl clientDriverLogControl = new ClientDriverLogControl();
                     clientTabControl.addTabControl(clientDriverLogControl, true);         
-                    this.tabControls[(int)TAB.DRIVERLOG] = clientDriverLogControl;
+                    this.tabControls[(int)TABTYPES.DRIVERLOG] = clientDriverLogControl;
                     clientTabControl.selectTabControl(clientDriverLogControl);
                 }
             }
             else
             {
-                clientTabControl.selectTabControl(tabControls[(int)TAB.DRIVERLOG]);
+                clientTabControl.selectTabControl(tabControls[(int)TABTYPES.DRIVERLOG]);
             }
 
             // go to end of log
             if (gotoEnd)
             {
-                ClientDriverLogControl clientDriverLogControl = this.tabControls[(int)TAB.DRIVERLOG] as ClientDriverLogControl;
+                ClientDriverLogControl clientDriverLogControl = this.tabControls[(int)TABTYPES.DRIVERLOG] as ClientDriverLogControl;
                 clientDriverLogControl.driverLogControl.gotoEnd();
             }
         }
@@ -90,25 +90,25 @@ namespace IGSS
          * ---------------------------------------------- */
         private void openEventLogTab(bool gotoEnd)
         {
-            if (this.tabControls[(int)TAB.EVENTLOG] == null)
+            if (this.tabControls[(int)TABTYPES.EVENTLOG] == null)
             {
                 if (Master.anyProjectLoaded())
                 {
                     ClientEventLogControl clientEventLogControl = new ClientEventLogControl();
                     clientTabControl.addTabControl(clientEventLogControl, true);
-                    this.tabControls[(int)TAB.EVENTLOG] = clientEventLogControl;
+                    this.tabControls[(int)TABTYPES.EVENTLOG] = clientEventLogControl;
                     clientTabControl.selectTabControl(clientEventLogControl);
                 }
             }
             else
             {
-                clientTabControl.selectTabControl(tabControls[(int)TAB.EVENTLOG]);
+                clientTabControl.selectTabControl(tabControls[(int)TABTYPES.EVENTLOG]);
             }
 
             // go to end of log
             if (gotoEnd)
             {
-                ClientEventLogControl clientEventLogControl = this.tabControls[(int)TAB.EVENTLOG] as ClientEventLogControl;
+                ClientEventLogControl clientEventLogControl = this.tabControls[(int)TABTYPES.EVENTLOG] as ClientEventLogControl;
                 clientEventLogControl.eventLogControl.gotoEnd();
             }
         }
@@ -118,19 +118,19 @@ namespace IGSS
          * ---------------------------------------------- */
         private void openCommunicationTab()
         {
-            if (this.tabControls[(int)TAB.COMMUNICATIONS] == null)
+            if (this.tabControls[(int)TABTYPES.COMMUNICATIONS] == null)
             {
                 if (Master.anyProjectLoaded())
                 {
                     ClientCommunicationsControl clientCommunicationsControl = new ClientCommunicationsControl();
                     clientTabControl.addTabControl(clientCommunicationsControl, true);
-                    this.tabControls[(int)TAB.COMMUNICATIONS] = clientCommunicationsControl;
+                    this.tabControls[(int)TABTYPES.COMMUNICATIONS] = clientCommunicationsControl;
                     clientTabControl.selectTabControl(clientCommunicationsControl);
                 }
             }
             else
             {
-                clientTabControl.selectTabControl(tabControls[(int)TAB.COMMUNICATIONS]);
+                clientTabControl.selectTabControl(tabControls[(int)TABTYPES.COMMUNICATIONS]);
             }
         }
 
@@ -139,16 +139,16 @@ namespace IGSS
          * ---------------------------------------------- */
         private void openLicenseViewerTab()
         {
-            if (this.tabControls[(int)TAB.LICENSEVIEWER] == null)
+            if (this.tabControls[(int)TABTYPES.LICENSEVIEWER] == null)
             {
                 ClientLicenseViewerControl clientLicenseViewerControl = new ClientLicenseViewerControl(Master.licenseManager.getOptionsTxtPath());
                 clientTabControl.addTabControl(clientLicenseViewerControl, true);
-                this.tabControls[(int)TAB.LICENSEVIEWER] = clientLicenseViewerControl;
+                this.tabControls[(int)TABTYPES.LICENSEVIEWER] = clientLicenseViewerControl;
                 clientTabControl.selectTabControl(clientLicenseViewerControl);
             }
             else
             {
-                clientTabControl.selectTabControl(tabControls[(int)TAB.LICENSEVIEWER]);
+                clientTabControl.selectTabControl(tabControls[(int)TABTYPES.LICENSEVIEWER]);
             }
         }
 

@@ -3,18 +3,9 @@ using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
 
-using AccCtrl;
-using AccUsr;
-using ApdConnect;
-using ApdDefine;
-using ApdUtils;
 using DevComponents.DotNetBar;
-using ExeUtil;
-using GrfMgr;
 using IGSS.Properties;
-using IGSSUtilities;
-using ManagedBase;
-using RMSOPC;
+using static IGSS.AccCtrl;
 
 namespace IGSS
 {
@@ -558,13 +549,13 @@ namespace IGSS
 
             // The ConfigSaved flag is cleared before launch, so a value left by an earlier session
             // cannot be read as a change made now.
-            reg.myWritePrivateProfileBoolean("IGSS", "ConfigSaved", false);
+            reg.myWritePrivateProfileBoolean("IGSS", "ConfigSaved", false, reg.REGDEST.PROG);
             doStartProjectApp(IGSSAPPID.AP_CONFIGURATION, readOnly ? Starter.LAUNCHMODE.DESIGN_READONLY : Starter.LAUNCHMODE.DESIGN);
             // A true value here is taken to mean the configuration app saved changes during this
             // launch.
-            bool projectChanged = reg.myGetPrivateProfileBoolean("IGSS", "ConfigSaved", false);
+            bool projectChanged = reg.myGetPrivateProfileBoolean("IGSS", "ConfigSaved", false, reg.REGDEST.PROG);
             // The flag is cleared again after reading, so the next launch starts from false.
-            reg.myWritePrivateProfileBoolean("IGSS", "ConfigSaved", false);
+            reg.myWritePrivateProfileBoolean("IGSS", "ConfigSaved", false, reg.REGDEST.PROG);
 
             // A read-only session never prompts for a reload, even if the flag was set. A save
             // makes the user choose whether to reload the project in the current start mode.

@@ -6,9 +6,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using IGSS.Strings;
 using IGSS.Properties;
-using IGSS.Reports;
 using Microsoft.WindowsAPICodePack.Taskbar;
 
 #endregion

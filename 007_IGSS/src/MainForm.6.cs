@@ -21,12 +21,14 @@ namespace IGSS
         private enum MainBasicMode {
             BASIC_MODE_NEVER,
             BASIC_MODE_ON_SHIFT,
-            BASIC_MODE_ALWAYS
+            BASIC_MODE_ALWAYS,
+            AUTO = BASIC_MODE_NEVER, BASIC = BASIC_MODE_ALWAYS
         }
 
         private enum MainManualMode {
             MANUAL,
-            AUTO
+            AUTO,
+            DOCLOSE = MANUAL, DOSTOP = AUTO
         }
 
         private enum PopupMenuAlignment {
@@ -46,7 +48,8 @@ namespace IGSS
             EVENTLOG,
             COMMUNICATIONS,
             LICENSEVIEWER,
-            COUNT
+            COUNT,
+            INFO = IGSSHOMEPAGE, STATUS = DETAILEDSTATUS, MONITOR = SYSTEMMONITOR
         }
 
         /// <summary>

@@ -3,13 +3,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using System.Diagnostics;
-using IGSS.UI;
-using IGSS.Diagnostics;
 using Microsoft.WindowsAPICodePack.Taskbar;
 using Microsoft.WindowsAPICodePack.Shell;
-using IGSS.Forms;
 using IGSS.Properties;
-using IGSS.Reporting;
 
 namespace IGSS
 {
@@ -480,7 +476,7 @@ namespace IGSS
 			MainManualMode mode = (e.CloseReason == CloseReason.UserClosing && !AccCtrl.isRestricted()) ? MainManualMode.DOCLOSE : MainManualMode.DOSTOP;
 			// If stopping fails, the close is cancelled so the form does not close while the
 			// system may still be running.
-			bool stopOK = doStop(mode);
+			bool stopOK = doStop(mode, IGSSUSER.USER_NONE, false);
 			if (stopOK == false)
 			{
 				e.Cancel = true;

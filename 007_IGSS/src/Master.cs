@@ -4,7 +4,6 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using IGSS.Properties;
-using reg = IGSSUtilities.registry;
 
 namespace IGSS
 {

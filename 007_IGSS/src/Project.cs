@@ -435,9 +435,7 @@ namespace IGSS
                             break;
 
                         case IGSSAPPID.NOTIFIER:
-                            // The executable name carries a trailing space exactly as written;
-                            // Path.Combine keeps it in the path.
-                            this.makeAppVisibleOrStartNew(appID, null, "Notifier.exe ", addParams(new string[] { masterParam(), runtimeParam() }));
+                            this.makeAppVisibleOrStartNew(appID, null, "Notifier.exe", addParams(new string[] { masterParam(), runtimeParam() }));
                             break;
 
                         case IGSSAPPID.WINPAGERX:
@@ -491,7 +489,7 @@ namespace IGSS
                             return;
 
                         case IGSSAPPID.NOTIFIER:
-                            this.makeAppVisibleOrStartNew(appID, null, "Notifier.exe ", addParams(new string[] { masterParam(), designParam() }));
+                            this.makeAppVisibleOrStartNew(appID, null, "Notifier.exe", addParams(new string[] { masterParam(), designParam() }));
                             return;
 
                         case IGSSAPPID.WINPAGERX:

@@ -17,6 +17,11 @@ namespace IGSS
             bool        ok        = false;
             int         processId = 0;
 
+            // Under Mono, kernel32's CreateProcess and shell32's ShellExecuteEx do not exist: the
+            // framework starts the process (a managed .exe runs on the same runtime).
+            if (Type.GetType("Mono.Runtime") != null)
+                return Process.Start(si);
+
             // decode window-style parameters
             Win32.WindowShowStyle showStyle = Win32.WindowShowStyle.ShowNormal;
             switch (si.WindowStyle)

@@ -40,7 +40,7 @@ namespace IGSS {
         /// <param name="width"></param>
         /// <param name="style"></param>
         /// <returns></returns>
-        public static string CompactString(this string str, Font font, int width, CompactStringStyle style) {
+        public static string CompactString(this string str, Font font, int width, CompactStringStyle style = CompactStringStyle.EndEllipsis) {
 
             // An unknown style leaves Default, so no ellipsis is applied.
             TextFormatFlags ellipsePosition = TextFormatFlags.Default;

@@ -4,6 +4,7 @@ using System.Collections.Concurrent;
 using System.Linq;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
+using IGSS;
 
 namespace Maintenance
 {

@@ -191,7 +191,7 @@ namespace Maintenance
                     break;
                 case tagMNTTYPE.MNTTYPE_CHANGES:
                     limitChanges = mnt32Job.limitChanges;
-                    resetAccUsedTime = mnt32Job.resetAccChanges;
+                    resetAccChanges = mnt32Job.resetAccChanges;
                     addToLimitChanges = mnt32Job.addToLimitChanges;
                     statesChanges = mnt32Job.statesChanges;
                     accumulatedChanges = mnt32Job.accumulatedChanges;
@@ -302,7 +302,7 @@ namespace Maintenance
             status = mnt32Job.status;
             statusDC = mnt32Job.statusDC;
             limitChanges = mnt32Job.limitChanges;
-            resetAccUsedTime = mnt32Job.resetAccChanges;
+            resetAccChanges = mnt32Job.resetAccChanges;
             addToLimitChanges = mnt32Job.addToLimitChanges;
             statesChanges = mnt32Job.statesChanges;
             accumulatedChanges = mnt32Job.accumulatedChanges;

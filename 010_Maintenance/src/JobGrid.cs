@@ -69,13 +69,14 @@ namespace Maintenance
         private const string Colors = "Mnt32\\Colours";
 
         /// <summary>
-        /// Tabcolors, stored in Registry, Mostly public for easy color change
+        /// Tabcolors, stored in Registry, Mostly public for easy color change. Opaque: a zero alpha
+        /// draws no text where the grid honours it (GDI+).
         /// </summary>
-        public static Color colorAcknowledged = Color.FromArgb(0x008000); // Dark green = 0x008000 = 32768
-        public static Color colorActive = Color.FromArgb(0x0000FF);       // Blue       = 0x0000FF = 255
-        public static Color colorCreate = Color.FromArgb(0xFF00FF);       // Magenta    = 0xFF00FF = 16711935
-        public static Color colorEnded = Color.FromArgb(0xFF0000);        // Red        = 0xFF0000 = 16711680
-        public static Color colorNotActive = Color.FromArgb(0x000000);    // Black      = 0x000000 = 0
+        public static Color colorAcknowledged = Color.FromArgb(255, Color.FromArgb(0x008000)); // Dark green = 0x008000 = 32768
+        public static Color colorActive = Color.FromArgb(255, Color.FromArgb(0x0000FF));       // Blue       = 0x0000FF = 255
+        public static Color colorCreate = Color.FromArgb(255, Color.FromArgb(0xFF00FF));       // Magenta    = 0xFF00FF = 16711935
+        public static Color colorEnded = Color.FromArgb(255, Color.FromArgb(0xFF0000));        // Red        = 0xFF0000 = 16711680
+        public static Color colorNotActive = Color.FromArgb(255, Color.FromArgb(0x000000));    // Black      = 0x000000 = 0
 
         /// <summary>
         /// Parent MainForm
@@ -155,6 +156,7 @@ namespace Maintenance
             ColumnsForm f = new ColumnsForm(this);
             if (f.ShowDialog() == DialogResult.OK) {
                 SaveRegSettings();
+                SaveColors();
                 initializing = true;
                 SetupColumns();
                 initializing = false;

@@ -155,6 +155,8 @@ namespace Maintenance
 
             // setup job grid
             this.jobGrid.SetMainForm(this);
+
+            ProcessParameters(this, Program.argumentStrings);
         }
 
         /// <summary>
@@ -259,7 +261,13 @@ namespace Maintenance
                     break;
 
                 default:
-                    base.WndProc(ref m);
+                    // A second start hands its command line on to this instance.
+                    if (comCB.isSentCommandLineFromOtherInstance(ref m))
+                        m_com.storeSentCommandLineFromOtherInstance(ref m);
+                    else if (comCB.isPostedCommandLineFromOtherInstance(ref m))
+                        ProcessParameters(this, m_com.getPostedCommandStringsFromOtherInstance(ref m));
+                    else
+                        base.WndProc(ref m);
                     break;
             }
 
@@ -699,20 +707,20 @@ namespace Maintenance
 
                     // audit trail, save event
                     if (AuditTrailDefns.ShouldStoreAuditTrail(AuditTrailDefns.AUDITTRAILTYPE.MAINTENANCE,
-                        (int)AuditTrailDefns.AUDITTRAILSUBTYPE_NOTE.AUDITTRAILSUBTYPE_JOB_COMPLETED))
+                        (int)AuditTrailDefns.AUDITTRAILSUBTYPE_NOTE.AUDITTRAILSUBTYPE_JOB_DELETED))
                     {
                         // ask for audit comments?
                         if (AuditTrailDefns.AreAuditTrailCommentsRequired(AuditTrailDefns.AUDITTRAILTYPE.MAINTENANCE,
-                            (int)AuditTrailDefns.AUDITTRAILSUBTYPE_NOTE.AUDITTRAILSUBTYPE_JOB_COMPLETED))
+                            (int)AuditTrailDefns.AUDITTRAILSUBTYPE_NOTE.AUDITTRAILSUBTYPE_JOB_DELETED))
                         {
                             // The comment prompt decides giveWarning. If it returns false, no
                             // audit note is written, but the job is still removed.
                             giveWarning = AuditTrailDefns.AskForAuditTrailCommentsCtr(this, AuditTrailDefns.AUDITTRAILTYPE.MAINTENANCE,
-                                (int)AuditTrailDefns.AUDITTRAILSUBTYPE_NOTE.AUDITTRAILSUBTYPE_JOB_COMPLETED, true, out auditComments);
+                                (int)AuditTrailDefns.AUDITTRAILSUBTYPE_NOTE.AUDITTRAILSUBTYPE_JOB_DELETED, true, out auditComments);
                         }
 
                         if (giveWarning)
-                            AuditTrailDefns.AddAuditTrailNoteExt(AuditTrailDefns.AUDITTRAILSUBTYPE_NOTE.AUDITTRAILSUBTYPE_JOB_COMPLETED,
+                            AuditTrailDefns.AddAuditTrailNoteExt(AuditTrailDefns.AUDITTRAILSUBTYPE_NOTE.AUDITTRAILSUBTYPE_JOB_DELETED,
                                 userName, job.elementname, job.areaname, Maintenance.Properties.Resources.JobDeleted + ": " + job.jobTitle, auditComments);
                     }
 

@@ -59,7 +59,7 @@ namespace IGSS
 		private string m_server1, m_server2, m_server;
 		private bool m_remote;
 		public string name;
-		public CFelms Felms = new CFelms();
+		public CFelms Felms;   // null until load(): callers test it for "not loaded"
 		public CAtexts atexts = new CAtexts();
 		public Dictionary<IGSSUSER, USERINFO> users = new Dictionary<IGSSUSER, USERINFO>();
 
@@ -87,7 +87,10 @@ namespace IGSS
 		/// <summary>Loads elements, alarm texts and users from the server.</summary>
 		public void load() { loadEx(true); }
 
-		/// <summary>Loads the elements, and with withTexts also the alarm texts and users.</summary>
+		/// <summary>
+		/// Loads the elements, the alarm texts and the users: the callers read texts and users after
+		/// loadEx(false) as well as after loadEx(true) (010, 004).
+		/// </summary>
 		public void loadEx(bool withTexts)
 		{
 			CFelms felms = new CFelms();
@@ -105,8 +108,6 @@ namespace IGSS
 					dig.setFelms(felms);
 			}
 			Felms = felms;
-			if (!withTexts)
-				return;
 			CAtexts at = new CAtexts();
 			using (CGetAtxData d = new CGetAtxData(m_server, m_remote))
 			{

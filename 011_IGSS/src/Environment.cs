@@ -38,18 +38,21 @@ namespace IGSS
 			return new CultureInfo(GetCurrentLanguage()).ThreeLetterWindowsLanguageName;
 		}
 		/// <summary>Reads the language again from the settings.</summary>
-		public static void UpdateCurrentLanguage()
+		public static string UpdateCurrentLanguage()
 		{
 			s_current = reg.myGetPrivateProfileString(reg.PRIMLANG_SEC, reg.PRIMLANG_ITEM, "en-US", reg.PRIMLANG_DEST);
 			if (s_current.Length == 0)
 				s_current = "en-US";
+			return s_current;
 		}
-		/// <summary>Sets the language in the settings and tells the running programs.</summary>
-		public static void changeLanguage(string language)
+		/// <summary>Sets the language in the settings and tells the running programs; true when it changed.</summary>
+		public static bool changeLanguage(string language)
 		{
+			bool changed = language != GetCurrentLanguage();
 			reg.myWritePrivateProfileString(reg.PRIMLANG_SEC, reg.PRIMLANG_ITEM, language, reg.PRIMLANG_DEST);
 			s_current = language;
 			AccCtrl.notifyLangChanged(true);
+			return changed;
 		}
 		/// <summary>The file's counterpart in the folder of the current language, if there is one.</summary>
 		public static string GetFilePathInLanguageFolder(string filePath)
@@ -69,17 +72,24 @@ namespace IGSS
 				name += ".chm";
 			return Lang.GetFilePathInLanguageFolder(Path.Combine(Path.Combine(optCB.getIGSSWORK(), "HELP"), name));
 		}
-		public static void ShowMainHelp(Control parent, string helpFile)
+		/// <summary>False when the help file is not there.</summary>
+		public static bool ShowMainHelp(Control parent, string helpFile)
 		{
+			if (!File.Exists(GetHelpFile(helpFile)))
+				return false;
 			Help.ShowHelp(parent, GetHelpFile(helpFile));
+			return true;
 		}
 		public static void ShowFormHelp(Control parent, string formName, string helpFile)
 		{
 			Help.ShowHelp(parent, GetHelpFile(helpFile), HelpNavigator.Topic, formName + ".htm");
 		}
-		public static void ShowContextHelp(Control parent, string topic, string helpFile)
+		public static bool ShowContextHelp(Control parent, string topic, string helpFile)
 		{
+			if (!File.Exists(GetHelpFile(helpFile)))
+				return false;
 			Help.ShowHelp(parent, GetHelpFile(helpFile), HelpNavigator.Topic, topic);
+			return true;
 		}
 	}
 

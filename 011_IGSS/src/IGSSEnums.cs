@@ -72,7 +72,7 @@ namespace IGSS
 		AREA = 0x20, EET_AREA = AREA,
 		TXTYPE = 0x40,
 		TDIG = MDIG | TXTYPE,
-		BLOCK = 0x100,
+		BLOCK = AREA,       // the area kind under the name 013 gives it
 		GROUP = 0x200,
 		CONTROL = 0x300,
 		SIGVALUE = 0x400,
@@ -390,9 +390,9 @@ namespace IGSS
 		/// <summary>Commands of the data collector to the starter (wParam).</summary>
 		public enum GSSDCTOSTARTERMSGCOMMAND
 		{
-			GSSDCISM_STOP_SYSTEM = 1,
+			GSSDCISM_STOP_SYSTEM = 0,
+			GSSDCISM_START_AS_SINGLE_USER_BACKUP = 1,
 			GSSDCISM_RESTART_SERVER = 2,
-			GSSDCISM_START_AS_SINGLE_USER_BACKUP = 3,
 		}
 
 		/// <summary>What changed in the configuration (wParam of the change message).</summary>

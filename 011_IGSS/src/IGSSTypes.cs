@@ -57,7 +57,7 @@ namespace IGSS
 		public static IGSSTIME ltime() { return DateTime.Now; }
 
 		public static int CompareIGSSTime(IGSSTIME x, IGSSTIME y) { return x.ft.CompareTo(y.ft); }
-		public static double diffIGSSTimeMSec(IGSSTIME x, IGSSTIME y) { return (x.ft - y.ft) / 10000.0; }
+		public static long diffIGSSTimeMSec(IGSSTIME x, IGSSTIME y) { return (x.ft - y.ft) / 10000; }
 
 		/// <summary>
 		/// Shifts the time by this machine's UTC offset at that time: towards local time when

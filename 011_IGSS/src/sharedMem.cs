@@ -258,7 +258,7 @@ namespace IGSS
 		public string audit_dsn { get { return getStr(getODBCdsn); } }
 		public string title1 { get { return reg.myGetPrivateProfileString(reg.DEFAULT_TIT0_SEC, reg.DEFAULT_TIT0_ITEM, reg.DEFAULT_TIT0_DEFVAL, reg.DEFAULT_TIT0_DEST); } }
 		public string title2 { get { return reg.myGetPrivateProfileString(reg.DEFAULT_TIT1_SEC, reg.DEFAULT_TIT1_ITEM, reg.DEFAULT_TIT1_DEFVAL, reg.DEFAULT_TIT1_DEST); } }
-		public bool autostart { get { return reg.myGetPrivateProfileInt("IGSS", "AutoStart", 0, reg.REGDEST.INI_SYSTEM) != 0; } }
+		public int autostart { get { return reg.myGetPrivateProfileInt("IGSS", "AutoStart", 0, reg.REGDEST.INI_SYSTEM); } }
 	}
 
 	/// <summary>
@@ -313,7 +313,30 @@ namespace IGSS
 			return s_block;
 		}
 
-		public static bool doesSharedMemoryExist() { return doesSharedMemExist(); }
+		/// <summary>
+		/// True when another running program of the station holds the runtime's shared memory: an
+		/// application loaded in the status table whose process is alive and is not this one.
+		/// </summary>
+		public static bool doesSharedMemoryExist()
+		{
+			if (!doesSharedMemExist())
+				return false;
+			comCB com = new comCB(block());
+			int self = System.Diagnostics.Process.GetCurrentProcess().Id;
+			foreach (APPSTATUS st in com.appStatus)
+			{
+				int pid = st.pid;
+				if (st.bAppLoaded != APPSTATE.SET || pid <= 0 || pid == self)
+					continue;
+				try
+				{
+					if (!System.Diagnostics.Process.GetProcessById(pid).HasExited)
+						return true;
+				}
+				catch (ArgumentException) { }
+			}
+			return false;
+		}
 
 		/// <summary>
 		/// Attaches to shared memory and hands out this process's control block, system

@@ -4,8 +4,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using IGSSControls;
-using IGSSdef = Utility.ConstantsHandler;
 using Utility;
 using Calendar;
 

@@ -11,11 +11,7 @@ using System.Web;
 using Microsoft.Win32;
 using Calendar;
 
-using ManagedStructures;
-using ManagedIGCConstants;
-using ManagedStaticMethods;
 
-using IGSSControls;
 using IGSS;
 using DevComponents.DotNetBar.Rendering;
 using System.Net.Mail;

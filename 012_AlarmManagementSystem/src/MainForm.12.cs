@@ -12,7 +12,6 @@ using System.Security.Cryptography;
 using DevComponents.DotNetBar;
 
 using IGSS;
-using IGSS.UI;
 
 using Calendar;
 using Utility;

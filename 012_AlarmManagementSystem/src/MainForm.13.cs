@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using IGSS;
-using Log;
-using Win32Time;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using DevComponents.DotNetBar;

@@ -6,10 +6,8 @@ using System.Net.Mail;
 using DevComponents.DotNetBar;
 using System.IO;
 using System.Xml.Serialization;
-using ManagedBase;
 using System.Net.Sockets;
 using System.Net.NetworkInformation;
-using IGSSControls;
 
 namespace AlarmManagementSystem
 {

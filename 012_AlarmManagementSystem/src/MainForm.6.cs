@@ -23,8 +23,6 @@ namespace AlarmManagementSystem
         private DoubleBufferPanel panelOverview;
         private PanelEx panelObjectAMS;
         private DataGridViewX dataGridAlarms;
-        private string currentCalendarSetup;
-        private AlarmList<ALREC_AMS> AMSAlarms;
 
         public void addAlarmEntry(object sender, EventArgs e)
         {

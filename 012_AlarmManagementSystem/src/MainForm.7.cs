@@ -5,8 +5,6 @@ using System.Security.Cryptography;
 using System.Text.RegularExpressions;
 using DevComponents.DotNetBar;
 using Calendar;
-using IGSSUtilities;
-using IGSSControls;
 using AlarmManagementSystem.Properties;
 
 namespace AlarmManagementSystem

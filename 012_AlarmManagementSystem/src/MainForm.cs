@@ -7,8 +7,6 @@ using System.Net.NetworkInformation;
 using System.Drawing;
 using System.Windows.Forms;
 
-using IGSS.Win32;
-using IGSS.IGSSADOR;
 
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;

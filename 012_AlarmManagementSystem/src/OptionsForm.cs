@@ -244,7 +244,7 @@ namespace AlarmManagementSystem
                     sms.SmsMessage = r.Cells[0].Value.ToString();
                     sms.ObjectInArea = r.Cells[1].Value.ToString();
                     sms.AtomType = (Atom)r.Cells[2].Tag;
-                    sms.Server = (IGSS.IGSSServer)r.Cells[3].Value;
+                    sms.Server = (IGSSServer)r.Cells[3].Value;
                     // An empty value cell leaves SetValue at its default. The flag in column 4 is
                     // still copied.
                     if (r.Cells[5].Value.ToString() != string.Empty)

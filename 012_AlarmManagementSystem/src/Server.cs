@@ -5,7 +5,7 @@ using System;
 namespace AlarmManagementSystem
 {
     [XmlRoot("Servers")]
-    public class Server
+    public class IGSSServer
     {
         private ServerTypes serverType;
         private string serverName;
@@ -30,7 +30,7 @@ namespace AlarmManagementSystem
         private TimeSpan upTime;
         private bool connected;
 
-        public Server()
+        public IGSSServer()
         {
             serverType = ServerTypes.IGSS;
             serverName = "";
@@ -52,7 +52,7 @@ namespace AlarmManagementSystem
             upTime = new TimeSpan(); // TimeSpan(0) = 00:00:00.0000000 0 hour
         }
 
-        public Server(Server server)
+        public IGSSServer(IGSSServer server)
         {
             serverName = server.serverName;
             serverType = server.serverType;
@@ -309,11 +309,24 @@ namespace AlarmManagementSystem
         /*
          * Property Filter
          */
+        [XmlIgnore]
         public Filter Filter
         {
             get { return filter; }
             set { filter = value; }
         }
+
+        private FilterGroup filterGroup;
+        public string FilterName = "";
+        public string FilterGroupName = "";
+        [XmlIgnore] public FilterGroup FilterGroup { get { return filterGroup; } set { filterGroup = value; } }
+        public void setFilter(Filter f) { filter = f; FilterName = f == null ? "" : f.Name; }
+        public void setFilterGroup(FilterGroup g) { filterGroup = g; FilterGroupName = g == null ? "" : g.Name; }
+
+        // The data client is the engine's (issue 18); the main form receives its callbacks.
+        private static MainForm mainForm;
+        public static void InitStatics(MainForm form) { mainForm = form; }
+        public void CloseClient() { connected = false; }
 
         private static string scramble(string s)
         {

@@ -169,7 +169,7 @@ namespace RMS
             timeStart.Value = (DateTime)dispTime;
 
             // The server name is appended to the title for every server type except EXPRESS.
-            if (m_tag.oan.serverType != PROGRAM.EXPRESS)
+            if (m_tag.oan.serverType != RMSSERVERTYPE.IGSS_LOCAL)
             {
                 this.Text += " - " + DataServer.nameFromOAN(m_tag.oan);
             }

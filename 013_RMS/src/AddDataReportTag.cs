@@ -257,7 +257,7 @@ namespace RMS
             timeStart.Value = stimeIGSS;
             m_inInit = false;
 
-            if (m_tag.oan.serverType != SERVERTYPE.EMS)
+            if (m_tag.oan.serverType != RMSSERVERTYPE.IGSS_LOCAL)
             {
                 this.Text = string.Format("{0} - {1}", this.Text, DataServer.nameFromOAN(m_tag.oan));
             }

@@ -10,6 +10,12 @@ namespace RMS
     /// Members take implicit values from 0, so adding or reordering entries in any of these enums
     /// changes the numbers of every later member wherever they are stored as integers.
     /// </summary>
+    /// <summary>The element kinds that the data-tag dialog names (each the ETYPE it is).</summary>
+    public static class emx_like_type
+    {
+        public const IGSS.ETYPE itemEvent_t = IGSS.ETYPE.ANALOG, itemValue_t = IGSS.ETYPE.DIGITAL, itemLog_t = IGSS.ETYPE.STRING;
+    }
+
     public enum TAGTYPE
     {
         /// <summary>
@@ -33,7 +39,9 @@ namespace RMS
         RUNTIME_CMDARG,
         RUNTIME_EXETIME,
         ALARM,
-        ALARMNO
+        ALARMNO,
+        IGSS_ELMALMSTATE = ALARM,
+        IGSS_ALMNOSTATE = ALARMNO
     }
 
     public enum REDUCTION1
@@ -194,7 +202,8 @@ namespace RMS
         /// </summary>
         UNKNOW,
         LOCAL,
-        UTC
+        UTC,
+        UNKNOWN = UNKNOW
     }
 
     /// <summary>
@@ -207,7 +216,10 @@ namespace RMS
         /// </summary>
         IGSS_LOCAL,
         IGSS_FOREIGN,
-        SQL_FOREIGN
+        SQL_FOREIGN,
+        IGSS_REMOTE = IGSS_FOREIGN,
+        LOC = IGSS_LOCAL,
+        OPC = IGSS_FOREIGN
     }
 
     /// <summary>
@@ -320,7 +332,13 @@ namespace RMS
         ONLINE = 32,
         FOREIGN = 64,
         ELM_ALM = 128,
-        ALNO_ALM = 256
+        ALNO_ALM = 256,
+        // The pane names of the event dialog's object browser.
+        LOGICAL = LOG,
+        CONFIG = BCL,
+        CONFIGATOM = LOG,
+        DATASRC = HOUR | DAY | MONTH,
+        SQLSRC = FOREIGN
     }
 
     public enum PAGETYPE

@@ -8,7 +8,7 @@ namespace RMS
         private int m_confIdx;
 
         public DB_bcl( RMSconfig conf, dbglog dbg): 
-            base(conf, dbg, RMSdataRecord.DATASOURCE.BCL, 10, 7)
+            base(conf, dbg, DATASOURCE.BCL, 10, 7)
         {
             m_tabOfs = 1;
         }
@@ -46,9 +46,9 @@ namespace RMS
                         if(ar[i] != null)
                         {
                             Element elm= m_conf.Felms[kv.Key];
-                            // Bit elements use the atom index as it is, while other types are
-                            // shifted by m_tabOfs, so with m_tabOfs 1 atom 0 is requested as 1.
-                            int atomOfs= elm.type == IGSSTYPE.IGSSTYPE_BIT ? atm : atm + m_tabOfs;
+                            // Tabular elements are shifted by m_tabOfs, as runDataQuery takes the
+                            // offset off their records; other types use the atom index as it is.
+                            int atomOfs= elm.type == IGSS.ELM_TYPE.TABULAR ? atm + m_tabOfs : atm;
 
                             getBcl.addRequest( elm.name, m_conf[key.serverID].Felms[elm.aix].name, 
                                 atomOfs,  (IGSS.DR)drm, key.oan, 

@@ -47,7 +47,7 @@ namespace RMS {
         }
 
         protected override int buildQuery(int confIdx, ref CGetData cmd) {
-            foreach (KeyValuePair<RMSOBJOAN, RMSdataSet[]> obj in m_objectsToQuery) {
+            foreach (KeyValuePair<RMSOBJOAN, RMSdataSet[]> obj in d) {
                 string foreignID = ForeignDataSource.idFromConfIndex((int)obj.Key.oan);
                 ForeignDataSource ds = m_foreignSources.srcList[foreignID];
                 // For a column T, the result is "(T>=? AND T<?)", a half-open range. The two
@@ -103,7 +103,7 @@ namespace RMS {
         }
 
         protected override void buildPrevValQuery(int confIdx, ref CGetData cmd, RMSOBJOAN oan, int atom, int red) {
-            foreach (KeyValuePair<RMSOBJOAN, RMSdataSet[]> obj in m_objectsToQuery) {
+            foreach (KeyValuePair<RMSOBJOAN, RMSdataSet[]> obj in d) {
                 string foreignID = ForeignDataSource.idFromConfIndex((int)obj.Key.oan);
                 ForeignDataSource ds = m_foreignSources.srcList[foreignID];
                 // "DESC" is appended right after the "ORDER BY col " that substMacro adds.
@@ -111,7 +111,7 @@ namespace RMS {
                 string query = substMacro(ds, "({0}<?)", true) + "DESC";
                 IGSSTIME startTime = m_qryStartTime;
                 if (!ds.isUTC) {
-                    startTime.AddUtcOffset(true);
+                    startTime = startTime.AddUtcOffset(true);
                 }
                 if (ds.isMSDASQL()) {
                     m_cmd = new OdbcCommand();
@@ -125,14 +125,14 @@ namespace RMS {
         }
 
         protected override void buildNextValQuery(int confIdx, ref CGetData cmd, RMSOBJOAN oan, int atom, int red) {
-            foreach (KeyValuePair<RMSOBJOAN, RMSdataSet[]> obj in m_objectsToQuery) {
+            foreach (KeyValuePair<RMSOBJOAN, RMSdataSet[]> obj in d) {
                 string foreignID = ForeignDataSource.idFromConfIndex((int)obj.Key.oan);
                 ForeignDataSource ds = m_foreignSources.srcList[foreignID];
                 // With ascending order and TOP(1), this returns the first row after the end time.
                 string query = substMacro(ds, "({0}>?)", true);
                 IGSSTIME endTime = m_qryEndTime;
                 if (!ds.isUTC) {
-                    endTime.AddUtcOffset(true);
+                    endTime = endTime.AddUtcOffset(true);
                 }
                 if (ds.isMSDASQL()) {
                     m_cmd = new OdbcCommand();
@@ -188,7 +188,7 @@ namespace RMS {
                         }
                         RMSdataRecord rec = extractValue(ds, rdr, valType, dt, q);
                         RMSOBJOAN newOan = new RMSOBJOAN(RMSSERVERTYPE.SQL_FOREIGN, 0, (IGSSOBJOAN)ForeignDataSource.confIndexFromID(ds.srcID));
-                        m_objectsToQuery[newOan][0].addRecord(rec);
+                        d[newOan][0].addRecord(rec);
                         // Reports progress about once every hundred rows, plus once per query at
                         // the start.
                         if (counter++ > 100 && onProgress != null) {
@@ -217,7 +217,7 @@ namespace RMS {
         public static RMSdataRecord extractValue(ForeignDataSource ds, DbDataReader rdr, Type valType, IGSSTIME dt, IGSSQUALITY q) {
             RMSdataRecord rec;
             int colIdx = ds.noTimeStamp ? 0 : 1;
-            if (ds.fieldType == ValueType.STRING) {
+            if (ds.fieldType == ETYPE.STRING) {
                 string sval = "";
                 if (!rdr.IsDBNull(colIdx)) {
                     if (valType == typeof(string)) {

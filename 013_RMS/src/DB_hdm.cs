@@ -11,18 +11,18 @@ namespace RMS
         /// <summary>
         /// Any data source other than hour, day or month falls back to raw archive data.
         /// </summary>
-        public DB_hdm( RMSconfig conf, dbglog dbg, RMSdataRecord.DATASOURCE ds): 
+        public DB_hdm( RMSconfig conf, dbglog dbg, DATASOURCE ds): 
             base(conf, dbg, ds, 10, 7)
         {
             switch(ds)
             {
-            case RMSdataRecord.DATASOURCE.HDM_HOUR:
+            case DATASOURCE.HDM_HOUR:
                 m_hdmType= CGetHdmData.HDMTYPE.HOUR;
                 break;
-            case RMSdataRecord.DATASOURCE.HDM_DAY:
+            case DATASOURCE.HDM_DAY:
                 m_hdmType= CGetHdmData.HDMTYPE.DAY;
                 break;
-            case RMSdataRecord.DATASOURCE.HDM_MONTH:
+            case DATASOURCE.HDM_MONTH:
                 m_hdmType= CGetHdmData.HDMTYPE.MONTH;
                 break;
             default:
@@ -59,7 +59,7 @@ namespace RMS
                         if(ar[i] != null)
                         {
                             Element elm= m_conf.Felms[kv.Key];
-                            int atomOfs= elm.type == IGSSTYPE.IGSSTYPE_BIT ? atm : atm + m_tabOfs;
+                            int atomOfs= elm.type == IGSS.ELM_TYPE.TABULAR ? atm + m_tabOfs : atm;
 
                             getHdm.addRequest( elm.name, m_conf[key.serverID].Felms[elm.aix].name, 
                                 atomOfs, (IGSS.DR)drm, key.oan, 

@@ -117,13 +117,13 @@ namespace RMS
             this.m_confIdx=confIdx;
             cmd = logCmd;
 
-            foreach (KeyValuePair<RMSOBJOAN, RMSdataSet[]> kvp in this.dictlist)
+            foreach (KeyValuePair<RMSOBJOAN, RMSdataSet[]> kvp in this.d)
             {
                 RMSdataSet[] ds = kvp.Value;
 
                 // Each oan has one slot per atom index, up to MAXITEMSPERQUERY. A non-null slot
                 // marks an atom that was asked for, and its index is passed as the atom.
-                for (int tab = 0; tab < DB_base.MAXITEMSPERQUERY; tab++)
+                for (int tab = 0; tab < this.m_totItems; tab++)
                 {
                     if (ds[tab] != null)
                     {
@@ -162,7 +162,7 @@ namespace RMS
                 DateTime t = (DateTime)rec.time;
 
                 IGSS.ETYPE typ = rec.type;
-                Int32 iqual = rec.iqQuality;
+                IGSS.IGSSQUALITY iqual = rec.iqQuality;
 
                 if (typ == IGSS.ETYPE.STRING)
                 {
@@ -407,10 +407,9 @@ namespace RMS
 
                 this.m_dbMonth.onProgress += new DB_base.PROGRESS(this.dbProgress);
 
-                // This shifts startTime and endTime again. When both day and month sources are
-                // queued, month data is read with the offset applied twice, and alarm and foreign
-                // data after it get the same doubly shifted window.
-                if (!this.m_utc)
+                // Month queries read in UTC too. When a day source ran, startTime and endTime
+                // are shifted already, so the offset is applied once only.
+                if (!this.m_utc && this.m_dbDay == null)
                 {
                     IGSS.IGSSTIME.AddUtcOffset(ref startTime, true);
                     IGSS.IGSSTIME.AddUtcOffset(ref endTime, true);

@@ -104,7 +104,7 @@ namespace RMS {
                             // skipped.
                             if (m_reqVal.TryGetValue(qoan, out datarows)) {
                                 ds = datarows[(int)orec.atom];
-                                if (m_conf.Felms[qoan].type == ValueType.STRING) {
+                                if (m_conf.Felms[qoan].type == IGSS.ETYPE.STRING) {
                                     ds.addRecord(new RMSdataRecord(orec.time, orec.sval, orec.quality));
                                 } else {
                                     ds.addRecord(new RMSdataRecord(orec.time, orec.val, orec.quality));

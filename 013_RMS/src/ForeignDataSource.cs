@@ -38,7 +38,7 @@ namespace RMS
             this.maxDigState = 1;
             this.isUTC = true;
             this.testEndTime = IGSSTIME.ltime();
-            this.testStartTime = this.testEndTime.addIGSSTimeHour(-2.0);
+            this.testStartTime = this.testEndTime.addIGSSTimeHour(-2);
             this.isUTC = true;
         }
 

@@ -29,9 +29,21 @@ namespace RMS
             labelStep = new Label { Location = new Point(12, 10), Size = new Size(336, 20) };
             barTotal = new ProgressBar { Location = new Point(12, 34), Size = new Size(336, 18) };
             barTask = new ProgressBar { Location = new Point(12, 58), Size = new Size(336, 18) };
-            butCancel = new Button { Location = new Point(273, 92), Size = new Size(75, 25), Text = Properties.Resources.IDS_CANCEL };
+            butCancel = new Button { Location = new Point(273, 92), Size = new Size(75, 25), Text = "Cancel" };
             butCancel.Click += delegate { m_abort = true; };
             Controls.AddRange(new Control[] { labelStep, barTotal, barTask, butCancel });
+        }
+
+        /// <summary>
+        /// The owner may be a window of the spreadsheet program (a wrapped handle); where no form
+        /// of this program has that handle, the dialog is shown without owner.
+        /// </summary>
+        public new void Show(IWin32Window owner)
+        {
+            if (owner != null && Control.FromHandle(owner.Handle) != null)
+                base.Show(owner);
+            else
+                base.Show();
         }
 
         /// <summary>Number of steps of the whole job.</summary>

@@ -195,7 +195,7 @@ namespace RMS{
                 {
                     MessageBox.Show(Properties.Resources.IDS_ERR_EXCELSTARTFAIL, Properties.Resources.IDS_CAPTION_RMS, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
-                m_dbg.logException((int)severity.IDS_DBG_SES, e, "RMSreportRunDlg.openReport");
+                m_dbg.logException(0, e, "RMSreportRunDlg.openReport");
             }
 
             // This runs after exceptions too, because the catch does not rethrow.

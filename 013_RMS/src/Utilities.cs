@@ -905,53 +905,53 @@ namespace RMS
                 case ETYPE.DIG:
                     switch (at)
                     {
-                        case IGSS_ATOMIX.ATIX_DIG_CMD:
+                        case var _ when at == IGSS_ATOMIX.ATIX_DIG_CMD:
                             return Properties.Resources.ATIX_DIG_CMD;
-                        case IGSS_ATOMIX.ATIX_DIG_ST:
+                        case var _ when at == IGSS_ATOMIX.ATIX_DIG_ST:
                             return Properties.Resources.ATIX_DIG_ST;
-                        case IGSS_ATOMIX.ATIX_DIG_ANAVAL:
+                        case var _ when at == IGSS_ATOMIX.ATIX_DIG_ANAVAL:
                             return Properties.Resources.ATIX_DIG_ANAVAL;
-                        case IGSS_ATOMIX.ATIX_DIG_ALMIN:
+                        case var _ when at == IGSS_ATOMIX.ATIX_DIG_ALMIN:
                             return Properties.Resources.ATIX_DIG_ALMIN;
-                        case IGSS_ATOMIX.ATIX_DIG_ALMOUT:
+                        case var _ when at == IGSS_ATOMIX.ATIX_DIG_ALMOUT:
                             return Properties.Resources.ATIX_DIG_ALMOUT;
                     }
                     break;
                 case ETYPE.ANA:
                     switch (at)
                     {
-                        case IGSS_ATOMIX.ATIX_ANA_HAL:
+                        case var _ when at == IGSS_ATOMIX.ATIX_ANA_HAL:
                             return Properties.Resources.ATIX_ANA_HAL;
-                        case IGSS_ATOMIX.ATIX_ANA_HLM:
+                        case var _ when at == IGSS_ATOMIX.ATIX_ANA_HLM:
                             return Properties.Resources.ATIX_ANA_HLM;
-                        case IGSS_ATOMIX.ATIX_ANA_ACT:
+                        case var _ when at == IGSS_ATOMIX.ATIX_ANA_ACT:
                             return Properties.Resources.ATIX_ANA_ACT;
-                        case IGSS_ATOMIX.ATIX_ANA_SETP:
+                        case var _ when at == IGSS_ATOMIX.ATIX_ANA_SETP:
                             return Properties.Resources.ATIX_ANA_SETP;
-                        case IGSS_ATOMIX.ATIX_ANA_LLM:
+                        case var _ when at == IGSS_ATOMIX.ATIX_ANA_LLM:
                             return Properties.Resources.ATIX_ANA_LLM;
-                        case IGSS_ATOMIX.ATIX_ANA_LAL:
+                        case var _ when at == IGSS_ATOMIX.ATIX_ANA_LAL:
                             return Properties.Resources.ATIX_ANA_LAL;
-                        case IGSS_ATOMIX.ATIX_ANA_ALMIN:
+                        case var _ when at == IGSS_ATOMIX.ATIX_ANA_ALMIN:
                             return Properties.Resources.ATIX_ANA_ALMIN;
-                        case IGSS_ATOMIX.ATIX_ANA_ALMOUT:
+                        case var _ when at == IGSS_ATOMIX.ATIX_ANA_ALMOUT:
                             return Properties.Resources.ATIX_ANA_ALMOUT;
-                        case IGSS_ATOMIX.ATIX_ANA_HSCAL:
+                        case var _ when at == IGSS_ATOMIX.ATIX_ANA_HSCAL:
                             return Properties.Resources.ATIX_ANA_HSCAL;
-                        case IGSS_ATOMIX.ATIX_ANA_LSCAL:
+                        case var _ when at == IGSS_ATOMIX.ATIX_ANA_LSCAL:
                             return Properties.Resources.ATIX_ANA_LSCAL;
                     }
                     break;
                 case ETYPE.CNT:
                     switch (at)
                     {
-                        case IGSS_ATOMIX.ATIX_CNT_DIGCMD:
+                        case var _ when at == IGSS_ATOMIX.ATIX_CNT_DIGCMD:
                             return Properties.Resources.ATIX_CNT_DIGCMD;
-                        case IGSS_ATOMIX.ATIX_CNT_CNT:
+                        case var _ when at == IGSS_ATOMIX.ATIX_CNT_CNT:
                             return Properties.Resources.ATIX_CNT_CNT;
-                        case IGSS_ATOMIX.ATIX_CNT_LIMIT:
+                        case var _ when at == IGSS_ATOMIX.ATIX_CNT_LIMIT:
                             return Properties.Resources.ATIX_CNT_LIMIT;
-                        case IGSS_ATOMIX.ATIX_CNT_PRESET:
+                        case var _ when at == IGSS_ATOMIX.ATIX_CNT_PRESET:
                             return Properties.Resources.ATIX_CNT_PRESET;
                     }
                     break;

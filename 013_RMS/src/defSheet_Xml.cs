@@ -1351,7 +1351,7 @@ namespace RMS
                                     break;
                                 case "MULTIPAGEHTML":
                                     // Any value other than "true" gives a single-page web output.
-                                    repLoc.webPageType = (cVal.ToUpper() == "TRUE"?PAGETYPE.MULTI:PAGETYPE.SINGLE);
+                                    repLoc.webPageType = (cVal.ToUpper() == "TRUE"?PAGETYPE.SHEET:PAGETYPE.BOOK);
                                     break;
                                 case "HTMLDATE":
                                     repLoc.addHTMLstartTime = cVal.ToUpper() == "TRUE";

@@ -247,7 +247,7 @@ namespace RMS
             m_curPrintTitle = String.Format("{0} ({1})", Properties.Resources.IDS_SPOOLER_TEXT, printID);
             // Example: a stored value of 7 gives a title ending "(7)" and stores 8 for the next
             // print.
-            IGSS.reg.myWritePrivateProfileInt("REPORT", "PrintID", printID + 1, IGSS.reg.REGDEST.BOTH);
+            IGSS.reg.myWritePrivateProfileInt("Report", "PrintID", printID + 1, IGSS.reg.REGDEST.BOTH);
 
             // add header/footer
             newTemplate = newTemplate.Replace("***PRINTINFO***", m_curPrintTitle);

@@ -7,14 +7,19 @@ using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar {
     /// <summary>A tool bar, status bar or menu bar: a row of items.</summary>
-    public class Bar : ItemControl {
+    public class Bar : ItemControl, ISupportInitialize {
         public Bar() { Height = 26; }
+        public void BeginInit() { }
+        public void EndInit() { }
         public Bar(string text) : this() { Text = text; }
         public eBarType BarType { get; set; }
         public eGrabHandleStyle GrabHandleStyle { get; set; }
         public bool Stretch { get; set; }
         public int ItemSpacing { get; set; }
         public int PaddingTop { get; set; }
+        public int PaddingLeft { get; set; }
+        public int PaddingRight { get; set; }
+        public eDockSide DockSide { get; set; }
     }
 
     /// <summary>Holds the menus that pop up over controls; its items' sub-items are the menus.</summary>

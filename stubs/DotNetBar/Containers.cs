@@ -1,4 +1,5 @@
 // Stand-in for the DevComponents DotNetBar suite: item containers and simple items.
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -19,7 +20,11 @@ namespace DevComponents.DotNetBar {
             v.Controls.Clear();
             foreach (BaseItem i in SubItems) v.Controls.Add(i.View);
         }
-        protected internal override void OnSubItemsChanged() { if (HasView) UpdateView(View); }
+        protected internal override void OnSubItemsChanged() {
+            if (!HasView) return;
+            UpdateView(View);
+            (GetOwner() as ItemControl)?.RecalcLayout();
+        }
     }
 
     public class LabelItem : BaseItem {
@@ -30,7 +35,11 @@ namespace DevComponents.DotNetBar {
         public eBorderType BorderType { get; set; }
         public int PaddingTop { get; set; }
         public int PaddingBottom { get; set; }
+        public int PaddingLeft { get; set; }
+        public int PaddingRight { get; set; }
+        public Color SingleLineColor { get; set; }
+        public Image Image { get { return ((Label)View).Image; } set { var l = (Label)View; l.Image = value; l.ImageAlign = ContentAlignment.MiddleLeft; l.TextAlign = ContentAlignment.MiddleRight; } }
         public Color ForeColor { get { return View.ForeColor; } set { View.ForeColor = value; } }
-        public int Width { get { return View.Width; } set { var l = (Label)View; l.AutoSize = false; l.Width = value; } }
+        public int Width { get { return View.Width; } set { var l = (Label)View; l.AutoSize = false; l.Width = value; l.Height = Math.Max(l.Height, l.PreferredHeight); } }
     }
 }

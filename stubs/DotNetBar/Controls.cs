@@ -85,6 +85,7 @@ namespace DevComponents.DotNetBar {
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public bool WordWrap { get { return !AutoSize; } set { AutoSize = !value; } }
         public eDotNetBarStyle Style { get; set; }
+        public bool EnableMarkup { get; set; }
         public int PaddingLeft { get { return Padding.Left; } set { Padding = new Padding(value, Padding.Top, Padding.Right, Padding.Bottom); } }
         public StringAlignment TextAlignment {
             get { return TextAlign == ContentAlignment.MiddleCenter ? StringAlignment.Center : TextAlign == ContentAlignment.MiddleRight ? StringAlignment.Far : StringAlignment.Near; }

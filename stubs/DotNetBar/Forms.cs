@@ -8,7 +8,9 @@ using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar {
     public class Office2007Form : Form { }
-    public class Office2007RibbonForm : Office2007Form { }
+    public class Office2007RibbonForm : Office2007Form {
+        protected void RedrawBorder() { Invalidate(); }
+    }
 
     public static class MessageBoxEx {
         public static DialogResult Show(string text) { return MessageBox.Show(text); }
@@ -57,6 +59,7 @@ namespace DevComponents.DotNetBar {
         public Size MinimumTooltipSize { get; set; }
         readonly Dictionary<Control, KeyValuePair<object, SuperTooltipInfo>> infos = new Dictionary<Control, KeyValuePair<object, SuperTooltipInfo>>();
         public event SuperTooltipEventHandler BeforeTooltipDisplay;
+        bool hooked;
 
         public void SetSuperTooltip(object target, SuperTooltipInfo info) {
             var c = target as Control ?? (target as BaseItem)?.View;
@@ -64,7 +67,9 @@ namespace DevComponents.DotNetBar {
             if (info == null) { infos.Remove(c); tip.SetToolTip(c, null); return; }
             infos[c] = new KeyValuePair<object, SuperTooltipInfo>(target, info);
             tip.SetToolTip(c, TextOf(info));
-            if (infos.Count == 1) tip.Popup += (s, e) => {
+            if (hooked) return;
+            hooked = true;
+            tip.Popup += (s, e) => {
                 KeyValuePair<object, SuperTooltipInfo> p;
                 if (e.AssociatedControl == null || !infos.TryGetValue(e.AssociatedControl, out p)) return;
                 BeforeTooltipDisplay?.Invoke(this, new SuperTooltipEventArgs(p.Key, p.Value));

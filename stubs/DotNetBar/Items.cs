@@ -51,12 +51,13 @@ namespace DevComponents.DotNetBar {
         public bool CanCustomize { get; set; }
         public eMenuVisibility MenuVisibility { get; set; }
         public bool RecentlyUsed { get; set; }
+        public bool EnableMarkup { get; set; }
         public List<eShortcut> Shortcuts { get; } = new List<eShortcut>();
         public SubItemsCollection SubItems { get { return subItems; } }
         public BaseItem Parent { get { return parent; } }
         public event EventHandler Click;
 
-        public virtual string Text { get { return text; } set { text = value ?? ""; if (view != null) UpdateView(view); } }
+        public virtual string Text { get { return text; } set { text = value ?? ""; Refresh(); } }
         public virtual bool Visible { get { return visible; } set { visible = value; if (view != null) view.Visible = value; } }
         public virtual bool Enabled { get { return enabled; } set { enabled = value; if (view != null) view.Enabled = value; } }
 
@@ -81,9 +82,11 @@ namespace DevComponents.DotNetBar {
         protected virtual Control CreateView() { return new Label { AutoSize = true }; }
         protected virtual void UpdateView(Control v) { v.Text = text; }
         protected Control ViewIfMade { get { return view; } }
+        protected void Refresh() { if (view != null) UpdateView(view); }
 
         protected internal virtual void OnSubItemsChanged() { }
         public override string ToString() { return Text; }
+        internal bool HasClickHandlers { get { return Click != null; } }
         protected virtual void OnClick() { Click?.Invoke(this, EventArgs.Empty); }
         public virtual void RaiseClick() { OnClick(); }
 
@@ -96,7 +99,9 @@ namespace DevComponents.DotNetBar {
     public class PopupItem : BaseItem {
         public PopupItem() { }
         public PopupItem(string name, string text) : base(name, text) { }
-        public bool ShowSubItems { get; set; } = true;
+        bool showSubItems = true;
+        public bool ShowSubItems { get { return showSubItems; } set { showSubItems = value; Refresh(); } }
+        protected internal override void OnSubItemsChanged() { Refresh(); }
 
         bool HasVisibleSubItems { get { foreach (BaseItem i in SubItems) if (i.Visible) return true; return false; } }
         internal bool OpensMenu { get { return HasVisibleSubItems; } }
@@ -104,6 +109,7 @@ namespace DevComponents.DotNetBar {
         /// <summary>Opens the sub-items as a drop-down menu at a screen point.</summary>
         public void Popup(Point p) { Menus.Build(SubItems).Show(p); }
         public void Popup(int x, int y) { Popup(new Point(x, y)); }
+        public Size PopupSize { get { using (var m = Menus.Build(SubItems)) return m.GetPreferredSize(Size.Empty); } }
     }
 
     public class ButtonItem : PopupItem {
@@ -111,11 +117,14 @@ namespace DevComponents.DotNetBar {
         public ButtonItem() { }
         public ButtonItem(string name) { Name = name; }
         public ButtonItem(string name, string text) : base(name, text) { }
-        public Image Image { get; set; }
-        public Icon Icon { get; set; }
+        Image image;
+        Icon icon;
+        eImagePosition imagePosition;
+        public Image Image { get { return image; } set { image = value; Refresh(); } }
+        public Icon Icon { get { return icon; } set { icon = value; Refresh(); } }
         public Image PressedImage { get; set; }
         public eButtonStyle ButtonStyle { get; set; }
-        public eImagePosition ImagePosition { get; set; }
+        public eImagePosition ImagePosition { get { return imagePosition; } set { imagePosition = value; Refresh(); } }
         public eButtonColor ColorTable { get; set; }
         public eHotTrackingStyle HotTrackingStyle { get; set; }
         public Size ImageFixedSize { get; set; }
@@ -124,6 +133,8 @@ namespace DevComponents.DotNetBar {
         public int SubItemsExpandWidth { get; set; }
         public bool AutoExpandOnClick { get; set; }
         public bool AutoCheckOnClick { get; set; }
+        /// <summary>Buttons of one option group in one container are checked one at a time.</summary>
+        public string OptionGroup { get; set; } = "";
         public event EventHandler CheckedChanged;
         public virtual bool Checked {
             get { return isChecked; }
@@ -137,19 +148,30 @@ namespace DevComponents.DotNetBar {
         protected virtual void OnCheckedChanged() { CheckedChanged?.Invoke(this, EventArgs.Empty); }
         protected override Control CreateView() {
             var b = new CheckBox { Appearance = Appearance.Button, AutoCheck = false, AutoSize = true, MinimumSize = new Size(24, 24), TextAlign = ContentAlignment.MiddleCenter };
-            b.Click += (s, e) => PerformClick(b);
+            int downX = -1;
+            b.MouseDown += (s, e) => downX = e.X;
+            b.Click += (s, e) => { PerformClick(b, downX >= b.Width - 16); downX = -1; };
             return b;
         }
         protected override void UpdateView(Control v) {
             var b = (CheckBox)v;
-            b.Text = Text;
+            b.Text = ShowSubItems && OpensMenu ? Text + " \u25BE" : Text;
             b.Checked = isChecked;
             b.Image = Image ?? Icon?.ToBitmap();
             b.TextImageRelation = ImagePosition == eImagePosition.Top ? TextImageRelation.ImageAboveText : TextImageRelation.ImageBeforeText;
         }
-        void PerformClick(Control from) {
-            if (OpensMenu) { Menus.Build(SubItems).Show(from, new Point(0, from.Height)); return; }
+        /// <summary>A button with sub-items opens them; one that also has a Click handler is a split
+        /// button, whose arrow at the right end opens them and whose rest raises Click.</summary>
+        void PerformClick(Control from, bool onArrow) {
+            if (OpensMenu && (onArrow || !HasClickHandlers)) { Menus.Build(SubItems).Show(from, new Point(0, from.Height)); return; }
             if (AutoCheckOnClick) Checked = !Checked;
+            if (OptionGroup != "") {
+                Checked = true;
+                var siblings = Parent != null ? Parent.SubItems : (GetOwner() as ItemControl)?.Items;
+                if (siblings != null)
+                    foreach (BaseItem i in siblings)
+                        if (i != this && i is ButtonItem && ((ButtonItem)i).OptionGroup == OptionGroup) ((ButtonItem)i).Checked = false;
+            }
             OnClick();
         }
     }

@@ -20,6 +20,8 @@ namespace DevComponents.DotNetBar {
         public CheckBoxItem() { }
         public CheckBoxItem(string name, string text) : base(name, text) { }
         public eCheckBoxStyle CheckBoxStyle { get; set; }
+        public eCheckBoxPosition CheckBoxPosition { get; set; }
+        public CheckState CheckState { get { return Checked ? CheckState.Checked : CheckState.Unchecked; } set { Checked = value != CheckState.Unchecked; } }
         public event CheckBoxChangeEventHandler CheckedChanged;
         public bool Checked { get { return isChecked; } set { SetChecked(value, eEventSource.Code); } }
 
@@ -67,11 +69,13 @@ namespace DevComponents.DotNetBar {
         public ComboBox ComboBoxEx { get { return combo; } }
         public int ItemHeight { get { return combo.ItemHeight; } set { combo.ItemHeight = value; } }
         public int DropDownHeight { get { return combo.DropDownHeight; } set { combo.DropDownHeight = value; } }
+        public int DropDownWidth { get { return combo.DropDownWidth; } set { combo.DropDownWidth = value; } }
         protected override Control CreateView() { return combo; }
-        protected override void UpdateView(Control v) { if (combo.DropDownStyle != ComboBoxStyle.DropDownList) combo.Text = Text; }
+        protected override void UpdateView(Control v) { }
+        /// <summary>The typed or chosen text of the combo box; the caption while nothing is chosen in a list.</summary>
         public override string Text {
-            get { return combo.DropDownStyle == ComboBoxStyle.DropDownList ? base.Text : combo.Text; }
-            set { base.Text = value; }
+            get { return combo.DropDownStyle == ComboBoxStyle.DropDownList && combo.SelectedIndex < 0 ? base.Text : combo.Text; }
+            set { base.Text = value; if (combo.DropDownStyle != ComboBoxStyle.DropDownList) combo.Text = value; }
         }
     }
 
@@ -85,6 +89,10 @@ namespace DevComponents.DotNetBar {
         public string ControlText { get { return box.Text; } set { box.Text = value; } }
         public int TextBoxWidth { get { return box.Width; } set { box.Width = value; } }
         public TextBox TextBox { get { return box; } }
+        public Color WatermarkColor { get; set; }
+        public event EventHandler LostFocus { add { box.LostFocus += value; } remove { box.LostFocus -= value; } }
+        public event KeyPressEventHandler KeyPress { add { box.KeyPress += value; } remove { box.KeyPress -= value; } }
+        public event KeyEventHandler KeyUp { add { box.KeyUp += value; } remove { box.KeyUp -= value; } }
         protected override Control CreateView() { return box; }
         protected override void UpdateView(Control v) { }
     }
@@ -92,14 +100,20 @@ namespace DevComponents.DotNetBar {
     /// <summary>Shows a control of the caller's own inside a bar.</summary>
     public class ControlContainerItem : BaseItem {
         Control control;
-        readonly Panel host = new Panel { AutoSize = true };
+        readonly Panel host = new Panel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
         public ControlContainerItem() { }
         public ControlContainerItem(string name) { Name = name; }
         public bool AllowItemResize { get; set; }
         public eMenuVisibility MenuVisibility { get; set; }
         public Control Control {
             get { return control; }
-            set { host.Controls.Clear(); control = value; if (value != null) host.Controls.Add(value); }
+            set { host.Controls.Clear(); control = value; Rehost(); }
+        }
+        /// <summary>Takes the control back when the designer has put it straight into the bar.</summary>
+        internal void Rehost() {
+            if (control == null || control.Parent == host) return;
+            control.Location = Point.Empty;
+            host.Controls.Add(control);
         }
         protected override Control CreateView() { return host; }
         protected override void UpdateView(Control v) { }
@@ -113,6 +127,7 @@ namespace DevComponents.DotNetBar {
         public int Width { get { return bar.Width; } set { bar.Width = value; } }
         public ElementStyle BackStyle { get; } = new ElementStyle();
         public float ChunkGradientAngle { get; set; }
+        public eProgressItemType ProgressType { get { return bar.Style == ProgressBarStyle.Marquee ? eProgressItemType.Marquee : eProgressItemType.Standard; } set { bar.Style = value == eProgressItemType.Marquee ? ProgressBarStyle.Marquee : ProgressBarStyle.Blocks; } }
         protected override Control CreateView() { return bar; }
         protected override void UpdateView(Control v) { }
     }
@@ -162,7 +177,12 @@ namespace DevComponents.DotNetBar {
         }
     }
 
-    public class GalleryContainer : ItemContainer { }
+    public class GalleryContainer : ItemContainer {
+        public Size DefaultSize { get; set; }
+        public bool EnableGalleryPopup { get; set; }
+        public bool MultiLine { get; set; }
+        public bool PopupUsesStandardScrollbars { get; set; }
+    }
     public class QatCustomizeItem : BaseItem { }
     public class Office2007StartButton : ButtonItem { }
 }

@@ -47,6 +47,13 @@ namespace DevComponents.DotNetBar {
         readonly PanelEx title = new PanelEx { Dock = DockStyle.Top, Height = 24 };
         public NavigationPane() { Controls.Add(title); Flow.Dock = DockStyle.Bottom; Flow.FlowDirection = FlowDirection.TopDown; }
         public PanelEx TitlePanel { get { return title; } }
+        public bool ConfigureAddRemoveVisible { get; set; }
+        public bool ConfigureItemVisible { get; set; }
+        public bool ConfigureNavOptionsVisible { get; set; }
+        public bool ConfigureShowHideVisible { get; set; }
+        public int ItemPaddingTop { get; set; }
+        public int ItemPaddingBottom { get; set; }
+        public void PerformAutoScale() { PerformLayout(); }
         public int NavigationBarHeight { get { return Flow.Height; } set { Flow.Height = value; } }
         public override void RecalcLayout() {
             base.RecalcLayout();
@@ -55,7 +62,12 @@ namespace DevComponents.DotNetBar {
                 if (b == null) continue;
                 b.CheckedChanged -= ButtonChecked;
                 b.CheckedChanged += ButtonChecked;
+                if (b.Checked) ButtonChecked(b, EventArgs.Empty);
             }
+        }
+        protected override void OnControlAdded(ControlEventArgs e) {
+            base.OnControlAdded(e);
+            foreach (BaseItem i in Items) if (i is ButtonItem && ((ButtonItem)i).Checked) ButtonChecked(i, EventArgs.Empty);
         }
         void ButtonChecked(object sender, EventArgs e) {
             var b = (ButtonItem)sender;

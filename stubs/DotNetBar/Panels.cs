@@ -23,7 +23,13 @@ namespace DevComponents.DotNetBar {
         public eDotNetBarStyle Style { get; set; }
     }
 
+    /// <summary>A panel with a title bar on top.</summary>
     public class ExpandablePanel : PanelEx {
+        readonly Label title = new Label { Dock = DockStyle.Top, Height = 22, TextAlign = ContentAlignment.MiddleLeft };
+        public ExpandablePanel() { Controls.Add(title); }
         public bool Expanded { get; set; } = true;
+        public bool ExpandButtonVisible { get; set; }
+        public ItemStyle TitleStyle { get; } = new ItemStyle();
+        public string TitleText { get { return title.Text; } set { title.Text = value; } }
     }
 }

@@ -20,6 +20,50 @@ namespace DevComponents.DotNetBar {
         public eDotNetBarStyle Style { get; set; }
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
 
+        /// <summary>The form's keys reach the items here, so that their Shortcuts click them.</summary>
+        protected override void OnHandleCreated(EventArgs e) {
+            base.OnHandleCreated(e);
+            Form f = FindForm();
+            if (f == null) return;
+            f.KeyPreview = true;
+            f.KeyDown += (s, k) => { if (!k.Handled && Enabled && Dispatch(items, k.KeyData)) k.Handled = true; };
+        }
+        static bool Dispatch(SubItemsCollection list, Keys key) {
+            foreach (BaseItem i in list) {
+                if (!i.Visible || !i.Enabled) continue;
+                foreach (eShortcut s in i.Shortcuts)
+                    if (KeysOf(s) == key) {
+                        var c = i as CheckBoxItem;
+                        if (c != null) c.SetChecked(!c.Checked, eEventSource.Keyboard);
+                        i.RaiseClick();
+                        return true;
+                    }
+                if (Dispatch(i.SubItems, key)) return true;
+            }
+            return false;
+        }
+        /// <summary>CtrlShiftS is Control+Shift+S, AltDown is Alt+Down, Del and Ins the editing keys.</summary>
+        static Keys KeysOf(eShortcut s) {
+            string n = s.ToString();
+            Keys k = Keys.None;
+            foreach (var m in new[] { new { p = "Ctrl", k = Keys.Control }, new { p = "Shift", k = Keys.Shift }, new { p = "Alt", k = Keys.Alt } })
+                if (n.StartsWith(m.p) && n.Length > m.p.Length) { k |= m.k; n = n.Substring(m.p.Length); }
+            n = n == "Del" ? "Delete" : n == "Ins" ? "Insert" : n;
+            Keys key;
+            return Enum.TryParse(n, out key) ? k | key : Keys.None;
+        }
+
+        protected override void OnControlAdded(ControlEventArgs e) {
+            base.OnControlAdded(e);
+            Rehost(items);
+        }
+        static void Rehost(SubItemsCollection list) {
+            foreach (BaseItem i in list) {
+                (i as ControlContainerItem)?.Rehost();
+                Rehost(i.SubItems);
+            }
+        }
+
         /// <summary>Puts the views of the items into the row again.</summary>
         public virtual void RecalcLayout() {
             Flow.SuspendLayout();
@@ -43,11 +87,12 @@ namespace DevComponents.DotNetBar {
         public override bool Checked {
             get { return base.Checked; }
             set {
+                bool was = base.Checked;
                 base.Checked = value;
                 var s = GetOwner() as RibbonStrip;
                 if (value && s != null) s.Select(this);
                 if (Panel != null) Panel.Visible = value;
-                if (value && s != null && s.Parent is RibbonControl) ((RibbonControl)s.Parent).OnTabChecked();
+                if (value && !was && s != null && s.Parent is RibbonControl) ((RibbonControl)s.Parent).OnTabChecked();
             }
         }
         protected override void OnClick() { Checked = true; base.OnClick(); }
@@ -74,6 +119,14 @@ namespace DevComponents.DotNetBar {
         public eVerticalItemsAlignment VerticalItemAlignment { get; set; }
         public bool ContainerControlProcessDialogKey { get; set; }
         public override string Text { get { return base.Text; } set { base.Text = value; title.Text = value; } }
+        /// <summary>A bar is as wide as its items, or its title where that is wider.</summary>
+        public override void RecalcLayout() {
+            base.RecalcLayout();
+            int w = Flow.Padding.Horizontal;
+            // a container's own size follows its content only at its next layout, so ask it
+            foreach (Control c in Flow.Controls) if (c.Visible) w += (c is FlowLayoutPanel ? c.GetPreferredSize(Size.Empty).Width : c.Width) + c.Margin.Horizontal;
+            Width = Math.Max(w, TextRenderer.MeasureText(title.Text, title.Font).Width + 8);
+        }
     }
 
     /// <summary>Tabs in a strip on top; the chosen tab's panel fills the rest.</summary>
@@ -91,13 +144,20 @@ namespace DevComponents.DotNetBar {
         public bool KeyTipsEnabled { get; set; }
         public Font KeyTipsFont { get; set; }
         public int TabGroupHeight { get; set; }
+        public bool TabGroupsVisible { get; set; }
+        public bool MdiSystemItemVisible { get; set; }
         public event EventHandler SelectedRibbonTabChanged;
         internal void OnTabChecked() { SelectedRibbonTabChanged?.Invoke(this, EventArgs.Empty); }
         public RibbonTabItem SelectedRibbonTabItem {
             get { foreach (BaseItem i in Items) if (i is RibbonTabItem && ((RibbonTabItem)i).Checked) return (RibbonTabItem)i; return null; }
             set { if (value != null) value.Checked = true; }
         }
+        public bool EnableQatPlacement { get; set; }
+        public bool UseCustomizeDialog { get; set; }
         public void RecalcLayout() { strip.RecalcLayout(); PerformLayout(); }
+        public void SelectFirstVisibleRibbonTab() {
+            foreach (BaseItem i in Items) if (i is RibbonTabItem && i.Visible) { ((RibbonTabItem)i).Checked = true; return; }
+        }
         protected override void OnLayout(LayoutEventArgs e) {
             Rectangle r = DisplayRectangle;
             strip.SetBounds(r.X, r.Y, r.Width, strip.Height);

@@ -18,6 +18,8 @@ namespace DevComponents.DotNetBar {
         public bool Cancel { get; set; }
     }
     public class TabStripActionEventArgs : EventArgs {
+        public TabStripActionEventArgs(TabItem tab) { TabItem = tab; }
+        public TabItem TabItem { get; }
         public bool Cancel { get; set; }
     }
 
@@ -48,9 +50,14 @@ namespace DevComponents.DotNetBar {
     public class TabItem : BaseItem {
         public TabItem() { }
         public TabItem(System.ComponentModel.IContainer c) { c.Add(this); }
-        public Control AttachedControl { get; set; }
+        Control attached;
+        public Control AttachedControl {
+            get { return attached; }
+            set { attached = value; if (value != null && Strip != null) value.Visible = Strip.SelectedTab == this; }
+        }
         public Icon Icon { get; set; }
         public Image Image { get; set; }
+        public bool CloseButtonVisible { get; set; } = true;
         internal TabStrip Strip { get; set; }
         protected override Control CreateView() {
             var b = new CheckBox { Appearance = Appearance.Button, AutoCheck = false, AutoSize = true };
@@ -114,12 +121,14 @@ namespace DevComponents.DotNetBar {
             SelectedTabChanged?.Invoke(this, new TabStripTabChangedEventArgs(old, tab, source));
         }
 
-        /// <summary>Asks the handlers whether the selected tab may close, and closes it.</summary>
-        public void CloseSelectedTab() {
-            if (selected == null) return;
-            var a = new TabStripActionEventArgs();
+        public bool AutoCloseTabs { get; set; }
+
+        /// <summary>Tells the handlers that the user closes the selected tab; it goes when AutoCloseTabs is set.</summary>
+        void CloseSelectedTab() {
+            if (selected == null || !selected.CloseButtonVisible) return;
+            var a = new TabStripActionEventArgs(selected);
             TabItemClose?.Invoke(this, a);
-            if (!a.Cancel) Tabs.Remove(selected);
+            if (!a.Cancel && AutoCloseTabs) Tabs.Remove(selected);
         }
 
         internal void Relayout() {
@@ -138,9 +147,11 @@ namespace DevComponents.DotNetBar {
     }
 
     /// <summary>A tab strip on top of the tab panels that it shows one at a time.</summary>
-    public class TabControl : Control {
+    public class TabControl : Control, System.ComponentModel.ISupportInitialize {
         readonly TabStrip strip = new TabStrip();
-        public TabControl() { Controls.Add(strip); }
+        public TabControl() { Controls.Add(strip); SetStyle(ControlStyles.SupportsTransparentBackColor, true); }
+        public void BeginInit() { }
+        public void EndInit() { }
         public TabStrip TabStrip { get { return strip; } }
         public TabsCollection Tabs { get { return strip.Tabs; } }
         public TabItem SelectedTab { get { return strip.SelectedTab; } set { strip.SelectedTab = value; } }
@@ -149,6 +160,20 @@ namespace DevComponents.DotNetBar {
         public event TabStrip.SelectedTabChangingEventHandler SelectedTabChanging { add { strip.SelectedTabChanging += value; } remove { strip.SelectedTabChanging -= value; } }
         public event TabStrip.UserActionEventHandler TabItemClose { add { strip.TabItemClose += value; } remove { strip.TabItemClose -= value; } }
         public bool CloseButtonVisible { get { return strip.CloseButtonVisible; } set { strip.CloseButtonVisible = value; strip.Relayout(); } }
+        public bool CloseButtonOnTabsVisible { get { return strip.CloseButtonVisible; } set { CloseButtonVisible = value; } }
+        public eTabCloseButtonPosition CloseButtonPosition { get; set; }
+        public bool AutoCloseTabs { get { return strip.AutoCloseTabs; } set { strip.AutoCloseTabs = value; } }
+
+        /// <summary>Adds a tab with a new panel of its own and returns it.</summary>
+        public TabItem CreateTab(string text) {
+            var panel = new TabControlPanel();
+            var tab = new TabItem { Text = text, AttachedControl = panel };
+            panel.TabItem = tab;
+            Controls.Add(panel);
+            Tabs.Add(tab);
+            PerformLayout();
+            return tab;
+        }
         public bool CanReorderTabs { get; set; }
         public Font SelectedTabFont { get; set; }
         public eTabStripStyle Style { get; set; }

@@ -91,6 +91,17 @@ namespace Microsoft.Office.Interop.Excel
             m_app.active = book;
             return book;
         }
+
+        /// <summary>A new workbook with one empty sheet, named "BookN" until it is saved.</summary>
+        public Workbook Add(object Template = null)
+        {
+            XLWorkbook x = new XLWorkbook();
+            x.AddWorksheet("Sheet1");
+            Workbook book = new Workbook(m_app, x, Path.GetFullPath("Book" + (m_app.books.Count + 1)));
+            m_app.books.Add(book);
+            m_app.active = book;
+            return book;
+        }
     }
 
     public class Workbook

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using AuditTrailLib;
+using IGSS;
 using AuditTrailLib.AuditDataSetTableAdapters;
 using Xunit;
 
@@ -74,7 +75,7 @@ namespace IGSS.Tests.P003
             AuditTrailFilter filter = new AuditTrailFilter();
             filter.m_stationName = m_station;
             filter.m_auditPeriod.beginUpdate();
-            filter.m_auditPeriod.periodType = AuditPeriod.PERIODTYPE.START_AND_END_TIME;
+            filter.m_auditPeriod.periodType = AuditTrailPeriod.PERIODTYPE.START_AND_END_TIME;
             filter.m_auditPeriod.periodStartUTC = DateTime.UtcNow.AddHours(-1);
             filter.m_auditPeriod.periodEndUTC = DateTime.UtcNow.AddHours(1);
             filter.m_auditPeriod.endUpdate();
@@ -193,23 +194,23 @@ namespace IGSS.Tests.P003
         [Fact]
         public void CalculatePeriod_GivesLocalBoundsInUtc()
         {
-            AuditPeriod period = new AuditPeriod();
+            AuditTrailPeriod period = new AuditTrailPeriod();
             DateTime today = DateTime.Now.Date;
 
-            period.periodType = AuditPeriod.PERIODTYPE.LAST_MONTH;
+            period.periodType = AuditTrailPeriod.PERIODTYPE.LAST_MONTH;
             DateTime thisMonth = new DateTime(today.Year, today.Month, 1);
             Assert.Equal(thisMonth.AddMonths(-1), period.getPeriodStartWithUTCAdjust());
             Assert.Equal(thisMonth, period.getPeriodEndWithUTCAdjust());
             Assert.Equal(thisMonth.ToUniversalTime(), DateTime.SpecifyKind(period.periodEndUTC, DateTimeKind.Utc));
 
-            period.periodType = AuditPeriod.PERIODTYPE.THIS_WEEK;
+            period.periodType = AuditTrailPeriod.PERIODTYPE.THIS_WEEK;
             DateTime monday = period.getPeriodStartWithUTCAdjust();
             Assert.Equal(DayOfWeek.Monday, monday.DayOfWeek);
             Assert.InRange((today - monday).TotalDays, 0, 6);
 
             period.showUTC = true;
             period.beginUpdate();
-            period.periodType = AuditPeriod.PERIODTYPE.END_TIME_AND_TIME_SPAN;
+            period.periodType = AuditTrailPeriod.PERIODTYPE.END_TIME_AND_TIME_SPAN;
             period.periodEndNow = false;
             period.setPeriodEndWithUTCAdjust(new DateTime(2024, 3, 1, 6, 0, 0));
             period.periodTimeSpan = TimeSpan.FromHours(30);
@@ -226,7 +227,7 @@ namespace IGSS.Tests.P003
             AuditTrailFilter filter = new AuditTrailFilter();
             filter.m_auditType = AuditTrailDefns.AUDITTRAILTYPE.ATT_ALARM;
             filter.m_auditPeriod.beginUpdate();
-            filter.m_auditPeriod.periodType = AuditPeriod.PERIODTYPE.START_TIME_AND_TIME_SPAN;
+            filter.m_auditPeriod.periodType = AuditTrailPeriod.PERIODTYPE.START_TIME_AND_TIME_SPAN;
             filter.m_auditPeriod.periodStartUTC = new DateTime(2024, 5, 6, 7, 8, 9);
             filter.m_auditPeriod.periodTimeSpan = TimeSpan.FromMinutes(90);
             filter.m_auditPeriod.endUpdate();

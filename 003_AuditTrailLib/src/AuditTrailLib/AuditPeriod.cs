@@ -4,13 +4,13 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using DevComponents.DotNetBar;
 
-namespace AuditTrailLib
+namespace IGSS
 {
     /// <summary>
     /// The period class for the audit trail
     /// </summary>
     [Serializable]
-    public class AuditPeriod : ISerializable
+    public class AuditTrailPeriod : ISerializable
     {
         #region Data
 
@@ -35,7 +35,19 @@ namespace AuditTrailLib
             THIS_YEAR			= 15,
             LAST_YEAR           = 16,
             LAST_PERIOD = LAST_YEAR,
-            DELIMITER           = 999
+            /// <summary>Everything logged until now (not in the combo).</summary>
+            ALL                 = 17,
+            DELIMITER           = 999,
+            // The names the audit trail viewer (002) uses: a day given by its start and end, the
+            // span back from an end, and the combo's separator rows, which can't be chosen.
+            THIS_DAY = START_AND_END_TIME, SINCE = END_TIME_AND_TIME_SPAN, SPECIFIED = DELIMITER,
+            // The names the dashboard's audit trail widget (004) uses.
+            PERIOD_FIRST_SELECTED_PERIOD = FIRST_PERIOD, PERIOD_FIXED_TIMESPAN = START_TIME_AND_TIME_SPAN,
+            PERIOD_FIXED_END_TIMESPAN = END_TIME_AND_TIME_SPAN, PERIOD_THIS_HOUR = THIS_HOUR, PERIOD_LAST_HOUR = LAST_HOUR,
+            PERIOD_ONE_HOUR_BACK = ONE_HOUR_BACK, PERIOD_TWO_HOURS_BACK = TWO_HOURS_BACK, PERIOD_TODAY = TODAY,
+            PERIOD_YESTERDAY = YESTERDAY, PERIOD_TWENTYFOUR_HOURS_BACK = TWENTYFOUR_HOURS_BACK, PERIOD_THIS_WEEK = THIS_WEEK,
+            PERIOD_LAST_WEEK = LAST_WEEK, PERIOD_THIS_MONTH = THIS_MONTH, PERIOD_LAST_MONTH = LAST_MONTH,
+            PERIOD_THIS_YEAR = THIS_YEAR, PERIOD_LAST_YEAR = LAST_YEAR
         };
 
         public enum PERIODGROUP
@@ -123,22 +135,22 @@ namespace AuditTrailLib
             {
                 switch (theType)
                 {                    
-                    case PERIODTYPE.FIRST_PERIOD:               return Properties.Resources.IDS_PERIOD_START_AND_END_TIME;
-                    case PERIODTYPE.START_TIME_AND_TIME_SPAN:   return Properties.Resources.IDS_PERIOD_START_TIME_AND_TIME_SPAN;
-                    case PERIODTYPE.END_TIME_AND_TIME_SPAN:     return Properties.Resources.IDS_PERIOD_END_TIME_AND_TIME_SPAN;
-                    case PERIODTYPE.THIS_HOUR:                  return Properties.Resources.IDS_PERIOD_THIS_HOUR;
-                    case PERIODTYPE.LAST_HOUR:                  return Properties.Resources.IDS_PERIOD_LAST_HOUR;
-                    case PERIODTYPE.ONE_HOUR_BACK:              return Properties.Resources.IDS_PERIOD_ONE_HOUR_BACK;
-                    case PERIODTYPE.TWO_HOURS_BACK:             return Properties.Resources.IDS_PERIOD_TWO_HOURS_BACK;
-                    case PERIODTYPE.TODAY:                      return Properties.Resources.IDS_PERIOD_TODAY;
-                    case PERIODTYPE.YESTERDAY:                  return Properties.Resources.IDS_PERIOD_YESTERDAY;
-                    case PERIODTYPE.TWENTYFOUR_HOURS_BACK:      return Properties.Resources.IDS_PERIOD_TWENTYFOUR_HOURS_BACK;
-                    case PERIODTYPE.THIS_WEEK:                  return Properties.Resources.IDS_PERIOD_THIS_WEEK;
-                    case PERIODTYPE.LAST_WEEK:                  return Properties.Resources.IDS_PERIOD_LAST_WEEK;
-                    case PERIODTYPE.THIS_MONTH:                 return Properties.Resources.IDS_PERIOD_THIS_MONTH;
-                    case PERIODTYPE.LAST_MONTH:                 return Properties.Resources.IDS_PERIOD_LAST_MONTH;
-                    case PERIODTYPE.THIS_YEAR:                  return Properties.Resources.IDS_PERIOD_THIS_YEAR;
-                    case PERIODTYPE.LAST_YEAR:                  return Properties.Resources.IDS_PERIOD_LAST_YEAR;
+                    case PERIODTYPE.FIRST_PERIOD:               return AuditTrailLib.Properties.Resources.IDS_PERIOD_START_AND_END_TIME;
+                    case PERIODTYPE.START_TIME_AND_TIME_SPAN:   return AuditTrailLib.Properties.Resources.IDS_PERIOD_START_TIME_AND_TIME_SPAN;
+                    case PERIODTYPE.END_TIME_AND_TIME_SPAN:     return AuditTrailLib.Properties.Resources.IDS_PERIOD_END_TIME_AND_TIME_SPAN;
+                    case PERIODTYPE.THIS_HOUR:                  return AuditTrailLib.Properties.Resources.IDS_PERIOD_THIS_HOUR;
+                    case PERIODTYPE.LAST_HOUR:                  return AuditTrailLib.Properties.Resources.IDS_PERIOD_LAST_HOUR;
+                    case PERIODTYPE.ONE_HOUR_BACK:              return AuditTrailLib.Properties.Resources.IDS_PERIOD_ONE_HOUR_BACK;
+                    case PERIODTYPE.TWO_HOURS_BACK:             return AuditTrailLib.Properties.Resources.IDS_PERIOD_TWO_HOURS_BACK;
+                    case PERIODTYPE.TODAY:                      return AuditTrailLib.Properties.Resources.IDS_PERIOD_TODAY;
+                    case PERIODTYPE.YESTERDAY:                  return AuditTrailLib.Properties.Resources.IDS_PERIOD_YESTERDAY;
+                    case PERIODTYPE.TWENTYFOUR_HOURS_BACK:      return AuditTrailLib.Properties.Resources.IDS_PERIOD_TWENTYFOUR_HOURS_BACK;
+                    case PERIODTYPE.THIS_WEEK:                  return AuditTrailLib.Properties.Resources.IDS_PERIOD_THIS_WEEK;
+                    case PERIODTYPE.LAST_WEEK:                  return AuditTrailLib.Properties.Resources.IDS_PERIOD_LAST_WEEK;
+                    case PERIODTYPE.THIS_MONTH:                 return AuditTrailLib.Properties.Resources.IDS_PERIOD_THIS_MONTH;
+                    case PERIODTYPE.LAST_MONTH:                 return AuditTrailLib.Properties.Resources.IDS_PERIOD_LAST_MONTH;
+                    case PERIODTYPE.THIS_YEAR:                  return AuditTrailLib.Properties.Resources.IDS_PERIOD_THIS_YEAR;
+                    case PERIODTYPE.LAST_YEAR:                  return AuditTrailLib.Properties.Resources.IDS_PERIOD_LAST_YEAR;
                     // The delimiter is shown as a row of 50 middle dots separating the groups.
                     case PERIODTYPE.DELIMITER:                  return (new String('·',50));
                 }
@@ -158,7 +170,7 @@ namespace AuditTrailLib
         /// <summary>
         /// Create a period
         /// </summary>
-        public AuditPeriod()
+        public AuditTrailPeriod()
         {
         }
 
@@ -167,7 +179,7 @@ namespace AuditTrailLib
         /// </summary>
         /// <param name="info">Where to get the data</param>
         /// <param name="context">Streaming context</param>
-        public AuditPeriod(SerializationInfo info, StreamingContext context)
+        public AuditTrailPeriod(SerializationInfo info, StreamingContext context)
         {
             // Setters are wrapped in an update block so the period is calculated once, after every
             // field has been read.
@@ -235,7 +247,7 @@ namespace AuditTrailLib
         /// <summary>
         /// Copy contents of one period to this
         /// </summary>
-        public void copyFrom(AuditPeriod sourcePeriod)
+        public void copyFrom(AuditTrailPeriod sourcePeriod)
         {
             // Without the update block, setting the type first would recalculate using the old
             // start and end of this object.
@@ -253,7 +265,7 @@ namespace AuditTrailLib
         /// <summary>
         /// Check if content of both periods is equal
         /// </summary>
-        public bool isEqual(AuditPeriod sourcePeriod)
+        public bool isEqual(AuditTrailPeriod sourcePeriod)
         {
             if (periodType != sourcePeriod.periodType )
             {
@@ -662,6 +674,10 @@ namespace AuditTrailLib
                     dtTempPeriodStart = new DateTime((iPeriodYear - 1), 1, 1);
                     dtTempPeriodEnd = new DateTime((iPeriodYear), 1, 1);
                     break;                
+                case PERIODTYPE.ALL:
+                    dtTempPeriodStart = new DateTime(1753, 1, 2);
+                    dtTempPeriodEnd = currentDateTime;
+                    break;
                 default:
                     // UNDEFINED, DELIMITER or any value outside the enum throws, so a type of this
                     // kind must never be assigned to periodType unless it is wrapped in

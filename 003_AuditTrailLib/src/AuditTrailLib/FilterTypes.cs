@@ -7,11 +7,12 @@ using System.IO;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Soap;
 using DevComponents.DotNetBar;
+using AuditTrailLib;
 using AuditTrailLib.Properties;
 
-namespace AuditTrailLib
+namespace IGSS
 {
-	public class AuditTrailDefns
+	public partial class AuditTrailDefns
 	{
 		public enum AUDITTRAILTYPE
 		{
@@ -25,7 +26,15 @@ namespace AuditTrailLib
 			ATT_ALARM,
 			ATT_SYSTEM,
 			ATT_DATA,
-			ATT_LAST = 7
+			ATT_LAST = 7,
+			// Maintenance jobs are audited as notes on the job's object (subtypes JOB_*).
+			MAINTENANCE = ATT_NOTE,
+			// The names 002 and 007 use: ANY for no type, the list of types from ASYSTEM to HALARMLOG
+			// (002 casts its combo index to the type), SYSTEM for the entries that 007 writes.
+			ANY = ATT_UNDEFINED,
+			ASYSTEM = ATT_FIRST,
+			HALARMLOG = ATT_LAST,
+			SYSTEM = ATT_SYSTEM,
 		};
 
 		public enum AUDITTRAILSUBTYPE_OUTPUT
@@ -65,6 +74,15 @@ namespace AuditTrailLib
 			ATS_NOTE_END,
 			ATS_NOTE_ACK,
 			ATS_NOTE_USER,
+			AUDITTRAILSUBTYPE_JOB_ACK,
+			AUDITTRAILSUBTYPE_JOB_COMPLETED,
+			AUDITTRAILSUBTYPE_JOB_RESTART,
+			AUDITTRAILSUBTYPE_JOB_DELETED,
+		};
+		// The name 006's grid uses for the user-note subtype.
+		public enum AUDITTRAIL_NOTESUBTYPE
+		{
+			ATST_USER_NOTE = AUDITTRAILSUBTYPE_NOTE.ATS_NOTE_USER,
 		};
 		public enum AUDITTRAILSUBTYPE_ALARM
 		{
@@ -85,6 +103,15 @@ namespace AuditTrailLib
 			ATS_SYSTEM_LAUNCH_APP,
 			ATS_SYSTEM_REPORT_FMT,
 			ATS_SYSTEM_EVENT,
+			// The names 007 uses
+			RESTART,
+			DESIGN,
+			UNKNOWN = ATS_SYSTEM_UNDEFINED,
+			START = ATS_SYSTEM_START,
+			SHUTDOWN = ATS_SYSTEM_STOP,
+			RESTART_ONLINE_UPDATE = ATS_SYSTEM_SWUPDATE,
+			AUDIT_SYSTEM_EVENT_APPLICATION_KILL = ATS_SYSTEM_KILL_APP,
+			AUDIT_SYSTEM_EVENT_APPLICATION_LAUNCH = ATS_SYSTEM_LAUNCH_APP,
 		};
 		public enum AUDITTRAILSUBTYPE_DATA
 		{
@@ -100,6 +127,72 @@ namespace AuditTrailLib
 			ATS_DATA_SCAN_STOP,
 			ATS_DATA_CONTROL,
 		};
+
+		/// <summary>
+		/// Audit entries are stored when the audit trail is switched on (access-control setting
+		/// "AuditTrail") and an audit database is configured.
+		/// </summary>
+		public static bool ShouldStoreAuditTrail(AUDITTRAILTYPE theType, int subType)
+		{
+			return reg.myGetPrivateProfileInt(reg.ACTRL_AUDITTRAIL_SEC, reg.ACTRL_AUDITTRAIL_ITEM, reg.ACTRL_AUDITTRAIL_DEFVAL, reg.ACTRL_AUDITTRAIL_DEST) != 0
+				&& new SysCon().audit_dsn != "";
+		}
+
+		/// <summary>Comments are asked for when the audit-trail setting "RequireComments" is on.</summary>
+		public static bool AreAuditTrailCommentsRequired(AUDITTRAILTYPE theType, int subType)
+		{
+			return reg.myGetPrivateProfileInt(reg.AUDITTRAIL_SEC, "RequireComments", 0, reg.REGDEST.INI_SYSTEM) != 0;
+		}
+
+		/// <summary>
+		/// Asks the user for the comments of an entry. False when the user cancels, or leaves them
+		/// empty where they are required.
+		/// </summary>
+		public static bool AskForAuditTrailCommentsCtr(IWin32Window owner, AUDITTRAILTYPE theType, int subType, bool required, out string comments)
+		{
+			AuditNoteDlg dlg = new AuditNoteDlg();
+			bool ok = dlg.ShowDialog(owner) == DialogResult.OK;
+			comments = dlg.m_noteText;
+			return ok && !(required && comments.Trim().Length == 0);
+		}
+
+		/// <summary>
+		/// Writes a note entry on an object to the audit database and moves the database mark, so
+		/// that viewers refresh. False when the database can't be written.
+		/// </summary>
+		public static bool AddAuditTrailNoteExt(AUDITTRAILSUBTYPE_NOTE subType, string userName, string objectName, string areaName, string note, string comments)
+		{
+			try
+			{
+				AuditDataSet ds = new AuditDataSet();
+				AuditTrailLib.AuditDataSetTableAdapters.AuditTrailTableAdapter trail = new AuditTrailLib.AuditDataSetTableAdapters.AuditTrailTableAdapter();
+				AuditTrailLib.AuditDataSetTableAdapters.AuditInformationTableAdapter info = new AuditTrailLib.AuditDataSetTableAdapters.AuditInformationTableAdapter();
+				trail.Connection.ConnectionString = info.Connection.ConnectionString = new SysCon().audit_dsn;
+				AuditDataSet.AuditTrailRow row = (AuditDataSet.AuditTrailRow)ds.AuditTrail.NewRow();
+				row.ID = Guid.NewGuid();
+				row.EventDate = DateTime.UtcNow;
+				row.EventType = (int)AUDITTRAILTYPE.ATT_NOTE;
+				row.SubType = (int)subType;
+				row.StationName = sharedMem.getStationName();
+				row.UserName = userName;
+				row["Area"] = areaName;
+				row["Object"] = objectName;
+				row.Note = note;
+				row.Comments = comments;
+				ds.AuditTrail.Rows.Add(row);
+				trail.Update(ds.AuditTrail);
+				info.Fill(ds.AuditInformation);
+				AuditDataSet.AuditInformationRow mark = (AuditDataSet.AuditInformationRow)ds.AuditInformation.Rows[0];
+				mark.Mark = Guid.NewGuid();
+				mark.LastDate = row.EventDate;
+				info.Update(mark);
+				return true;
+			}
+			catch (Exception)
+			{
+				return false;
+			}
+		}
 
 		public static string GetTypeText(AUDITTRAILTYPE theType)
 		{
@@ -234,7 +327,7 @@ namespace AuditTrailLib
 	public class AuditTrailFilter : ISerializable
 	{
 		public string					m_filterName;
-		public AuditPeriod				m_auditPeriod;
+		public AuditTrailPeriod				m_auditPeriod;
 		public AuditTrailDefns.AUDITTRAILTYPE	m_auditType;
 		public string					m_stationName;
 		public string					m_userName;
@@ -246,7 +339,7 @@ namespace AuditTrailLib
 		public AuditTrailFilter()
 		{
 			m_filterName = "";
-			m_auditPeriod = new AuditPeriod();
+			m_auditPeriod = new AuditTrailPeriod();
 			m_auditPeriod.calculatePeriod();
 			m_auditType = AuditTrailDefns.AUDITTRAILTYPE.ATT_UNDEFINED;
 			m_stationName = "";
@@ -274,7 +367,7 @@ namespace AuditTrailLib
 		        if (tempRevision == 0)
 		        {
                     m_filterName = info.GetString("FilterName");
-                    m_auditPeriod = (AuditPeriod)info.GetValue("AuditPeriod", typeof(AuditPeriod));
+                    m_auditPeriod = (AuditTrailPeriod)info.GetValue("AuditPeriod", typeof(AuditTrailPeriod));
 					m_auditType = (AuditTrailDefns.AUDITTRAILTYPE)Enum.Parse(m_auditType.GetType(), info.GetString("AuditType"));
                     m_stationName = info.GetString("StationName");
                     m_userName = info.GetString("UserName");
@@ -384,7 +477,7 @@ namespace AuditTrailLib
 	// *************************************************************************
 	// AuditTrailFilterFile **************************************************************
 	// *************************************************************************
-	public class AuditTrailFilterFile
+	public partial class AuditTrailFilterFile
 	{
 		public const string DEFAULT_FILE = "AuditTrail.FILTERS";
 		string					 m_fileName;

@@ -22,6 +22,7 @@ namespace DashBoard
         DESCR,
         RED,
         SOURCE,
+        NONE = UNKNOWN,
     }
     /// <summary>
     /// View modes the dashboard can show.
@@ -33,5 +34,6 @@ namespace DashBoard
         DiagramView,
         AlarmView,
         ObjectView,
+        iO = OverView,
     }
 }

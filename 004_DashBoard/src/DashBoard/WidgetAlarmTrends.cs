@@ -1104,7 +1104,19 @@ namespace DashBoard
 
         private DataTable filterPriority(DataTable table)
         {
-            DataTable newTable = new DataTable();
+            // Keeps the alarms whose priority (from the alarm texts) is above and/or below the
+            // ribbon's limits, as far as those filters are switched on.
+            DataTable newTable = table.Clone();
+            foreach (DataRow row in table.Rows)
+            {
+                ALTEXT text = m_conf.atexts[(IGSSALMNO)(int)row["ALMNO"]];
+                int prio = text == null ? 0 : text.prio;
+                if ((!m_useAbovePriorityFilter || prio > m_abovePriorityFilter) &&
+                    (!m_useBelowPriorityFilter || prio < m_belowPriorityFilter))
+                {
+                    newTable.ImportRow(row);
+                }
+            }
             return newTable;
         }
 
@@ -1155,6 +1167,11 @@ namespace DashBoard
                         {
                             filterTime(m_almAllTable);
                             filterTime(m_almTable);
+                        }
+                        if (this.m_useAbovePriorityFilter || this.m_useBelowPriorityFilter)
+                        {
+                            m_almAllTable = filterPriority(m_almAllTable);
+                            m_almTable = filterPriority(m_almTable);
                         }
 
                         m_startTime = itStart;

@@ -83,8 +83,7 @@ namespace IGSS
             // deleted by name afterwards.
             string dashName = m_widgetContainer.Name;
             // Delete current config and clear
-            clientPanel.Controls.Remove(m_widgetContainer);
-            m_widgetContainer = null;
+            changeWidgetContainer(null);
             this.Text = m_caption;
 
             m_dashFiles.delete(dashName, false);
@@ -113,8 +112,8 @@ namespace IGSS
             pageSetupDialog.PageSettings.CopyToHdevmode(devMode);
             reg.myWritePrivateProfileBinary(helpfile, "PRINTDEVMODE",
                 Printer.GetHdevByteArray(devMode), reg.REGDEST.REGFILE);
-            reg.myWritePrivateProfileString(helpfile, "PRINTERNAME",
-                m_printSettings.PrinterName, reg.REGDEST.REGFILE);
+            reg.myWritePrivateProfileBinary(helpfile, "PRINTDEVNAMES",
+                Printer.GetHdevByteArray(m_printSettings.GetHdevnames()), reg.REGDEST.REGFILE);
 
             return true;
         }

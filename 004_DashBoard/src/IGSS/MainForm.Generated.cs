@@ -290,7 +290,7 @@ namespace IGSS
 			// cultureManager
 			// 
 			this.cultureManager.ManagedControl = this;
-			this.cultureManager.UICultureChanged += new MRG.Controls.UI.CultureManager.CultureChangedHandler(this.cultureManager_UICultureChanged);
+			this.cultureManager.UICultureChanged += new IGSS.CultureManager.CultureChangedHandler(this.cultureManager_UICultureChanged);
 			// 
 			// onlineOneShot
 			// 

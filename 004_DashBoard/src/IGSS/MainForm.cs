@@ -795,7 +795,7 @@ namespace IGSS
             {
                 // Read-write access is only checked when checkUser is true. Argument handling
                 // passes false and skips the prompt.
-                if (ConfigDBLoader.promptUserAccess(m_sc.elm_path, this, ACCRIGHT.ACC_READ_WRITE, true) == false)
+                if (ConfigDBLoader.promptUserAccess(m_sc.elm_path, this, AccCtrl.ACCRIGHT.ACC_READ_WRITE, true) == false)
                 { return false; }
             }
 

@@ -429,40 +429,40 @@ namespace IGSS
 							this.buttonConfigMode,
 							this.butClose});
 			this.butMenuNew.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
-			this.butMenuNew.Image = global::LORLETIX.Properties.Resources.MENU_NEW_32x32;
+			this.butMenuNew.Image = global::IGSS.Properties.Resources.MENU_NEW_32x32;
 			this.butMenuNew.Name = "butMenuNew";
 			this.butMenuNew.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.CtrlN);
 			this.butMenuNew.SubItemsExpandWidth = 24;
 			resources.ApplyResources(this.butMenuNew, "butMenuNew");
 			this.butMenuNew.Click += new System.EventHandler(this.butMenuNew_Click);
 			this.buttonFileOpen.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
-			this.buttonFileOpen.Image = global::LORLETIX.Properties.Resources.MENU_OPEN_32x32;
+			this.buttonFileOpen.Image = global::IGSS.Properties.Resources.MENU_OPEN_32x32;
 			this.buttonFileOpen.Name = "buttonFileOpen";
 			this.buttonFileOpen.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.CtrlO);
 			this.buttonFileOpen.SubItemsExpandWidth = 24;
 			resources.ApplyResources(this.buttonFileOpen, "buttonFileOpen");
 			this.buttonFileOpen.Click += new System.EventHandler(this.buttonFileOpen_Click);
 			this.buttonFileSave.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
-			this.buttonFileSave.Image = global::LORLETIX.Properties.Resources.MENU_SAVE_32x32;
+			this.buttonFileSave.Image = global::IGSS.Properties.Resources.MENU_SAVE_32x32;
 			this.buttonFileSave.Name = "buttonFileSave";
 			this.buttonFileSave.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.CtrlS);
 			resources.ApplyResources(this.buttonFileSave, "buttonFileSave");
 			this.buttonFileSave.Click += new System.EventHandler(this.buttonFileSave_Click);
 			this.buttonFileSaveAs.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
-			this.buttonFileSaveAs.Image = global::LORLETIX.Properties.Resources.MENU_SAVE_AS_32x32;
+			this.buttonFileSaveAs.Image = global::IGSS.Properties.Resources.MENU_SAVE_AS_32x32;
 			this.buttonFileSaveAs.Name = "buttonFileSaveAs";
 			this.buttonFileSaveAs.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.CtrlShiftS);
 			this.buttonFileSaveAs.SubItemsExpandWidth = 24;
 			resources.ApplyResources(this.buttonFileSaveAs, "buttonFileSaveAs");
 			this.buttonFileSaveAs.Click += new System.EventHandler(this.buttonFileSaveAs_Click);
 			this.butPageSetup.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
-			this.butPageSetup.Image = global::LORLETIX.Properties.Resources.MENU_PAGE_SETUP_32x32;
+			this.butPageSetup.Image = global::IGSS.Properties.Resources.MENU_PAGE_SETUP_32x32;
 			this.butPageSetup.Name = "butPageSetup";
 			resources.ApplyResources(this.butPageSetup, "butPageSetup");
 			this.butPageSetup.Click += new System.EventHandler(this.butPageSetup_Click);
 			this.buttonItem24.AutoExpandOnClick = true;
 			this.buttonItem24.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
-			this.buttonItem24.Image = global::LORLETIX.Properties.Resources.MENU_PRINT_32x32;
+			this.buttonItem24.Image = global::IGSS.Properties.Resources.MENU_PRINT_32x32;
 			this.buttonItem24.Name = "buttonItem24";
 			this.buttonItem24.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] {
 							this.butPrintImage,
@@ -484,7 +484,7 @@ namespace IGSS
 			this.butPrintAllWidgets.Click += new System.EventHandler(this.butPrintAllWidgets_Click);
 			this.buttonItem1.AutoExpandOnClick = true;
 			this.buttonItem1.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
-			this.buttonItem1.Image = global::LORLETIX.Properties.Resources.MENU_PRINT_PREVIEW_32x32;
+			this.buttonItem1.Image = global::IGSS.Properties.Resources.MENU_PRINT_PREVIEW_32x32;
 			this.buttonItem1.Name = "buttonItem1";
 			this.buttonItem1.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] {
 							this.butPreviewScreen,
@@ -505,20 +505,20 @@ namespace IGSS
 			resources.ApplyResources(this.butPreviewAllWidgets, "butPreviewAllWidgets");
 			this.butPreviewAllWidgets.Click += new System.EventHandler(this.butPreviewAllWidgets_Click);
 			this.buttonViewMode.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
-			this.buttonViewMode.Image = global::LORLETIX.Properties.Resources.MENU_VIEW_MODE_32x32;
+			this.buttonViewMode.Image = global::IGSS.Properties.Resources.MENU_VIEW_MODE_32x32;
 			this.buttonViewMode.Name = "buttonViewMode";
 			this.buttonViewMode.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.CtrlR);
 			resources.ApplyResources(this.buttonViewMode, "buttonViewMode");
 			this.buttonViewMode.Click += new System.EventHandler(this.buttonViewMode_Click);
 			this.buttonConfigMode.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
-			this.buttonConfigMode.Image = global::LORLETIX.Properties.Resources.MENU_CONFIGURATION_MODE_32x32;
+			this.buttonConfigMode.Image = global::IGSS.Properties.Resources.MENU_CONFIGURATION_MODE_32x32;
 			this.buttonConfigMode.Name = "buttonConfigMode";
 			this.buttonConfigMode.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.CtrlD);
 			resources.ApplyResources(this.buttonConfigMode, "buttonConfigMode");
 			this.buttonConfigMode.Click += new System.EventHandler(this.buttonConfigMode_Click);
 			this.butClose.BeginGroup = true;
 			this.butClose.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
-			this.butClose.Image = global::LORLETIX.Properties.Resources.MENU_CLOSE_32x32;
+			this.butClose.Image = global::IGSS.Properties.Resources.MENU_CLOSE_32x32;
 			this.butClose.Name = "butClose";
 			this.butClose.SubItemsExpandWidth = 24;
 			resources.ApplyResources(this.butClose, "butClose");

@@ -20,6 +20,7 @@ EXPORT int DCI2DLLCallDLInit(int dca)
 {
 	char v[16];
 	(void)dca;
+	next = 0;               /* a new session delivers packets.txt from its start */
 	return sysval("simulated", v, sizeof v) && num(v) ? DL_PENDING : DL_OK;
 }
 EXPORT int DCI2DLLCallDLUninstall(int dca) { (void)dca; active = 0; return DL_OK; }

@@ -77,6 +77,7 @@ static int elm_area(int n, char **f, void *c)
 	(void)n;
 	W32(r, 0, num(f[0]));
 	W32(r, 4, ET_AREA);
+	W32(r, 8, num(f[0]));			/* an area lies in itself */
 	copystr((char *)r + 20, 32, f[1]);
 	copystr((char *)r + 52, 80, n > 2 ? f[2] : "");
 	return 1;

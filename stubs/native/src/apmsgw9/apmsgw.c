@@ -24,7 +24,13 @@ EXPORT short sendAPLogoutCmd(int flag)
 }
 
 EXPORT short changeLanguage(const char *lang, short appl) { (void)appl; return lang && *lang ? 0 : -1; }
-EXPORT void ap_op_analyzeCtrl(BOOL32 on) { if (shm()) *(uint32_t *)(shm() + SHM_ANALYZER) = on != 0; }
+/* the data collector answers by setting or clearing the state word's analysis bit 0x8000 */
+EXPORT void ap_op_analyzeCtrl(BOOL32 on)
+{
+	if (!shm()) return;
+	*(uint32_t *)(shm() + SHM_ANALYZER) = on != 0;
+	if (on) *(uint32_t *)(shm() + SHM_STATE) |= 0x8000; else *(uint32_t *)(shm() + SHM_STATE) &= ~0x8000u;
+}
 EXPORT int getMaxAnalyseDblVals(void) { return MAXDBL; }
 EXPORT int getMaxAnalyseStrVals(void) { return MAXSTR; }
 EXPORT int getMaxAnalyseAlarmChg(void) { return MAXALM; }

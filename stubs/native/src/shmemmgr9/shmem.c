@@ -86,7 +86,7 @@ EXPORT void getIGSSWORK(char *buf) { copystr(buf, 256, ddir()); }
 
 /* ---------- facilities and the event log ---------- */
 static const struct { int id; const char *name; } FAC[] = {
-	{1,"MASTER"},{2,"7TDRV"},{3,"DC"},{4,"DDE"},{5,"OPC"},{6,"GENHDM"},{7,"CHELM"},{8,"RUN"},
+	{0,"GLOBAL_LIMIT"},{1,"MASTER"},{2,"7TDRV"},{3,"DC"},{4,"DDE"},{5,"OPC"},{6,"GENHDM"},{7,"CHELM"},{8,"RUN"},
 	{9,"DEF"},{10,"REPORTS"},{11,"ALARM"},{12,"WINPAGER"},{13,"DATASERVER"},{14,"DASHBOARD"},
 	{15,"AUDITTRAIL"},{16,"MAINTENANCE"},{17,"IGSS"},{18,"NOTIFIER"},{19,"JOBSCHEDULER"},
 	{20,"OPCSERVER"},{21,"SYNCSERVER"},{22,"DUMPCLIENT"},{23,"ANALYZER"},{257,"GENERAL"},

@@ -1,0 +1,256 @@
+extern alias dash;
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using IGSS;
+using Xunit;
+
+namespace IGSS.Tests.P004
+{
+    using MainForm = dash::IGSS.MainForm;
+    using FileName = dash::IGSS.FileName;
+    using FileOpen = dash::IGSS.FileOpen;
+    using FileSaveAs = dash::IGSS.FileSaveAs;
+    using DashFiles = dash::IGSS.DashFiles;
+    using DashPeriod = dash::IGSS.DashPeriod;
+
+    /// <summary>The dashboard's jobs, run through its ribbon buttons and dialogs.</summary>
+    public class DashboardTests : IClassFixture<DashboardApp>
+    {
+        [Fact]
+        public void Start_AsksForTheFirstDashboard()
+        {
+            Assert.Equal("First", app.fixtureOpened);
+            Assert.True(app.onServer("First"));
+        }
+
+        private readonly DashboardApp app;
+
+        public DashboardTests(DashboardApp app)
+        {
+            this.app = app;
+        }
+
+        private static T find<T>(Control c) where T : Control
+        {
+            foreach (Control child in c.Controls)
+            {
+                T t = child as T ?? find<T>(child);
+                if (t != null)
+                    return t;
+            }
+            return null;
+        }
+
+        private void newDashboard(string name, string copyFrom)
+        {
+            if (app.container != null && app.container.dirty)
+                app.click("butSave");
+            DashboardApp.answer<FileName>(d =>
+            {
+                d.fileName = name;
+                if (copyFrom != null)
+                    find<ComboBox>(d).SelectedItem = copyFrom;
+                return DialogResult.OK;
+            });
+            app.click("buttonAddDash");
+        }
+
+        [Fact]
+        public void NewAndCopy_AreStoredOnTheServer()
+        {
+            newDashboard("Copied", "First");
+            Assert.Equal("Copied", app.container.Name);
+            app.click("butSave");
+            Assert.True(app.onServer("Copied"));
+        }
+
+        [Fact]
+        public void NewDashboard_RefusesAnExistingName()
+        {
+            newDashboard("Taken", null);
+            app.click("butSave");
+            string shown = null;
+            DashboardApp.answer<FileName>(d => { d.fileName = "Taken"; return DialogResult.OK; });
+            DashboardApp.answerMessageBox(DialogResult.OK);
+            // after the refusal the dialog stays open; cancel it
+            Timer t = new Timer { Interval = 400 };
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                    if (f is FileName && f.Visible) { shown = ((FileName)f).fileName; t.Stop(); f.DialogResult = DialogResult.Cancel; }
+            };
+            t.Start();
+            app.click("buttonAddDash");
+            Assert.Equal("Taken", shown);
+            Assert.Equal("Taken", app.container.Name);
+        }
+
+        [Fact]
+        public void SaveAs_ThenOpenFromDialogAndRecentList()
+        {
+            newDashboard("Original", null);
+            app.click("butSave");
+            DashboardApp.answer<FileSaveAs>(d => { find<ComboBox>(d).Text = "Other"; return DialogResult.OK; });
+            app.click("buttonFileSaveAs");
+            Assert.True(app.onServer("Other"));
+            Assert.Equal("Other", app.container.Name);
+
+            // the open dialog lists what the server holds after its poll
+            app.pollServer();
+            DashboardApp.answer<FileOpen>(d => { find<ListBox>(d).SelectedItem = "Original"; return DialogResult.OK; });
+            app.click("buttonFileOpen");
+            Assert.Equal("Original", app.container.Name);
+            // the recent list: the one opened last first, the one before second
+            Assert.Equal("Original", app.get<BaseItem>("butMRU1").Text.Substring(4));
+            app.click("butMRU2");
+            Assert.Equal("Other", app.container.Name);
+        }
+
+        [Fact]
+        public void Rename_MovesTheFileOnTheServer()
+        {
+            newDashboard("Before", null);
+            app.click("butSave");
+            DashboardApp.answer<FileName>(d => { d.fileName = "After"; return DialogResult.OK; });
+            app.click("butRenameDash");
+            Assert.Equal("After", app.container.Name);
+            Assert.True(app.onServer("After"));
+            Assert.False(app.onServer("Before"));
+        }
+
+        [Fact]
+        public void Delete_AsksAndRemovesTheFile()
+        {
+            newDashboard("Doomed", null);
+            app.click("butSave");
+            DashboardApp.answerMessageBox(DialogResult.No);
+            app.click("butDelDash");
+            Assert.True(app.onServer("Doomed"));
+            DashboardApp.answerMessageBox(DialogResult.Yes);
+            app.click("butDelDash");
+            Assert.False(app.onServer("Doomed"));
+            Assert.Null(app.container);
+        }
+
+        [Fact]
+        public void Close_And_SetDefault()
+        {
+            newDashboard("Home", null);
+            app.click("butSave");
+            CheckBoxItem def = app.get<CheckBoxItem>("checkDefault");
+            def.Checked = true;
+            app.click("checkDefault");
+            Assert.Equal("Home", app.setting("DefaultFile"));
+            app.click("butClose");
+            Assert.Null(app.container);
+        }
+
+        [Fact]
+        public void ViewMode_And_DesignModeAsksForAccess()
+        {
+            app.click("buttonViewMode");
+            Assert.False(app.get<bool>("m_editMode"));
+            Environment.SetEnvironmentVariable("IGSS_LOGIN", "admin/wrong");
+            app.click("buttonConfigMode");
+            Assert.False(app.get<bool>("m_editMode"));
+            Environment.SetEnvironmentVariable("IGSS_LOGIN", "admin/admin");
+            app.click("buttonConfigMode");
+            Assert.True(app.get<bool>("m_editMode"));
+        }
+
+        [Fact]
+        public void ManualServerSelection_IsReadWhereItIsWritten()
+        {
+            CheckBoxItem check = app.get<CheckBoxItem>("checkManualServerSelection");
+            check.Checked = true;
+            string server;
+            Assert.True(DashFiles.useOtherServer(out server));
+            Assert.True(app.get<ComboBoxItem>("comboServerView_DontTranslate").Visible);
+            check.Checked = false;
+            Assert.False(DashFiles.useOtherServer(out server));
+        }
+
+        [Fact]
+        public void PeriodRibbon_TypeSpanAndFreeze()
+        {
+            newDashboard("Period", null);
+            dash::DashBoard.WidgetContainer wc = app.container;
+            ComboBoxItem combo = app.get<ComboBoxItem>("comboDashPeriod_DontTranslate");
+            combo.SelectedItem = combo.Items.Cast<object>().First(i => i is DashPeriod.TypeDisplayItem
+                && ((DashPeriod.TypeDisplayItem)i).periodType == DashPeriod.PERIODTYPE.LAST_HOUR);
+            Assert.Equal(DashPeriod.PERIODTYPE.LAST_HOUR, wc.m_period.periodType);
+            DateTime hourStart = DateTime.Now.Date.AddHours(DateTime.Now.Hour - 1);
+            Assert.Equal(hourStart, wc.m_period.getPeriodStartWithUTCAdjust());
+            Assert.Equal(TimeSpan.FromHours(1), wc.m_period.getPeriodEndWithUTCAdjust() - wc.m_period.getPeriodStartWithUTCAdjust());
+
+            app.get<CheckBoxItem>("checkFreeze").Checked = true;
+            Assert.False(wc.autoUpdate);
+            app.get<CheckBoxItem>("checkFreeze").Checked = false;
+            Assert.True(wc.autoUpdate);
+        }
+
+        [Fact]
+        public void EveryWidgetType_IsSavedAndReopened_AndDeleteKeyRemovesTheSelected()
+        {
+            newDashboard("Widgets", null);
+            string[] buttons = { "butMemoWidget", "butLogWidget", "butRedDataWidget", "butWebBrowserWidget",
+                "butOnlineWidget", "butGraphWidget", "butAuditTrailWidget", "butAlarmTrendWidget" };
+            foreach (string b in buttons)
+                app.click(b);
+            Assert.Equal(8, app.container.Controls.Count);
+            app.click("butSave");
+            app.click("butClose");
+            app.form.GetType().GetMethod("doOpenDashboardFile", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(app.form, new object[] { "Widgets", false });
+            Assert.Equal(new[] { "WidgetAlarmTrends", "WidgetAuditTrail", "WidgetGraph", "WidgetLog", "WidgetNote", "WidgetOnline", "WidgetRedData", "WidgetWebBrowser" },
+                app.container.Controls.Cast<Control>().Select(c => c.GetType().Name).OrderBy(n => n).ToArray());
+
+            // in design mode the selected widget goes with the Delete key, after a question
+            Environment.SetEnvironmentVariable("IGSS_LOGIN", "admin/admin");
+            app.click("buttonConfigMode");
+            app.click("butMemoWidget");
+            DashboardApp.answerMessageBox(DialogResult.Yes);
+            app.form.previewKey(new KeyEventArgs(Keys.Delete));
+            Assert.Equal(8, app.container.Controls.Count);
+        }
+
+        [Fact]
+        public void AlarmTrends_PriorityFilterKeepsTheAlarmsAboveTheLimit()
+        {
+            newDashboard("Alarms", null);
+            app.click("butAlarmTrendWidget");
+            dash::DashBoard.WidgetAlarmTrends w = app.container.Controls.OfType<dash::DashBoard.WidgetAlarmTrends>().Single();
+            System.Reflection.BindingFlags priv = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            Func<int[]> refresh = () =>
+            {
+                w.GetType().GetMethod("refreshNow", priv).Invoke(w, new object[] { (IGSSTIME)new DateTime(2026, 12, 1), (IGSSTIME)new DateTime(2026, 12, 2) });
+                System.Data.DataTable t = (System.Data.DataTable)w.GetType().GetField("m_almTable", priv).GetValue(w);
+                return t.Rows.Cast<System.Data.DataRow>().Select(r => (int)r["ALMNO"]).OrderBy(n => n).ToArray();
+            };
+            Assert.Equal(new[] { 100, 100, 101, 102, 103 }, refresh());
+            // alarm 101 has priority 2, the others 1 (alarmtexts.txt)
+            app.get<NumericUpDown>("numTrendFilterAbove").Value = 1;
+            app.get<CheckBoxItem>("checkTrendFilterAbove").Checked = true;
+            Assert.Equal(new[] { 101 }, refresh());
+        }
+
+        [Fact]
+        public void LogWidget_ListsTheLoggedValuesOfADroppedObject()
+        {
+            newDashboard("Logs", null);
+            app.click("butLogWidget");
+            dash::DashBoard.WidgetLog w = app.container.Controls.OfType<dash::DashBoard.WidgetLog>().Single();
+            OBJBROWSE_DRAGHEAD head = new OBJBROWSE_DRAGHEAD();
+            head.items.Add(new OBJBROWSE_DRAGITEM { oan = 101, itableIx = 0 });
+            System.Reflection.BindingFlags priv = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            typeof(dash::DashBoard.WidgetListBase).GetMethod("WidgetListBase_DragDrop", priv).Invoke(w, new object[] { w,
+                new DragEventArgs(new DataObject(ClipFmt_ObjBrowse.FORMAT, head), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+            app.container.refreshTime(new DateTime(2026, 12, 1), new DateTime(2026, 12, 2), true);
+            ListView list = (ListView)typeof(dash::DashBoard.WidgetListBase).GetField("listView", priv).GetValue(w);
+            // Tank1_Level is logged every 15 minutes that day (logvalues.txt)
+            Assert.Equal(96, list.VirtualMode ? list.VirtualListSize : list.Items.Count);
+        }
+    }
+}
