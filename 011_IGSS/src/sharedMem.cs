@@ -240,8 +240,6 @@ namespace IGSS
 		private static extern int getCfgName(IntPtr name, int len);
 		[DllImport("msacsupp9.dll")]
 		private static extern int getRepPath(IntPtr path, int len);
-		[DllImport("msacsupp9.dll")]
-		private static extern int getODBCdsn(IntPtr dsn, int len);
 
 		internal delegate int StrGetter(IntPtr buf, int len);
 		internal static string getStr(StrGetter f)
@@ -255,7 +253,7 @@ namespace IGSS
 		public string elm_fname { get { return getStr(getCfgName); } }
 		public string elm_path { get { return Path.Combine(elm_cat, elm_fname + ".elm"); } }
 		public string rpt_cat { get { return getStr(getRepPath); } }
-		public string audit_dsn { get { return getStr(getODBCdsn); } }
+		public string audit_dsn { get { return reg.myGetPrivateProfileString(reg.AUDITTRAIL_CONNECTSTRING_SEC, reg.AUDITTRAIL_CONNECTSTRING_ITEM, reg.AUDITTRAIL_CONNECTSTRING_DEFVAL, reg.AUDITTRAIL_CONNECTSTRING_DEST); } }
 		public string title1 { get { return reg.myGetPrivateProfileString(reg.DEFAULT_TIT0_SEC, reg.DEFAULT_TIT0_ITEM, reg.DEFAULT_TIT0_DEFVAL, reg.DEFAULT_TIT0_DEST); } }
 		public string title2 { get { return reg.myGetPrivateProfileString(reg.DEFAULT_TIT1_SEC, reg.DEFAULT_TIT1_ITEM, reg.DEFAULT_TIT1_DEFVAL, reg.DEFAULT_TIT1_DEST); } }
 		public int autostart { get { return reg.myGetPrivateProfileInt("IGSS", "AutoStart", 0, reg.REGDEST.INI_SYSTEM); } }

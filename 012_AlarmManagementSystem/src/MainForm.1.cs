@@ -111,7 +111,7 @@ namespace AlarmManagementSystem
         private DevComponents.DotNetBar.ButtonItem buttonSave;
         private DevComponents.DotNetBar.ButtonItem buttonSaveAs;
         private DevComponents.DotNetBar.ButtonItem buttonStatus;
-        private ComboBox cBCalendars;
+        private ComboBoxEx cBCalendars;
         private ComboBox cBGridFilter;
         private ColumnHeader columnHeader1;
         private ColumnHeader columnHeader2;
@@ -247,7 +247,7 @@ namespace AlarmManagementSystem
         private DevComponents.DotNetBar.ItemContainer menuFileItems;
         private DevComponents.DotNetBar.ItemContainer menuFileMRU;
         private DevComponents.DotNetBar.ItemContainer menuFileTwoColumnContainer;
-        private bool mouseMoved;
+        private int mouseMoved;
         private ToolStripMenuItem moveToToolStripMenuItem;
         private DevComponents.DotNetBar.NavigationPane naviPanel;
         private DevComponents.DotNetBar.NavigationPanePanel navigationPanePanel1;
@@ -298,14 +298,14 @@ namespace AlarmManagementSystem
         private TextBox tBEventLogFiltered;
         private TextBox tBFilterString;
         private TextBox tBLogFilter;
-        private TextBox tBSelectedFilter;
+        private TextBoxX tBSelectedFilter;
         private DevComponents.DotNetBar.TabControlPanel tabControlPanel2;
         private DevComponents.DotNetBar.TabControlPanel tabControlPanel3;
         private DevComponents.DotNetBar.TabControlPanel tabControlPanel4;
         private DevComponents.DotNetBar.TabItem tabItemIGSSAlarms;
         private DevComponents.DotNetBar.TabItem tabItemOpcAlarms;
         private DevComponents.DotNetBar.TabItem tabItemSmsAlarms;
-        private DevComponents.DotNetBar.TabControl tabStrip1;
+        private DevComponents.DotNetBar.TabStrip tabStrip1;
         private TaskbarNotifier taskbarNotifier;
         private DevComponents.DotNetBar.TextBoxItem textBoxPlanName;
         private System.Windows.Forms.Timer timer1;
@@ -317,7 +317,7 @@ namespace AlarmManagementSystem
 
         private delegate void ShowNetworkStatusDelegate(bool isUp);
 
-        private bool isEngineActive() { return AMSEngine != null && AMSEngine.IsEngineActive(); }
+        public bool isEngineActive() { return AMSEngine != null && AMSEngine.IsEngineActive(); }
 
         public void addLogEntry(string message) { addLogEntry(message, null); }
 
@@ -325,6 +325,7 @@ namespace AlarmManagementSystem
 
         private void InitializeComponent()
         {
+            Log = Program.Log;
             this.components = new System.ComponentModel.Container();
             this.ColumnAcknowledgeDate = new DataGridViewTextBoxColumn();
             this.ColumnAcknowledgeTime = new DataGridViewTextBoxColumn();
@@ -409,7 +410,7 @@ namespace AlarmManagementSystem
             this.buttonSave = new DevComponents.DotNetBar.ButtonItem();
             this.buttonSaveAs = new DevComponents.DotNetBar.ButtonItem();
             this.buttonStatus = new DevComponents.DotNetBar.ButtonItem();
-            this.cBCalendars = new ComboBox();
+            this.cBCalendars = new ComboBoxEx();
             this.cBGridFilter = new ComboBox();
             this.columnHeader1 = new ColumnHeader();
             this.columnHeader2 = new ColumnHeader();
@@ -580,14 +581,14 @@ namespace AlarmManagementSystem
             this.tBEventLogFiltered = new TextBox();
             this.tBFilterString = new TextBox();
             this.tBLogFilter = new TextBox();
-            this.tBSelectedFilter = new TextBox();
+            this.tBSelectedFilter = new TextBoxX();
             this.tabControlPanel2 = new DevComponents.DotNetBar.TabControlPanel();
             this.tabControlPanel3 = new DevComponents.DotNetBar.TabControlPanel();
             this.tabControlPanel4 = new DevComponents.DotNetBar.TabControlPanel();
             this.tabItemIGSSAlarms = new DevComponents.DotNetBar.TabItem();
             this.tabItemOpcAlarms = new DevComponents.DotNetBar.TabItem();
             this.tabItemSmsAlarms = new DevComponents.DotNetBar.TabItem();
-            this.tabStrip1 = new DevComponents.DotNetBar.TabControl();
+            this.tabStrip1 = new DevComponents.DotNetBar.TabStrip();
             this.textBoxPlanName = new DevComponents.DotNetBar.TextBoxItem();
             this.timer1 = new System.Windows.Forms.Timer(this.components);
             this.toolStripMenuItem2 = new ToolStripMenuItem();
@@ -659,6 +660,59 @@ namespace AlarmManagementSystem
             this.labelRecent = new DevComponents.DotNetBar.LabelItem();
             this.buttonHelp = new DevComponents.DotNetBar.ButtonItem();
             this.sliderItem1 = new DevComponents.DotNetBar.SliderItem();
+            this.comboItem1 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem2 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem3 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem4 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem5 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem6 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem7 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem8 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem9 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem10 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem11 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem12 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem13 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem14 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem15 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem16 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem17 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem18 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem19 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem20 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem21 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem22 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem23 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem24 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem25 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem26 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem27 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem28 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem29 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem30 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem31 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem32 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem33 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem34 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem35 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem36 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem37 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem38 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem39 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem40 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem41 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem42 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem43 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem44 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem45 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem46 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem47 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem48 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem49 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.comboItem50 = new DevComponents.DotNetBar.ComboBoxItem();
+            this.cultureManager = new CultureManager(this.components);
+            this.columnOperators = new System.Windows.Forms.ColumnHeader();
+            this.listViewCalendarFilter = new DevComponents.DotNetBar.Controls.ListViewEx();
             this.SuspendLayout();
             this.InitializeComponentPart2();
             this.InitializeComponentPart3();

@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using Calendar;
+using IGSS;
 
 namespace AlarmManagementSystem
 {

@@ -258,5 +258,46 @@ namespace AlarmManagementSystem
             theForm = form;
             InitializeComponent();
         }
+        void checkDailyMessage_CheckedChanged(object sender, EventArgs e) { dateTimeDailyMessage.Enabled = checkDailyMessage.Checked; }
+        void checkDailyMessageOp_CheckedChanged(object sender, EventArgs e) { dateTimeDailyMessageOp.Enabled = checkDailyMessageOp.Checked; }
+        // Read when OK is pressed.
+        void checkUseLocalServiceSettings_CheckedChanged(object sender, EventArgs e) { }
+        void checkEnableGettingValues_CheckedChanged(object sender, EventArgs e) { }
+        void OptionsForm_Resize(object sender, EventArgs e) { }
+
+        void checkEnableRemoteControl_CheckedChanged(object sender, EventArgs e)
+        {
+            groupBoxCommand.Enabled = checkEnableRemoteControl.Checked;
+            groupBoxCommandList.Enabled = checkEnableRemoteControl.Checked;
+        }
+
+        void tbSmsMessage_TextChanged(object sender, EventArgs e) { buttonAddCommand.Enabled = tbSmsMessage.Text.Length > 0 && tbObjectArea.Text.Length > 0; }
+        void tbObjectArea_TextChanged(object sender, EventArgs e) { tbSmsMessage_TextChanged(sender, e); }
+
+        // A row holds, in this order: message, object, atom (its value in the Tag), server, use-set-value flag, set value.
+        void buttonAddCommand_Click(object sender, EventArgs e)
+        {
+            int i = gridSmsCommands.Rows.Add(tbSmsMessage.Text, tbObjectArea.Text, cbAtom.Text, cbServers.SelectedItem, radioSetValue.Checked, radioSetValue.Checked ? tbSetValue.Text : "");
+            gridSmsCommands.Rows[i].Cells[2].Tag = cbAtom.SelectedIndex < 0 ? IGSS.Atom.VALUE : (IGSS.Atom)cbAtom.SelectedIndex;
+        }
+
+        void buttonRemoveCommand_Click(object sender, EventArgs e)
+        {
+            foreach (DataGridViewRow r in gridSmsCommands.SelectedRows)
+                gridSmsCommands.Rows.Remove(r);
+        }
+
+        void gridSmsCommands_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0) return;
+            DataGridViewRow r = gridSmsCommands.Rows[e.RowIndex];
+            tbSmsMessage.Text = Convert.ToString(r.Cells[0].Value);
+            tbObjectArea.Text = Convert.ToString(r.Cells[1].Value);
+            cbAtom.Text = Convert.ToString(r.Cells[2].Value);
+            cbServers.SelectedItem = r.Cells[3].Value;
+            radioSetValue.Checked = r.Cells[4].Value is bool && (bool)r.Cells[4].Value;
+            radioSmsValue.Checked = !radioSetValue.Checked;
+            tbSetValue.Text = Convert.ToString(r.Cells[5].Value);
+        }
     }
 }

@@ -28,6 +28,8 @@ namespace DevComponents.DotNetBar {
     }
 
     public class LabelItem : BaseItem {
+        public StringAlignment TextLineAlignment { get; set; }
+        public string GlobalName { get; set; }
         public LabelItem() { }
         public LabelItem(string name, string text) : base(name, text) { }
         public StringAlignment TextAlignment { get; set; }

@@ -8,6 +8,12 @@ using System.Windows.Forms;
 namespace DevComponents.DotNetBar {
     /// <summary>Look of an element; kept as set, drawing stays with WinForms.</summary>
     public class ElementStyle : Component {
+        public eColorSchemePart BackColor2SchemePart { get; set; }
+        public eColorSchemePart BorderTopColorSchemePart { get; set; }
+        public Color BorderColor { get; set; }
+        public Color BorderColorLight { get; set; }
+        public Color BorderRightColor { get; set; }
+        public int BackColorGradientAngle { get; set; }
         public string Name { get; set; }
         public string Class { get; set; } = "";
         public eCornerType CornerType { get; set; }

@@ -17,6 +17,7 @@ namespace DevComponents.DotNetBar {
         public static DialogResult Show(string text, string caption) { return MessageBox.Show(text, caption); }
         public static DialogResult Show(string text, string caption, MessageBoxButtons b) { return MessageBox.Show(text, caption, b); }
         public static DialogResult Show(string text, string caption, MessageBoxButtons b, MessageBoxIcon i) { return MessageBox.Show(text, caption, b, i); }
+        public static DialogResult Show(string text, string caption, MessageBoxButtons b, MessageBoxIcon i, MessageBoxDefaultButton d) { return MessageBox.Show(text, caption, b, i, d); }
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons b, MessageBoxIcon i) { return MessageBox.Show(owner, text, caption, b, i); }
     }
 

@@ -82,7 +82,7 @@ namespace DevComponents.DotNetBar {
         protected virtual Control CreateView() { return new Label { AutoSize = true }; }
         protected virtual void UpdateView(Control v) { v.Text = text; }
         protected Control ViewIfMade { get { return view; } }
-        protected void Refresh() { if (view != null) UpdateView(view); }
+        public void Refresh() { if (view != null) UpdateView(view); }
 
         protected internal virtual void OnSubItemsChanged() { }
         public override string ToString() { return Text; }
@@ -113,6 +113,9 @@ namespace DevComponents.DotNetBar {
     }
 
     public class ButtonItem : PopupItem {
+        public event EventHandler DoubleClick { add { } remove { } }
+        public eShortcut Shortcut { get; set; }
+        public void RecalcSize() { Refresh(); }
         bool isChecked;
         public ButtonItem() { }
         public ButtonItem(string name) { Name = name; }

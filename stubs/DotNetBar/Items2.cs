@@ -134,7 +134,7 @@ namespace DevComponents.DotNetBar {
 
     public class SliderItem : BaseItem {
         readonly TrackBar track = new TrackBar { Width = 120, AutoSize = false, Height = 24, TickStyle = TickStyle.None };
-        public SliderItem() { track.ValueChanged += (s, e) => ValueChanged?.Invoke(this, e); }
+        public SliderItem() { track.Maximum = 100; track.ValueChanged += (s, e) => ValueChanged?.Invoke(this, e); }
         public event EventHandler ValueChanged;
         public int Value { get { return track.Value; } set { track.Value = value; } }
         public int Minimum { get { return track.Minimum; } set { track.Minimum = value; } }

@@ -30,7 +30,7 @@ namespace DevComponents.Editors {
 }
 
 namespace DevComponents.Editors.DateTimeAdv {
-    public class DateTimeInput : DateTimePicker { }
+    public partial class DateTimeInput : DateTimePicker { }
 }
 
 namespace DevComponents.DotNetBar.Rendering {
@@ -90,7 +90,7 @@ namespace DevComponents.DotNetBar {
         public BaseItem ParentItem { get; set; }
     }
 
-    public class DockSite : Control { }
+    public class DockSite : Control { public DocumentDockContainer DocumentDockContainer { get; set; } }
     public class DocumentDockContainer { }
     /// <summary>Sets up the colours of the application menu's containers; the menus here are
     /// plain WinForms menus in the system colours, so these leave the containers as they are.</summary>

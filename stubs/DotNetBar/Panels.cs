@@ -17,6 +17,8 @@ namespace DevComponents.DotNetBar {
     }
 
     public class ButtonX : Button {
+        public bool AntiAlias { get; set; }
+        public eButtonTextAlignment TextAlignment { get; set; }
         public bool Checked { get; set; }
         public eImagePosition ImagePosition { get; set; }
         public eButtonColor ColorTable { get; set; }

@@ -130,10 +130,16 @@ namespace DevComponents.DotNetBar {
     }
 
     /// <summary>Tabs in a strip on top; the chosen tab's panel fills the rest.</summary>
+    public class RibbonSystemText { public string MaximizeRibbonText { get; set; } public string MinimizeRibbonText { get; set; } }
+
     public class RibbonControl : Control {
         readonly RibbonStrip strip = new RibbonStrip();
         public RibbonControl() { Controls.Add(strip); Height = 150; }
         public RibbonStrip RibbonStrip { get { return strip; } }
+        public bool QatPositionedBelowRibbon { get; set; }
+        public string QatLayout { get; set; } = "";
+        public bool QatLayoutChanged { get; set; }
+        public RibbonSystemText SystemText { get; } = new RibbonSystemText();
         public SubItemsCollection Items { get { return strip.Items; } }
         public string LicenseKey { get { return ""; } set { } }
         public eDotNetBarStyle Style { get; set; }

@@ -58,6 +58,7 @@ namespace DevComponents.DotNetBar {
         public Icon Icon { get; set; }
         public Image Image { get; set; }
         public bool CloseButtonVisible { get; set; } = true;
+        public bool IsSelected { get { return Strip != null && Strip.SelectedTab == this; } }
         internal TabStrip Strip { get; set; }
         protected override Control CreateView() {
             var b = new CheckBox { Appearance = Appearance.Button, AutoCheck = false, AutoSize = true };
@@ -122,6 +123,10 @@ namespace DevComponents.DotNetBar {
         }
 
         public bool AutoCloseTabs { get; set; }
+        public bool AutoHideSystemBox { get; set; }
+        public bool AutoSelectAttachedControl { get; set; }
+        public eTabStripAlignment TabAlignment { get; set; }
+        public eTabLayoutType TabLayoutType { get; set; }
 
         /// <summary>Tells the handlers that the user closes the selected tab; it goes when AutoCloseTabs is set.</summary>
         void CloseSelectedTab() {
@@ -143,6 +148,7 @@ namespace DevComponents.DotNetBar {
     }
 
     public class TabControlPanel : PanelEx {
+        public bool AntiAlias { get; set; }
         public TabItem TabItem { get; set; }
     }
 

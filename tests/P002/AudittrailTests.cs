@@ -18,7 +18,7 @@ namespace IGSS.Tests.P002
 	/// <summary>
 	/// The audit trail viewer's jobs, through its main form as Program starts it: the form attaches
 	/// the stand-in's shared memory, loads the configuration and connects to the audit database
-	/// named by the data folder's odbc_dsn. Each test's entries carry a station name of their own.
+	/// named by the audit connect-string setting. Each test's entries carry a station name of their own.
 	/// </summary>
 	public class AudittrailTests : IDisposable
 	{
@@ -34,8 +34,7 @@ namespace IGSS.Tests.P002
 		/// <summary>Opens the viewer as Program does, up to the end of its Load (the printer set-up aside).</summary>
 		private MainForm open(params string[] args)
 		{
-			string sys = File.ReadAllText(dataFile("system.txt"));
-			File.WriteAllText(dataFile("system.txt"), System.Text.RegularExpressions.Regex.Replace(sys, "(?m)^odbc_dsn=.*$", "odbc_dsn=" + AuditTrailLibTests.ConnectString));
+			reg.myWritePrivateProfileString(reg.AUDITTRAIL_CONNECTSTRING_SEC, reg.AUDITTRAIL_CONNECTSTRING_ITEM, AuditTrailLibTests.ConnectString, reg.AUDITTRAIL_CONNECTSTRING_DEST);
 			// no saved views: a default view would apply at start
 			File.Delete(dataFile("genfiles/AuditTrail.FILTERS"));
 			File.Delete(Path.Combine(AuditTrailFilterFile.getFilterTempPath(), "AuditTrail.FILTERS"));

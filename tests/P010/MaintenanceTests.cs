@@ -39,10 +39,9 @@ namespace IGSS.Tests.P010
             copy(Path.Combine(sample, "stubs", "native", "sample"), dir);
             Directory.CreateDirectory(Path.Combine(dir, "reports"));
             string db = Environment.GetEnvironmentVariable("IGSS_AUDIT_DB");
-            if (!String.IsNullOrEmpty(db))
-                File.WriteAllLines(Path.Combine(dir, "system.txt"), File.ReadAllLines(Path.Combine(dir, "system.txt"))
-                    .Where(l => !l.StartsWith("odbc_dsn=")).Concat(new[] { "odbc_dsn=" + db }));
             Environment.SetEnvironmentVariable("IGSS_DATA", dir);
+            if (!String.IsNullOrEmpty(db))
+                reg.myWritePrivateProfileString(reg.AUDITTRAIL_CONNECTSTRING_SEC, reg.AUDITTRAIL_CONNECTSTRING_ITEM, db, reg.AUDITTRAIL_CONNECTSTRING_DEST);
             Environment.SetEnvironmentVariable("IGSS_LOGIN", "admin/admin");
             reg.myWritePrivateProfileInt(reg.ACTRL_AUDITTRAIL_SEC, reg.ACTRL_AUDITTRAIL_ITEM, 1, reg.ACTRL_AUDITTRAIL_DEST);
             Assert.True(sharedMem.attachSharedMemory(FACILITY.ALARMPLUS, 16060, false, out com, out sc, out dbg));

@@ -262,7 +262,7 @@ namespace DashBoard
                 bottomPanel.Visible = true;
 
                 ResumeLayout(true);
-                string connectString = reg.myGetPrivateProfileString("ENVIRONMENT", "SqlServerAuditConnectString", "", reg.REGDEST.REG_MACHINE);
+                string connectString = reg.myGetPrivateProfileString("ENVIRONMENT", "SqlServerAuditConnectString", "", reg.AUDITTRAIL_CONNECTSTRING_DEST);
                 auditDataGrid.connectToDB(connectString);
             }
             else
@@ -1224,7 +1224,7 @@ namespace DashBoard
             {
                 return false;
             }
-            if (reg.myGetPrivateProfileString("ENVIRONMENT", "SqlServerAuditConnectString", "", reg.REGDEST.REG_MACHINE) == "")
+            if (reg.myGetPrivateProfileString("ENVIRONMENT", "SqlServerAuditConnectString", "", reg.AUDITTRAIL_CONNECTSTRING_DEST) == "")
             {
                 return false;
             }

@@ -1,0 +1,43 @@
+// Stand-in members that 012 (Notifier) uses: the date input's drop-down calendar and styles,
+// the combo box with images and the text box with a border.
+using System;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+
+namespace DevComponents.Editors.DateTimeAdv {
+    public partial class DateTimeInput {
+        public MonthCalendarAdv MonthCalendar { get; } = new MonthCalendarAdv();
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+        public eDotNetBarStyle Style { get; set; }
+        public ButtonItem ButtonDropDown { get; } = new ButtonItem();
+        public bool AllowEmptyState { get; set; }
+        public new eDateTimePickerFormat Format {
+            get { return base.Format == DateTimePickerFormat.Time ? eDateTimePickerFormat.Time : eDateTimePickerFormat.Long; }
+            set { base.Format = value == eDateTimePickerFormat.Time ? DateTimePickerFormat.Time : DateTimePickerFormat.Long; ShowUpDown = value == eDateTimePickerFormat.Time; }
+        }
+    }
+
+    public class MonthCalendarAdv {
+        public DateTime[] AnnuallyMarkedDates { get; set; }
+        public DateTime[] MarkedDates { get; set; }
+        public DateTime[] MonthlyMarkedDates { get; set; }
+        public DayOfWeek[] WeeklyMarkedDays { get; set; }
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+        public ElementStyle CommandsBackgroundStyle { get; } = new ElementStyle();
+        public ElementStyle NavigationBackgroundStyle { get; } = new ElementStyle();
+        public bool ClearButtonVisible { get; set; }
+        public bool TodayButtonVisible { get; set; }
+        public DateTime DisplayMonth { get; set; }
+        public DayOfWeek FirstDayOfWeek { get; set; }
+    }
+}
+
+namespace DevComponents.DotNetBar.Controls {
+    public class ComboBoxEx : ComboBox {
+        public ImageList Images { get; set; }
+    }
+
+    public class TextBoxX : TextBox {
+        public ElementStyle Border { get; } = new ElementStyle();
+    }
+}
