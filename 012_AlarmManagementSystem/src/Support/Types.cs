@@ -90,7 +90,13 @@ namespace Utility
 
         public static void subKeyRestore() { SubKey = baseKey; }
         public static void subKeyPreviousVersion() { SubKey = previousKey; }
-        public static void InitRegistry() { Registry.CurrentUser.CreateSubKey(baseKey).Close(); }
+        /// <summary>Creates the settings key; a first start gets the documents folder as its configuration folder.</summary>
+        public static void InitRegistry()
+        {
+            using (RegistryKey k = Registry.CurrentUser.CreateSubKey(baseKey + @"\Directories"))
+                if (k.GetValue("Current Folder") == null)
+                    k.SetValue("Current Folder", Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments));
+        }
 
         public static bool CurrentVersionSettingsExists()
         {
