@@ -717,6 +717,13 @@ namespace AlarmManagementSystem
             this.InitializeComponentPart2();
             this.InitializeComponentPart3();
             this.InitializeComponentPart4();
+            // ribbonCalendar
+            this.ribbonCalendar.Dock = System.Windows.Forms.DockStyle.Top;
+            this.ribbonCalendar.Controls.Add(this.ribbonPanel1);
+            this.ribbonCalendar.Controls.Add(this.ribbonPanel2);
+            this.ribbonCalendar.Controls.Add(this.ribbonPanel3);
+            this.ribbonCalendar.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] { this.ribbonTabPlaner, this.ribbonTabAlarms, this.ribbonTabStatus });
+            this.ribbonPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ResumeLayout(false);
             this.PerformLayout();
         }

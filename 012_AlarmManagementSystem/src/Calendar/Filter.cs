@@ -176,7 +176,7 @@ namespace Calendar
 
     public enum Acknowledgetypes { AlarmNumber, ObjectNumber, Both }
 
-    public enum LoggingLevels { }
+    public enum LoggingLevels { Always, MajorOperations, MinorOperations, AllOperations }
 
     /// <summary>An alarm as the Notifier keeps it: the control system's record plus the message state.</summary>
     public class ALREC_AMS
