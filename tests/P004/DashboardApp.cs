@@ -34,7 +34,7 @@ namespace IGSS.Tests.P004
             while (!Directory.Exists(Path.Combine(sample, "stubs", "native", "sample")))
                 sample = Path.GetDirectoryName(sample.TrimEnd(Path.DirectorySeparatorChar));
             dir = Path.Combine(Path.GetTempPath(), "p004-" + Guid.NewGuid().ToString("N"));
-            copy(Path.Combine(sample, "stubs", "native", "sample"), dir);
+            IGSS.Tests.P011.DataFolder.copy(Path.Combine(sample, "stubs", "native", "sample"), dir);
             File.WriteAllText(Path.Combine(dir, "system.txt"), File.ReadAllText(Path.Combine(dir, "system.txt")).Replace("state=0x3F", "state=0x7F"));
             Environment.SetEnvironmentVariable("IGSS_DATA", dir);
             typeof(MainForm).Assembly.GetType("IGSS.Program").GetField("argumentStrings").SetValue(null, new[] { "-master" });
@@ -45,14 +45,6 @@ namespace IGSS.Tests.P004
             fixtureOpened = form.m_widgetContainer?.Name;
         }
 
-        private static void copy(string from, string to)
-        {
-            Directory.CreateDirectory(to);
-            foreach (string f in Directory.GetFiles(from))
-                File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
-            foreach (string d in Directory.GetDirectories(from))
-                copy(d, Path.Combine(to, Path.GetFileName(d)));
-        }
 
         /// <summary>Answers the next dialog of type T that opens (in its modal loop) as act says.</summary>
         public static void answer<T>(Func<T, DialogResult> act) where T : Form

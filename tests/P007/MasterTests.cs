@@ -24,19 +24,11 @@ namespace IGSS.Tests.P007
             while (!Directory.Exists(Path.Combine(sample, "stubs", "native", "sample")))
                 sample = Path.GetDirectoryName(sample.TrimEnd(Path.DirectorySeparatorChar));
             dir = Path.Combine(Path.GetTempPath(), "p007-" + Guid.NewGuid().ToString("N"));
-            copy(Path.Combine(sample, "stubs", "native", "sample"), dir);
+            IGSS.Tests.P011.DataFolder.copy(Path.Combine(sample, "stubs", "native", "sample"), dir);
             Environment.SetEnvironmentVariable("IGSS_DATA", dir);
             Assert.True(Master.switchToProject(owner, Path.Combine(dir, "demo.elm"), "DefaultStation", MASTERMODE.RUNTIME, null, STARTMODE.NOSTART, null));
         }
 
-        private static void copy(string from, string to)
-        {
-            Directory.CreateDirectory(to);
-            foreach (string f in Directory.GetFiles(from))
-                File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
-            foreach (string d in Directory.GetDirectories(from))
-                copy(d, Path.Combine(to, Path.GetFileName(d)));
-        }
 
         public Starter starter { get { return Master.currentProject.starter; } }
 

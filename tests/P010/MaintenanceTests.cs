@@ -36,7 +36,7 @@ namespace IGSS.Tests.P010
             while (!Directory.Exists(Path.Combine(sample, "stubs", "native", "sample")))
                 sample = Path.GetDirectoryName(sample.TrimEnd(Path.DirectorySeparatorChar));
             dir = Path.Combine(Path.GetTempPath(), "p010-" + Guid.NewGuid().ToString("N"));
-            copy(Path.Combine(sample, "stubs", "native", "sample"), dir);
+            IGSS.Tests.P011.DataFolder.copy(Path.Combine(sample, "stubs", "native", "sample"), dir);
             Directory.CreateDirectory(Path.Combine(dir, "reports"));
             string db = Environment.GetEnvironmentVariable("IGSS_AUDIT_DB");
             Environment.SetEnvironmentVariable("IGSS_DATA", dir);
@@ -54,14 +54,6 @@ namespace IGSS.Tests.P010
             Application.DoEvents();
         }
 
-        private static void copy(string from, string to)
-        {
-            Directory.CreateDirectory(to);
-            foreach (string f in Directory.GetFiles(from))
-                File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
-            foreach (string d in Directory.GetDirectories(from))
-                copy(d, Path.Combine(to, Path.GetFileName(d)));
-        }
 
         /// <summary>Runs a handler of the main form (a button's click, a grid event).</summary>
         public object call(string method, params object[] args)

@@ -35,7 +35,7 @@ namespace IGSS.Tests.P011
             conf.load();
         }
 
-        private static void copy(string from, string to)
+        internal static void copy(string from, string to)
         {
             Directory.CreateDirectory(to);
             foreach (string f in Directory.GetFiles(from))

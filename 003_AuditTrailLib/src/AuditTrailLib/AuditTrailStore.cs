@@ -17,7 +17,7 @@ namespace IGSS
 		public static bool ShouldUseAuditTrail()
 		{
 			return reg.myGetPrivateProfileInt(reg.ACTRL_AUDITTRAIL_SEC, reg.ACTRL_AUDITTRAIL_ITEM, reg.ACTRL_AUDITTRAIL_DEFVAL, reg.ACTRL_AUDITTRAIL_DEST) != 0
-				&& reg.myGetPrivateProfileString(reg.AUDITTRAIL_CONNECTSTRING_SEC, reg.AUDITTRAIL_CONNECTSTRING_ITEM, reg.AUDITTRAIL_CONNECTSTRING_DEFVAL, reg.AUDITTRAIL_CONNECTSTRING_DEST) != "";
+				&& new SysCon().audit_dsn != "";
 		}
 
 		/// <summary>
@@ -27,21 +27,33 @@ namespace IGSS
 		/// </summary>
 		public static bool AddAuditTrailSystemEx(AUDITTRAILSUBTYPE_SYSTEM subType, string userName, string autoNote, string comments)
 		{
+			return addEntry(AUDITTRAILTYPE.SYSTEM, (int)subType, userName, null, null, autoNote, comments);
+		}
+
+		/// <summary>
+		/// Writes one entry of this station to the audit database and moves the database mark, so
+		/// that viewers refresh. False when the database can't be written.
+		/// </summary>
+		private static bool addEntry(AUDITTRAILTYPE type, int subType, string userName, string areaName, string objectName, string note, string comments)
+		{
 			try
 			{
 				AuditDataSet ds = new AuditDataSet();
 				AuditTrailTableAdapter trail = new AuditTrailTableAdapter();
 				AuditInformationTableAdapter info = new AuditInformationTableAdapter();
-				trail.Connection.ConnectionString = info.Connection.ConnectionString =
-					reg.myGetPrivateProfileString(reg.AUDITTRAIL_CONNECTSTRING_SEC, reg.AUDITTRAIL_CONNECTSTRING_ITEM, reg.AUDITTRAIL_CONNECTSTRING_DEFVAL, reg.AUDITTRAIL_CONNECTSTRING_DEST);
+				trail.Connection.ConnectionString = info.Connection.ConnectionString = new SysCon().audit_dsn;
 				AuditDataSet.AuditTrailRow row = (AuditDataSet.AuditTrailRow)ds.AuditTrail.NewRow();
 				row.ID = Guid.NewGuid();
 				row.EventDate = DateTime.UtcNow;
-				row.EventType = (int)AUDITTRAILTYPE.SYSTEM;
-				row.SubType = (int)subType;
+				row.EventType = (int)type;
+				row.SubType = subType;
 				row.StationName = sharedMem.getStationName();
 				row.UserName = userName;
-				row.Note = autoNote;
+				if (areaName != null)
+					row["Area"] = areaName;
+				if (objectName != null)
+					row["Object"] = objectName;
+				row.Note = note;
 				row.Comments = comments;
 				ds.AuditTrail.Rows.Add(row);
 				trail.Update(ds.AuditTrail);

@@ -134,8 +134,7 @@ namespace IGSS
 		/// </summary>
 		public static bool ShouldStoreAuditTrail(AUDITTRAILTYPE theType, int subType)
 		{
-			return reg.myGetPrivateProfileInt(reg.ACTRL_AUDITTRAIL_SEC, reg.ACTRL_AUDITTRAIL_ITEM, reg.ACTRL_AUDITTRAIL_DEFVAL, reg.ACTRL_AUDITTRAIL_DEST) != 0
-				&& new SysCon().audit_dsn != "";
+			return ShouldUseAuditTrail();
 		}
 
 		/// <summary>Comments are asked for when the audit-trail setting "RequireComments" is on.</summary>
@@ -162,36 +161,7 @@ namespace IGSS
 		/// </summary>
 		public static bool AddAuditTrailNoteExt(AUDITTRAILSUBTYPE_NOTE subType, string userName, string objectName, string areaName, string note, string comments)
 		{
-			try
-			{
-				AuditDataSet ds = new AuditDataSet();
-				AuditTrailLib.AuditDataSetTableAdapters.AuditTrailTableAdapter trail = new AuditTrailLib.AuditDataSetTableAdapters.AuditTrailTableAdapter();
-				AuditTrailLib.AuditDataSetTableAdapters.AuditInformationTableAdapter info = new AuditTrailLib.AuditDataSetTableAdapters.AuditInformationTableAdapter();
-				trail.Connection.ConnectionString = info.Connection.ConnectionString = new SysCon().audit_dsn;
-				AuditDataSet.AuditTrailRow row = (AuditDataSet.AuditTrailRow)ds.AuditTrail.NewRow();
-				row.ID = Guid.NewGuid();
-				row.EventDate = DateTime.UtcNow;
-				row.EventType = (int)AUDITTRAILTYPE.ATT_NOTE;
-				row.SubType = (int)subType;
-				row.StationName = sharedMem.getStationName();
-				row.UserName = userName;
-				row["Area"] = areaName;
-				row["Object"] = objectName;
-				row.Note = note;
-				row.Comments = comments;
-				ds.AuditTrail.Rows.Add(row);
-				trail.Update(ds.AuditTrail);
-				info.Fill(ds.AuditInformation);
-				AuditDataSet.AuditInformationRow mark = (AuditDataSet.AuditInformationRow)ds.AuditInformation.Rows[0];
-				mark.Mark = Guid.NewGuid();
-				mark.LastDate = row.EventDate;
-				info.Update(mark);
-				return true;
-			}
-			catch (Exception)
-			{
-				return false;
-			}
+			return addEntry(AUDITTRAILTYPE.ATT_NOTE, (int)subType, userName, areaName, objectName, note, comments);
 		}
 
 		public static string GetTypeText(AUDITTRAILTYPE theType)
