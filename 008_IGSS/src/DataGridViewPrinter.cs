@@ -75,7 +75,8 @@ namespace IGSS {
             }
             float bottom = area.Bottom - (m_withPaging ? lineHeight : 0);
 
-            using (StringFormat format = new StringFormat(StringFormatFlags.NoWrap) { Trimming = StringTrimming.EllipsisCharacter, LineAlignment = StringAlignment.Center })
+            // NoClip: Mono's printer graphics clips in the wrong unit and drops every cell's text without it
+            using (StringFormat format = new StringFormat(StringFormatFlags.NoWrap | StringFormatFlags.NoClip) { Trimming = StringTrimming.EllipsisCharacter, LineAlignment = StringAlignment.Center })
             using (Font headerFont = new Font(font, FontStyle.Bold)) {
                 drawLine(g, columns, scale, left, y, lineHeight, headerFont, format, Brushes.LightGray, c => c.HeaderText);
                 y += lineHeight;

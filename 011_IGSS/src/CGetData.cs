@@ -142,7 +142,8 @@ namespace IGSS
 			v.iuUser = (IGSSUSER)Marshal.ReadInt32(p, 28);
 			v.vals = new double[10];
 			Marshal.Copy(IntPtr.Add(p, 32), v.vals, 0, 10);
-			v.strVal = Marshal.PtrToStringAnsi(IntPtr.Add(p, 112));
+			// a text only for string objects; a number has none (null)
+			v.strVal = v.type == ETYPE.MSTR ? Marshal.PtrToStringAnsi(IntPtr.Add(p, 112)) : null;
 			return v;
 		}
 	}

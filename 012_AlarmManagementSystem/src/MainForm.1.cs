@@ -722,8 +722,40 @@ namespace AlarmManagementSystem
             this.ribbonCalendar.Controls.Add(this.ribbonPanel1);
             this.ribbonCalendar.Controls.Add(this.ribbonPanel2);
             this.ribbonCalendar.Controls.Add(this.ribbonPanel3);
-            this.ribbonCalendar.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] { this.ribbonTabPlaner, this.ribbonTabAlarms, this.ribbonTabStatus });
+            this.ribbonCalendar.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] { this.buttonItem1, this.ribbonTabPlaner, this.ribbonTabAlarms, this.ribbonTabStatus, this.buttonHelp });
             this.ribbonPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            // ribbonPanel1: the planner's bars (the first added is docked rightmost)
+            this.buttonCut.Text = "Cut"; this.buttonCopy.Text = "Copy"; this.buttonPaste.Text = "Paste";
+            this.buttonAddOperator.Text = "Add operator"; this.buttonDeleteOperator.Text = "Remove operator"; this.buttonEditOperator.Text = "Operators";
+            this.buttonAddFilter.Text = "Add filter"; this.buttonDeleteFilter.Text = "Remove filter"; this.buttonEditFilter.Text = "Filters";
+            this.buttonAddGroup.Text = "Add group"; this.buttomRemoveGroup.Text = "Remove group"; this.buttonItemActivate.Text = "Start";
+            this.itemContainer11.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] { this.textBoxPlanName, this.itemContainer9, this.itemContainer10 });
+            this.ribbonPlan.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] { this.itemContainer11, this.itemContainer12, this.itemContainer13 });
+            this.ribbonClipboard.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] { this.buttonCut, this.buttonCopy, this.buttonPaste });
+            this.ribbonOperators.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] { this.buttonAddOperator, this.buttonDeleteOperator, this.buttonEditOperator });
+            this.ribbonFilters.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] { this.buttonAddFilter, this.buttonDeleteFilter, this.buttonEditFilter });
+            this.ribbonGroup.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] { this.buttonAddGroup, this.buttomRemoveGroup });
+            this.ribbonMonitor.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] { this.buttonItemActivate });
+            foreach (DevComponents.DotNetBar.RibbonBar bar in new DevComponents.DotNetBar.RibbonBar[] { this.ribbonMonitor, this.ribbonGroup, this.ribbonFilters, this.ribbonOperators, this.ribbonClipboard, this.ribbonPlan })
+            {
+                bar.Dock = System.Windows.Forms.DockStyle.Left;
+                this.ribbonPanel1.Controls.Add(bar);
+            }
+            this.buttonCut.Click += new System.EventHandler(this.buttonCut_Click);
+            this.buttonCopy.Click += new System.EventHandler(this.buttonCopy_Click);
+            this.buttonPaste.Click += new System.EventHandler(this.buttonPaste_Click);
+            this.buttonEditOperator.Click += new System.EventHandler(this.buttonEditOperator_Click);
+            this.buttonEditFilter.Click += new System.EventHandler(this.buttonEditFilter_Click);
+            this.buttomRemoveGroup.Click += new System.EventHandler(this.buttomRemoveGroup_Click);
+            this.buttonItemActivate.Click += new System.EventHandler(this.buttonItemActivate_Click);
+            // contextMenuCalendar (slot 3 is kept for the Insert menu that dayView1_MouseDown builds)
+            this.contextMenuCalendar.Items.AddRange(new ToolStripItem[] { this.createToolStripMenuItem, this.pasteDayToolStripMenuItem, this.recurrenceToolStripMenuItemCalendar });
+            this.recurrenceToolStripMenuItemCalendar.DropDownItems.Add(this.toolStripMenuItem2);
+            this.createToolStripMenuItem.Text = "Create duty"; this.pasteDayToolStripMenuItem.Text = "Paste day";
+            this.recurrenceToolStripMenuItemCalendar.Text = "Recurrence"; this.toolStripMenuItem2.Text = "Enable recurrences this day";
+            this.createToolStripMenuItem.Click += new System.EventHandler(this.buttonCreatePlan_Click);
+            this.pasteDayToolStripMenuItem.Click += new System.EventHandler(this.pasteDayToolStripMenuItem_Click);
+            this.toolStripMenuItem2.Click += new System.EventHandler(this.enableRecToolStripMenuItem_Click);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -111,6 +111,9 @@ namespace AlarmManagementSystem
 					}
 				} else {
 					this.recurrenceToolStripMenuItem.Visible = false;
+					// a duty without recurrence is cut or deleted as a whole (an earlier click on a
+					// later occurrence hid these items)
+					this.toolStripMenuItemCut.Visible = this.toolStripMenuItemDelete.Visible = CalendarMode != Calendar.Calendar.CalendarModeType.Static;
 				}
 
 				// A day that is marked special in the duty's calendar overrides the choices above.

@@ -484,6 +484,7 @@ namespace AlarmManagementSystem
             if (SaveAs)
             {
                 result = com.ShowDialog();
+                com.FileName = com.FileName.Replace('/', '\\'); // as in OpenFile
             }
 
             if (result == DialogResult.OK)

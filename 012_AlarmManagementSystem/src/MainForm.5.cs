@@ -36,6 +36,8 @@ namespace AlarmManagementSystem
         /// </summary>
         private void OpenFile(string fileLocation)
         {
+            // Mono's dialogs give '/' paths; the code splits paths at '\\' (MONO_IOMAP maps them back)
+            fileLocation = fileLocation.Replace('/', '\\');
             // A user-started load is refused while the engine runs, because the engine holds
             // references to the current servers and filters. Reloads are allowed through.
             if (!loadingUpdate && AMSEngine.IsEngineActive())

@@ -129,6 +129,13 @@ namespace AlarmManagementSystem
             //Setup some callbacks from calendar control.
             dayView1.NewAppointment += new NewAppointmentEventHandler(dayView1_NewAppointment);
             dayView1.ResolveAppointments += new ResolveAppointmentsEventHandler(dayView1_ResolveAppointments);
+            dayView1.SelectionChanged += new EventHandler(dayView1_SelectionChanged);
+            dayView1.AppoinmentMove += new AppointmentEventHandler(dayView1_AppoinmentMove);
+            dayView1.MouseDown += new MouseEventHandler(dayView1_MouseDown);
+            dayView1.MouseMove += new MouseEventHandler(dayView1_MouseMove);
+            dayView1.MouseLeave += new EventHandler(dayView1_MouseLeave);
+            dayView1.MouseDoubleClick += new MouseEventHandler(dayView1_MouseDoubleClick);
+            dayView1.PreviewKeyDown += new PreviewKeyDownEventHandler(dayView1_PreviewKeyDown);
 
             // to be able to show corret start and end hours.
             DateTime start = new DateTime(DateTime.Today.Ticks);

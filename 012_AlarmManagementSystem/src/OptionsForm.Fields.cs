@@ -257,6 +257,133 @@ namespace AlarmManagementSystem
             Groups = groups;
             theForm = form;
             InitializeComponent();
+            loadSettings();
+        }
+
+        /// <summary>Puts the settings into the controls; buttonOK_Click reads them back.</summary>
+        private void loadSettings()
+        {
+            Configuration c = tempConfig;
+            cBWorkingHourStart.Text = c.WorkingHourStart.ToString("HH:mm");
+            cBWorkingHourEnd.Text = c.WorkingHourEnd.ToString("HH:mm");
+            cBHalfHourHeight.Text = c.HalfHourHeight.ToString();
+            cBAutoRemoveAlarms.Checked = c.RemoveOldAlarms;
+            cbSendAlarmBackup.Checked = Configuration.getRegistryActiveSub();
+            cBShowAlarmNotifier.Checked = Configuration.getRegistryUseNotifier();
+            cBAutoLoad.Checked = Configuration.getRegistryAutoLoad();
+            cBAutoStart.Checked = Configuration.getRegistryAutoStart();
+            cBAutoLoad_CheckedChanged(null, null);
+            cBSubscribeConfigChanges.Checked = Configuration.getRegistrySubscribe();
+            checkDutyToolTip.Checked = Configuration.getRegistryDutyTooltip();
+            checkUseLocalServiceSettings.Checked = Configuration.getRegistryUseLocalServiceSettings();
+            tBNewAlarmsEvery.Text = c.CheckAlarmsEvery.ToString();
+            tBIgnoreHandledAfter.Text = c.IgnoreHandledWithin.ToString();
+            tBAlarmDelay.Text = c.DelayAlarm.ToString();
+            rBAlarmNumber.Checked = c.AcknowledgeType == Acknowledgetypes.AlarmNumber;
+            rBObjectNumber.Checked = c.AcknowledgeType == Acknowledgetypes.ObjectNumber;
+            rBBoth.Checked = c.AcknowledgeType == Acknowledgetypes.Both;
+            tBMessageToBackupAfter.Text = c.MessageToBackupAfter.ToString();
+            tBRestartAlarmAfter.Text = c.RestartAlarmAfter.ToString();
+            checkBoxCycleAlarms.Checked = c.CycleAlarms > 0;
+            tBCycleAlarms.Text = c.CycleAlarms.ToString();
+            checkBoxCycleAlarms_CheckedChanged(null, null);
+            checkRestartAlarmProcess.Checked = c.RestartAlarmActive;
+            checkSendOnAcknowledge.Checked = c.SendOnAcknowledge;
+            tbIgssAlarmObject.Text = c.IgssAlarmObjectName;
+            checkAlarmOnIgssObject.Checked = c.SetIgssObjectAlarm;
+            checkSendOnAlarmEnded.Checked = c.SendOnAlarmEnded;
+            checkOnlySendReplyOnErrors.Checked = c.OnlySendReplyOnError;
+            checkDontSendOnStartUp.Checked = c.NoAlarmsOnStart;
+            tbServerErrorLimit.Text = c.ServerAlarmErrorCountLimit.ToString();
+            checkUseSendAlarmOnServerError.Checked = c.SendOnServerErrors;
+            checkDualizedServer.Checked = Configuration.getRegistryUseDualized();
+            tbDualizedPort.Text = c.DualServerPort.ToString();
+            tbDualizedIP.Text = c.DualServerIP;
+            tBFileName.Text = c.FileName;
+            tBFileSize.Text = c.MaxFileSize.ToString();
+            cBLoggingLevel.SelectedIndex = Math.Min((int)c.LogLevel, cBLoggingLevel.Items.Count - 1);
+            checkSMSTitle.Checked = c.IncludeTitle;
+            tBSMSTitle.Text = c.SmsTitle;
+            bool[] include = { c.IncludeConfigurationName, c.IncludeAlarmNumber, c.IncludeAlarmState, c.IncludeAlarmPriority,
+                c.IncludeUTCStartTime, c.IncludeLocalStartTime, c.IncludeObjectName, c.IncludeAreaName, c.IncludeWorstvalue,
+                c.IncludeDriverInfo, c.IncludeObjectDescription, c.IncludeAlarmText, c.IncludeNodeName };
+            for (int i = 0; i < include.Length; i++)
+                LBSMSOptions.SetItemChecked(i, include[i]);
+            cBComPort.Items.AddRange(System.IO.Ports.SerialPort.GetPortNames());
+            cBSmsSenderActive.Checked = c.SmsSenderActive;
+            cBSmsSenderActive_CheckedChanged(null, null);
+            tBMessageCentralNumber.Text = c.CentralPhoneNumber;
+            cBComPort.Text = c.ComPort;
+            tBSimPass.Text = c.SimPassword;
+            tBModemInitString.Text = c.ModemInitString;
+            cBDeliverSmsAlarmAcknowledge.Checked = c.SendSmsAlarmAcknowledge;
+            cBSmsAlarmsActive.Checked = c.SmsAlarmActive;
+            cBVerifiedPhoneNumbersActive.Checked = c.UseVerifiedSenderList;
+            cBSmsAlarmsActive_CheckedChanged(null, null);
+            refreshVerifiedList();
+            tBSMTPServer.Text = c.SmtpServer;
+            tBSenderEmail.Text = c.SenderEmail;
+            tBSMTPUser.Text = c.SmtpUser;
+            tBSMTPPwd.Text = c.SmtpPwd;
+            cBSSL.Checked = c.SmtpSSL;
+            cBEmailSenderActive.Checked = c.EmailSenderActive;
+            cBEmailSenderActive_CheckedChanged(null, null);
+            tbModemObject.Text = c.IgssModemObject;
+            cBModemError.Checked = c.UseIgssModemObject;
+            // supervisor: the operator by name, the filter list as the filter dialog's return fills it
+            foreach (Operator o in Operators)
+                cBOperators.Items.Add(o.Name);
+            if (c.GlobalOperator != null)
+                cBOperators.Text = c.GlobalOperator.Name;
+            cBFilters.Items.Add(Properties.Resources._none_);
+            foreach (FilterGroup g in Groups)
+                cBFilters.Items.Add(g.Name + Properties.Resources._group_);
+            foreach (Filter f in Filters)
+                cBFilters.Items.Add(f.Name);
+            cBFilters.Text = c.GlobalFilterGroup != null ? c.GlobalFilterGroup.Name + Properties.Resources._group_
+                : c.GlobalFilter != null ? c.GlobalFilter.Name : Properties.Resources._none_;
+            checkUseGlobalOperator.Checked = c.SuperVisorActive;
+            checkUseGlobalFilter.Checked = c.SuperFilterActive;
+            checkUseGlobalOperator_CheckedChanged(null, null);
+            checkUseGlobalFilter_CheckedChanged(null, null);
+            cBWeekends.Checked = c.SupervisorWeekendsActive;
+            cBWeekdays.Checked = c.SupervisorWeekdaysActive;
+            ComboBox[] times = { cBSupervisorWeekdaysStartTime, cBSupervisorWeekdaysEndTime, cBSupervisorWeekendStartTime, cBSupervisorWeekendEndTime };
+            DateTime[] values = { c.SupervisorWeekdayStartTime, c.SupervisorWeekdayEndTime, c.SupervisorWeekendStartTime, c.SupervisorWeekendEndTime };
+            for (int i = 0; i < times.Length; i++)
+            {
+                for (int m = 0; m < 24 * 60; m += 30)
+                    times[i].Items.Add(string.Format("{0:00}:{1:00}", m / 60, m % 60));
+                times[i].Text = values[i].ToString("HH:mm");
+            }
+            checkSendOnDutySms.Checked = c.SendMessageOnDutyStart;
+            checkSendForDutyChange.Checked = c.SendOnEachDutyChange;
+            checkSendOperatorTypeChange.Checked = c.SendOnOperatorTypeChange;
+            checkSendOnDutySms_CheckedChanged(null, null);
+            checkDailyMessage.Checked = c.SendDailyMessage;
+            dateTimeDailyMessage.Value = c.DailyMessageTime;
+            checkDailyMessageOp.Checked = c.SendDailyMessageOp;
+            dateTimeDailyMessageOp.Value = c.DailyMessageTimeOp;
+            checkDailyMessage_CheckedChanged(null, null);
+            checkDailyMessageOp_CheckedChanged(null, null);
+            // remote control: the command grid in the column order buttonOK_Click reads
+            checkEnableRemoteControl.Checked = c.UseRemote;
+            checkEnableRemoteControl_CheckedChanged(null, null);
+            cbServers.DisplayMember = cbServerSource.DisplayMember = "ServerName";
+            foreach (IGSSServer s in Servers)
+            {
+                cbServers.Items.Add(s);
+                cbServerSource.Items.Add(s);
+            }
+            cbAtom.Items.AddRange(Enum.GetNames(typeof(IGSS.Atom)));
+            foreach (SmsCommand sms in c.AmsSmsCommands)
+            {
+                int i = gridSmsCommands.Rows.Add(sms.SmsMessage, sms.ObjectInArea, sms.AtomType.ToString(), sms.Server, sms.UseSetValue, sms.UseSetValue ? sms.SetValue.ToString() : "");
+                gridSmsCommands.Rows[i].Cells[2].Tag = sms.AtomType;
+            }
+            checkEnableGettingValues.Checked = c.UseGetValues;
+            cbServerSource.SelectedItem = c.DefaultGetServer;
+            tabControlOptions_SelectedIndexChanged(null, null);
         }
         void checkDailyMessage_CheckedChanged(object sender, EventArgs e) { dateTimeDailyMessage.Enabled = checkDailyMessage.Checked; }
         void checkDailyMessageOp_CheckedChanged(object sender, EventArgs e) { dateTimeDailyMessageOp.Enabled = checkDailyMessageOp.Checked; }

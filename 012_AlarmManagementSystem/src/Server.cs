@@ -323,10 +323,102 @@ namespace AlarmManagementSystem
         public void setFilter(Filter f) { filter = f; FilterName = f == null ? "" : f.Name; }
         public void setFilterGroup(FilterGroup g) { filterGroup = g; FilterGroupName = g == null ? "" : g.Name; }
 
-        // The data client is the engine's (issue 18); the main form receives its callbacks.
+        // The data client: the server's configuration and alarms, read through the runtime's data
+        // client at IpAddress. The main form receives the alarms.
         private static MainForm mainForm;
+        private IGSS.Config config;
         public static void InitStatics(MainForm form) { mainForm = form; }
-        public void CloseClient() { connected = false; }
+        public void CloseClient() { connected = false; config = null; }
+
+        /// <summary>
+        /// The server's alarms that are not both ended and acknowledged; ended ones only when
+        /// withEnded. Throws IGSS.dataClientExeption when the server does not answer.
+        /// </summary>
+        public System.Collections.Generic.List<ALREC_AMS> getCurrentAlarms(bool withEnded)
+        {
+            if (config == null)
+            {
+                IGSS.Config c = new IGSS.Config(ipAddress, "");
+                c.load();
+                config = c;
+            }
+            System.Collections.Generic.List<ALREC_AMS> list = new System.Collections.Generic.List<ALREC_AMS>();
+            using (IGSS.CGetAlmData d = config.getAlmDataSource())
+            {
+                IGSS.ALREC r;
+                while ((r = d.getCurAlmRec()) != null)
+                {
+                    ALREC_AMS a = new ALREC_AMS();
+                    a.alno = (int)(double)r.alno;
+                    a.beg_time = DateTime.SpecifyKind(r.beg_time, DateTimeKind.Utc);
+                    a.ack_time = DateTime.SpecifyKind(r.ack_time, DateTimeKind.Utc);
+                    a.end_time = DateTime.SpecifyKind(r.end_time, DateTimeKind.Utc);
+                    bool acked = a.ack_time.Year > 1999, ended = a.end_time.Year > 1999;
+                    if (ended && acked && !withEnded)
+                        continue;
+                    a.state = ended ? AlmMask.NOT_IN_STATE_BUT_UNACK_MASK : acked ? AlmMask.ACK : AlmMask.IN_STATE_AND_UNACK_MASK;
+                    IGSS.Element e = config.Felms[r.oan];
+                    if (e != null)
+                    {
+                        a.objectname = e.name;
+                        a.description = e.description ?? "";
+                        IGSS.Element area = config.Felms[e.aix];
+                        if (area != null) a.areaname = area.name;
+                    }
+                    IGSS.ALTEXT t = config.atexts[r.alno];
+                    if (t != null)
+                    {
+                        a.alarmtext = t.title;
+                        a.priority = t.prio;
+                        a.color = acked ? t.ackColor : t.unAckColor;
+                    }
+                    a.value = r.beg_val;
+                    a.valuetext = a.value.ToString();
+                    a.worst = r.worst;
+                    a.worsttext = a.worst.ToString();
+                    a.stationname = serverName;
+                    a.nodeName = hostName;
+                    list.Add(a);
+                }
+            }
+            return list;
+        }
+
+        /// <summary>The current value of "object@area" (or "object"); null when the name is unknown.</summary>
+        public string getValue(string objectInArea)
+        {
+            IGSS.Element e = getElement(objectInArea);
+            if (e == null)
+                return null;
+            using (IGSS.CGetOnlData d = config.getOnlDataSource())
+            {
+                d.addRequest(e.oan, IGSS.IGSS_ATOMIX.VALUE);
+                IGSS.CGetOnlData.ONLINEVAL v = d.getCurOnlRec();
+                return v == null ? "" : e.type == IGSS.ETYPE.STRING ? v.sval : v.val.ToString();
+            }
+        }
+
+        /// <summary>Sends a value for the value atom of "object@area" to the server.</summary>
+        public bool setValue(string objectInArea, string value)
+        {
+            IGSS.Element e = getElement(objectInArea);
+            if (e == null)
+                return false;
+            IGSS.Apmsgw.ANALYZE_ATOMVAL_DBL v = new IGSS.Apmsgw.ANALYZE_ATOMVAL_DBL();
+            v.oan = e.oan;
+            v.at = IGSS.IGSS_ATOMIX.VALUE;
+            v.val = double.Parse(value);
+            v.time = DateTime.UtcNow;
+            v.quality = IGSS.IGSSQUALITY.qualGOOD;
+            return IGSS.Apmsgw.ap_op_analyseCtrl_dblVal(new IGSS.Apmsgw.ANALYZE_ATOMVAL_DBL[] { v });
+        }
+
+        private IGSS.Element getElement(string objectInArea)
+        {
+            if (config == null)
+                getCurrentAlarms(false);
+            return config.Felms[objectInArea.Trim()];
+        }
 
         private static string scramble(string s)
         {

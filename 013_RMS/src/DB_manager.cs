@@ -377,6 +377,15 @@ namespace RMS
                 ret &= this.m_dbHour.execute(startTime, endTime);
             }
 
+            // Day and month records are kept by local time: for a local report their window is
+            // shifted by the UTC offset, once; alarm and foreign data keep the UTC window.
+            IGSS.IGSSTIME hdmStart = startTime, hdmEnd = endTime;
+            if (!this.m_utc)
+            {
+                IGSS.IGSSTIME.AddUtcOffset(ref hdmStart, true);
+                IGSS.IGSSTIME.AddUtcOffset(ref hdmEnd, true);
+            }
+
             if (this.m_dbDay != null)
             {
                 if (this.m_dlg != null)
@@ -385,17 +394,7 @@ namespace RMS
                 }
 
                 this.m_dbDay.onProgress += new DB_base.PROGRESS(this.dbProgress);
-
-                // Day queries read in UTC, so local start and end are shifted by the UTC offset
-                // before the call. The shift is applied to the shared startTime and endTime, so
-                // every later source gets the shifted values.
-                if (!this.m_utc)
-                {
-                    IGSS.IGSSTIME.AddUtcOffset(ref startTime, true);
-                    IGSS.IGSSTIME.AddUtcOffset(ref endTime, true);
-                }
-
-                ret &= this.m_dbDay.execute(startTime, endTime);
+                ret &= this.m_dbDay.execute(hdmStart, hdmEnd);
             }
 
             if (this.m_dbMonth != null)
@@ -406,16 +405,7 @@ namespace RMS
                 }
 
                 this.m_dbMonth.onProgress += new DB_base.PROGRESS(this.dbProgress);
-
-                // Month queries read in UTC too. When a day source ran, startTime and endTime
-                // are shifted already, so the offset is applied once only.
-                if (!this.m_utc && this.m_dbDay == null)
-                {
-                    IGSS.IGSSTIME.AddUtcOffset(ref startTime, true);
-                    IGSS.IGSSTIME.AddUtcOffset(ref endTime, true);
-                }
-
-                ret &= this.m_dbMonth.execute(startTime, endTime);
+                ret &= this.m_dbMonth.execute(hdmStart, hdmEnd);
             }
 
             if (this.m_dbAlarm != null)

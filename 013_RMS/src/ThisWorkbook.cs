@@ -34,12 +34,14 @@ namespace RMS
         public defSheet_repTag reportObjects;
         public defSheet_various reportOptions;
 
-        /// <summary>The design pane: the customization's controls, one tab each.</summary>
+        /// <summary>The design pane: the customization's controls, one tab each (the events' list is the
+        /// one starter of EventEdit).</summary>
         public Form ActionsPane;
         internal CtrlObjectBrowser objectBrowser;
         internal serverList servers;
         internal CtrlForeignDataList foreignData;
         internal expressionList expressions;
+        internal CtrlEventList events;
         internal CtrlRuntimeInformations runtimeInfo;
         internal CtrlReportSheets reportSheets;
         internal CtrlGenerate generate;
@@ -74,16 +76,20 @@ namespace RMS
                 xml.convert(false);
             m_sheetHandler = new sheetHandler(m_app, m_dbg, reportObjects, m_conf, m_com);
 
+            const BROWSEPANE panes = BROWSEPANE.LOG | BROWSEPANE.BCL | BROWSEPANE.HOUR | BROWSEPANE.DAY |
+                BROWSEPANE.MONTH | BROWSEPANE.ONLINE | BROWSEPANE.FOREIGN | BROWSEPANE.ELM_ALM | BROWSEPANE.ALNO_ALM;
             objectBrowser = new CtrlObjectBrowser();
-            objectBrowser.initialize(m_app, m_conf, m_dbg, BROWSEPANE.LOG | BROWSEPANE.BCL | BROWSEPANE.HOUR | BROWSEPANE.DAY |
-                BROWSEPANE.MONTH | BROWSEPANE.ONLINE | BROWSEPANE.FOREIGN | BROWSEPANE.ELM_ALM | BROWSEPANE.ALNO_ALM,
-                BROWSESELECTION.ALL, m_com, true);
+            objectBrowser.initialize(m_app, m_conf, m_dbg, panes, BROWSESELECTION.ALL, m_com, true);
             servers = new serverList();
             servers.initialise(m_app, m_conf, m_dbg, m_com);
+            // the object browser offers the servers of the list
+            servers.onServerListChanged = delegate { objectBrowser.initialize(m_app, m_conf, m_dbg, panes, BROWSESELECTION.ALL, m_com, true); };
             foreignData = new CtrlForeignDataList();
             foreignData.initialise(m_app, m_conf, m_dbg, m_com);
             expressions = new expressionList();
             expressions.initialise(m_app, m_conf, m_dbg, m_com);
+            events = new CtrlEventList();
+            events.initialise(m_app, m_conf, m_dbg, m_com);
             runtimeInfo = new CtrlRuntimeInformations();
             runtimeInfo.initialise(m_app, m_dbg, m_conf);
             reportSheets = new CtrlReportSheets();
@@ -93,14 +99,31 @@ namespace RMS
 
             ActionsPane = new Form { Text = Name, ClientSize = new Size(420, 600) };
             TabControl tabs = new TabControl { Dock = DockStyle.Fill };
-            foreach (Control c in new Control[] { objectBrowser, servers, foreignData, expressions, runtimeInfo, reportSheets, generate })
+            foreach (Control c in new Control[] { objectBrowser, servers, foreignData, expressions, events, runtimeInfo, reportSheets, generate })
             {
                 TabPage page = new TabPage(c.GetType().Name);
                 c.Dock = DockStyle.Fill;
                 page.Controls.Add(c);
                 tabs.TabPages.Add(page);
             }
+            // the sheets pane shows the workbook's sheets when it comes to the front and stores them when it is left
+            tabs.Selected += delegate(object s, TabControlEventArgs e) { if (e.TabPage == reportSheets.Parent) reportSheets.onActivate(); };
+            tabs.Deselecting += delegate(object s, TabControlCancelEventArgs e) { if (e.TabPage == reportSheets.Parent) reportSheets.save(); };
             ActionsPane.Controls.Add(tabs);
+        }
+
+        /// <summary>The host's NewSheet event: the sheet is offered in the sheets pane.</summary>
+        public void NewSheet(object sh)
+        {
+            Excel.Worksheet sheet = sh as Excel.Worksheet;
+            if (sheet != null)
+                reportSheets.newSheet(sheet);
+        }
+
+        /// <summary>The host's BeforeSave event: the sheets pane's choices are stored.</summary>
+        public void BeforeSave()
+        {
+            reportSheets.save();
         }
 
         /// <summary>Ends the customization: the workbook is closing.</summary>

@@ -91,11 +91,23 @@ namespace DevComponents.DotNetBar {
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public bool WordWrap { get { return !AutoSize; } set { AutoSize = !value; } }
         public eDotNetBarStyle Style { get; set; }
-        public bool EnableMarkup { get; set; }
+        /// <summary>On (the default): the text's markup (tags, &lt;br/&gt;, entities) is drawn as the plain text it marks up.</summary>
+        public bool EnableMarkup { get; set; } = true;
         public int PaddingLeft { get { return Padding.Left; } set { Padding = new Padding(value, Padding.Top, Padding.Right, Padding.Bottom); } }
         public StringAlignment TextAlignment {
             get { return TextAlign == ContentAlignment.MiddleCenter ? StringAlignment.Center : TextAlign == ContentAlignment.MiddleRight ? StringAlignment.Far : StringAlignment.Near; }
             set { TextAlign = value == StringAlignment.Center ? ContentAlignment.MiddleCenter : value == StringAlignment.Far ? ContentAlignment.MiddleRight : ContentAlignment.MiddleLeft; }
+        }
+        protected override void OnPaint(PaintEventArgs e) {
+            string text = Text ?? "";
+            if (!EnableMarkup || (text.IndexOf('<') < 0 && text.IndexOf('&') < 0)) { base.OnPaint(e); return; }
+            text = System.Text.RegularExpressions.Regex.Replace(text, "<br */?>", "\n", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            text = System.Net.WebUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Replace(text, "<[^>]*>", "")).Replace('\u00A0', ' ');
+            TextFormatFlags f = TextFormatFlags.NoPrefix | (AutoSize ? TextFormatFlags.SingleLine : TextFormatFlags.WordBreak)
+                | (TextAlignment == StringAlignment.Center ? TextFormatFlags.HorizontalCenter : TextAlignment == StringAlignment.Far ? TextFormatFlags.Right : TextFormatFlags.Left)
+                | ((TextAlign & (ContentAlignment.MiddleLeft | ContentAlignment.MiddleCenter | ContentAlignment.MiddleRight)) != 0 ? TextFormatFlags.VerticalCenter : TextFormatFlags.Top);
+            Rectangle r = new Rectangle(Padding.Left, Padding.Top, ClientSize.Width - Padding.Horizontal, ClientSize.Height - Padding.Vertical);
+            TextRenderer.DrawText(e.Graphics, text, Font, r, Enabled ? ForeColor : SystemColors.GrayText, f);
         }
     }
 }

@@ -164,9 +164,10 @@ namespace DevComponents.DotNetBar {
             b.TextImageRelation = ImagePosition == eImagePosition.Top ? TextImageRelation.ImageAboveText : TextImageRelation.ImageBeforeText;
         }
         /// <summary>A button with sub-items opens them; one that also has a Click handler is a split
-        /// button, whose arrow at the right end opens them and whose rest raises Click.</summary>
+        /// button, whose arrow at the right end opens them and whose rest raises Click, unless it
+        /// expands on click.</summary>
         void PerformClick(Control from, bool onArrow) {
-            if (OpensMenu && (onArrow || !HasClickHandlers)) { Menus.Build(SubItems).Show(from, new Point(0, from.Height)); return; }
+            if (OpensMenu && (onArrow || !HasClickHandlers || AutoExpandOnClick)) { Menus.Build(SubItems).Show(from, new Point(0, from.Height)); return; }
             if (AutoCheckOnClick) Checked = !Checked;
             if (OptionGroup != "") {
                 Checked = true;

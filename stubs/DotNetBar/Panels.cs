@@ -14,6 +14,14 @@ namespace DevComponents.DotNetBar {
         public eDotNetBarStyle ColorSchemeStyle { get; set; }
         public Color CanvasColor { get; set; }
         public bool MarkupUsesStyleAlignment { get; set; }
+        /// <summary>Paints the style's back colours, border and the text, as the real panel does.</summary>
+        protected override void OnPaint(PaintEventArgs e) {
+            base.OnPaint(e);
+            if (GetType() != typeof(PanelEx)) return; // the derived panels draw their own parts
+            Style.Paint(e.Graphics, ClientRectangle);
+            if (Text.Length > 0) Style.PaintText(e.Graphics, Text, ClientRectangle, Font);
+        }
+        public override string Text { get { return base.Text; } set { base.Text = value; Invalidate(); } }
     }
 
     public class ButtonX : Button {

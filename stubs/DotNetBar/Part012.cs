@@ -5,7 +5,9 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 
 namespace DevComponents.Editors.DateTimeAdv {
-    public partial class DateTimeInput {
+    public partial class DateTimeInput : System.ComponentModel.ISupportInitialize {
+        public void BeginInit() { }
+        public void EndInit() { }
         public MonthCalendarAdv MonthCalendar { get; } = new MonthCalendarAdv();
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public eDotNetBarStyle Style { get; set; }

@@ -309,7 +309,7 @@ namespace IGSS.Tests.P006
             c.initialize(m_data.conf, m_data.dbg, BROWSEPANE.ONLINE);
             ListView list = find<ListView>(c);
             Assert.True(list.VirtualListSize > 0);
-            Assert.Equal("Pump1", list.Items[0].Text);
+            Assert.Equal("Batch_Id", list.Items[0].Text);
         }
     }
 }

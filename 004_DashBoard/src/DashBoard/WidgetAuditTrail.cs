@@ -1220,7 +1220,7 @@ namespace DashBoard
         /// </summary>
         bool ShouldUseAuditTrail()
         {
-            if (reg.myGetPrivateProfileInt("Accctrl", "AuditTrail", 0, reg.REGDEST.REG_MACHINE) == 0)
+            if (reg.myGetPrivateProfileInt("Accctrl", "AuditTrail", 0, reg.ACTRL_AUDITTRAIL_DEST) == 0)
             {
                 return false;
             }

@@ -1017,7 +1017,7 @@ namespace DashBoard {
 
     /// <summary>
     /// Without any of these panes the result is "name@element". Otherwise it gets a source prefix,
-    /// empty for other sources, and counter points add the table index in brackets.
+    /// empty for other sources, and table elements add the table index in brackets.
     /// </summary>
     public static string formatObjItem(ELMSELITEM ei, BROWSEPANE panes, DashConfig conf) {
       string elmName = conf.Felms[ei.e.aix].name;
@@ -1042,7 +1042,7 @@ namespace DashBoard {
         break;
       }
 
-      if (ei.e.type == IGSS.IDEV.IDEV_TYPE.COUNTERPOINT)
+      if (ei.e.type == ETYPE.TABLE)
         return string.Format("{0}: {1}@{2}[{3}] {4}", pref, ei.e.name, conf.Felms[ei.e.aix].name, ei.tabIx, EnumTexts.reductionText(ei.red));
       return string.Format("{0}: {1}@{2} {3}", pref, ei.e.name, conf.Felms[ei.e.aix].name, EnumTexts.reductionText(ei.red));
     }

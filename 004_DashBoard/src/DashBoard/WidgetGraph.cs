@@ -2468,7 +2468,7 @@ namespace DashBoard
                 ci.onOwnAxis = MainForm.app.checkOwnAxis.Checked;
                 // This element type value sets isDigital. That choice changes the channel type and
                 // the ×10 scaling.
-                if ((int)es.e.type == (int)0x00000100)
+                if (es.e.type == ETYPE.DIGITAL)
                     ci.isDigital = true;
                 else
                     ci.isDigital = false;
@@ -2529,7 +2529,7 @@ namespace DashBoard
                     newInfo.valueOffset = (double)MainForm.app.numericValOffset.Value;
                     newInfo.elm = es;
                     newInfo.id = m_NextCurveId++;
-                    if ((int)es.e.type == (int)0x00000100)
+                    if (es.e.type == ETYPE.DIGITAL)
                         newInfo.isDigital = true;
                     else
                         newInfo.isDigital = false;
@@ -2954,7 +2954,7 @@ namespace DashBoard
                         break;
                 }
 
-                if ((int)ei.e.type == (int)0x00000800)
+                if (ei.e.type == ETYPE.TABLE)
                 {
                     return String.Format("{0}: {1}@{2}[{3}] {4}", prefix, ei.e.name, conf.Felms[ei.e.aix].name, ei.tabIx, EnumTexts.reductionText(ei.red));
                 }

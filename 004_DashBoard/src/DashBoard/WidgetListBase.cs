@@ -281,7 +281,7 @@ namespace DashBoard
                 if (m_editColumn == -1)
                     return;
 
-                m_listFormat[m_editColumn].headText =
+                m_listFormat[m_activeColumns[m_editColumn]].headText =
                     listView.Columns[m_editColumn].Text = MainForm.app.textBoxHeader.Text;
 
                 setDirty();
@@ -836,7 +836,7 @@ namespace DashBoard
                 // throws.
                 m_ignoreTextBoxHeaderEvents++;
                 // identify the target column, if one again is clicked on - just sort that column
-                toggleSortOrder(e.Column);
+                toggleSortOrder(m_activeColumns[e.Column]);
 
                 // store the current configuration
                 m_editColumn = e.Column;

@@ -103,10 +103,16 @@ namespace Calendar
             return null;
         }
 
-        /// <summary>Draws the view into the given bounds of a printer page.</summary>
+        /// <summary>Draws the view into the given bounds of a printer page (through a bitmap, so text and lines keep one scale on any printer).</summary>
         public void Print(PaintEventArgs e)
         {
-            Draw(e.Graphics, e.ClipRectangle);
+            Rectangle r = e.ClipRectangle;
+            using (Bitmap page = new Bitmap(Math.Max(1, r.Width), Math.Max(1, r.Height)))
+            {
+                using (Graphics g = Graphics.FromImage(page))
+                    Draw(g, new Rectangle(0, 0, page.Width, page.Height));
+                e.Graphics.DrawImage(page, r);
+            }
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -253,6 +259,13 @@ namespace Calendar
         {
             base.OnMouseWheel(e);
             StartHour -= Math.Sign(e.Delta);
+        }
+
+        /// <summary>The arrow keys move and resize the selected duty, so they stay in the view.</summary>
+        protected override bool IsInputKey(Keys keyData)
+        {
+            Keys k = keyData & Keys.KeyCode;
+            return k == Keys.Up || k == Keys.Down || k == Keys.Left || k == Keys.Right || base.IsInputKey(keyData);
         }
 
         protected override void OnKeyPress(KeyPressEventArgs e)

@@ -20,6 +20,7 @@ namespace AlarmManagementSystem
         public TCPServer(MainForm form)
         {
             this.form = form;
+            UpdateIPAddress(form.getConguration().DualServerIP);
             UpdatePort();
         }
 

@@ -116,7 +116,7 @@ namespace Utility
         public static bool Write(string name, object value)
         {
             using (RegistryKey k = Registry.CurrentUser.CreateSubKey(SubKey))
-                k.SetValue(name, value);
+                k.SetValue(name, value ?? ""); // a slot read empty is written back empty
             return true;
         }
 

@@ -71,6 +71,13 @@ static int drm_line(int n, char **f, void *c)
 	return 1;
 }
 
+static int logged_line(int n, char **f, void *c)
+{
+	struct drmctx *x = c;
+	if (n > 1 && num(f[1]) == x->oan) x->mask = 1;
+	return 1;
+}
+
 static int elm_area(int n, char **f, void *c)
 {
 	unsigned char *r = hnd_add(((struct elmctx *)c)->h);
@@ -98,7 +105,11 @@ static int elm_obj(int n, char **f, void *c)
 	W32(r, 152, atoms);
 	readlines("bcl.txt", drm_line, &d);
 	W32(r, 156, d.mask);
-	W32(r, 16, d.mask != 0);		/* logged when it has reduced data */
+	if (!d.mask) {				/* logged when it has reduced data or logged values */
+		struct drmctx l = { d.oan, 0 };
+		readlines("logvalues.txt", logged_line, &l);
+		W32(r, 16, l.mask != 0);
+	} else W32(r, 16, 1);
 	return 1;
 }
 

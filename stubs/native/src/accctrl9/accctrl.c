@@ -8,6 +8,7 @@
 #include <string.h>
 #include <strings.h>
 #include <sys/stat.h>
+#include <sys/wait.h>
 #include <unistd.h>
 
 /* ---------- users and rights ---------- */
@@ -122,11 +123,48 @@ EXPORT BOOL32 login(const char *comment)
 EXPORT BOOL32 loginCenterIn(void *hwnd, const char *comment) { (void)hwnd; return login(comment); }
 EXPORT void logout(const char *comment) { (void)comment; set_cur(NULL); }
 
-/* dialogs of the runtime (about box, broadcast, logo): nothing to show here */
+/* dialogs of the runtime (about box, logo): nothing to show here */
 EXPORT BOOL32 about(void) { return 1; }
 EXPORT BOOL32 about_ctr(void *hwnd) { (void)hwnd; return 1; }
-EXPORT BOOL32 broadcast(void) { return 1; }
-EXPORT BOOL32 broadcast_ctr(void *hwnd) { (void)hwnd; return 1; }
+
+/* the broadcast dialog: there is none; the typed message comes from IGSS_BROADCAST=[seconds|]text
+   (unset or empty = cancelled). It is delivered to this station as the runtime delivers it: the
+   work folder's BroadcastViewer.exe shows it with the sender's station and user; with seconds it
+   counts them down and closes, else it stays until closed. */
+EXPORT BOOL32 broadcast(void)
+{
+	const char *m = getenv("IGSS_BROADCAST"), *bar;
+	char station[64] = "", user[256] = "", secs[16] = "0", text[2048], exe[1100], mono[1024];
+	pid_t pid;
+	ssize_t n;
+	if (!m || !*m) return 0;
+	if ((bar = strchr(m, '|')) && bar - m < (int)sizeof secs && bar > m && strspn(m, "0123456789") == (size_t)(bar - m)) {
+		memcpy(secs, m, bar - m);
+		secs[bar - m] = 0;
+		m = bar + 1;
+	}
+	if (!ini_get("settings-user.ini", "ENVIRONMENT", "IGSSSTATION", station, sizeof station) || !*station)
+		sysval("station", station, sizeof station);
+	getCurrentUserName(user);
+	snprintf(text, sizeof text, "%s\n", m);
+	copystr(exe, sizeof exe, dpath("BroadcastViewer.exe"));
+	/* a managed program runs on the runtime of its caller (this process's executable) */
+	if ((n = readlink("/proc/self/exe", mono, sizeof mono - 1)) <= 0) return 0;
+	mono[n] = 0;
+	{
+		int timed = num(secs) > 0;
+		char *argv[] = { mono, exe, "-persist", timed ? "0" : "1", "-timer", timed ? "1" : "0", "-seconds", secs,
+			"-station", station, "-user", user, "-msg", text, NULL };
+		if ((pid = fork()) < 0) return 0;
+		if (pid == 0) {
+			if (fork() == 0) execv(mono, argv);
+			_exit(0);
+		}
+	}
+	waitpid(pid, NULL, 0);
+	return 1;
+}
+EXPORT BOOL32 broadcast_ctr(void *hwnd) { (void)hwnd; return broadcast(); }
 EXPORT void startLogo(void) {}
 EXPORT void startLogo_ctr(void *hwnd) { (void)hwnd; }
 EXPORT void markAutoLogoutKeytouch(void) {}
