@@ -11,6 +11,9 @@ if [ -z "$IGSS_DATA" ]; then
   export IGSS_DATA="$PWD/build/${BUILD_SLOT}data"
   rm -rf "$IGSS_DATA" && cp -r stubs/native/sample "$IGSS_DATA"
 fi
+# the programs keep settings in the Mono registry and app-data folders under HOME: each run gets its own
+export HOME="$PWD/build/${BUILD_SLOT}home"
+rm -rf "$HOME" && mkdir -p "$HOME"
 out=$(mktemp)
 set +e
 timeout 2400 xvfb-run -a mono build/${BUILD_SLOT}xunit/xunit.console.exe build/${BUILD_SLOT}bin/IGSS.Tests.dll -noappdomain -parallel none -noshadow 2>&1 | tee "$out"

@@ -175,7 +175,8 @@ namespace IGSS
 		/// <summary>
 		/// The next element, or null at the end. Record: oan @0, type @4, area oan @8, typix @12,
 		/// inlogm @16, name (32) @20, description (80) @52, unit (16) @132, decimals @148,
-		/// number of values @152, logged reductions @156 (bit n = DR n).
+		/// number of values @152, logged reductions @156 (bit n = DR n); a digital type (TDIG): number
+		/// of states @160, of commands @164, state texts (32 x 32) @168, command texts (32 x 32) @1192.
 		/// An area is an element of type AREA whose own oan is its area number.
 		/// </summary>
 		public Element getCurElmRec()
@@ -195,6 +196,8 @@ namespace IGSS
 			Element e;
 			if (type == ETYPE.MDIG)
 				e = new Digital(0, 0, null);
+			else if (type == ETYPE.TDIG)
+				e = new Digital(Marshal.ReadInt32(p, 164), Marshal.ReadInt32(p, 160), null);
 			else if (type == ETYPE.MTAB)
 				e = new Table { len = Marshal.ReadInt32(p, 152) };
 			else
@@ -208,6 +211,14 @@ namespace IGSS
 			e.description = Marshal.PtrToStringAnsi(IntPtr.Add(p, 52));
 			e.unit = Marshal.PtrToStringAnsi(IntPtr.Add(p, 132));
 			e.decimals = Marshal.ReadInt32(p, 148);
+			if (type == ETYPE.TDIG)
+			{
+				Digital t = (Digital)e;
+				for (int i = 0; t.states != null && i < t.states.Length; i++)
+					t.states[i] = text(p, 168 + 32 * i);
+				for (int i = 0; t.cmds != null && i < t.cmds.Length; i++)
+					t.cmds[i] = text(p, 1192 + 32 * i);
+			}
 			for (int i = 0; i < e.maxAtoms; i++)
 				e.Atoms[i].atomaccess.defined = true;
 			int drm = Marshal.ReadInt32(p, 156);
@@ -219,6 +230,13 @@ namespace IGSS
 			e.elmdrm.Drm_Chg = (drm & (1 << (int)DR.CHG)) != 0;
 			e.elmdrm.Drm_Dif = (drm & (1 << (int)DR.DIF)) != 0;
 			return e;
+		}
+
+		/// <summary>A state or command text; an unnamed slot gives null.</summary>
+		private static string text(IntPtr p, int offset)
+		{
+			string s = Marshal.PtrToStringAnsi(IntPtr.Add(p, offset));
+			return s.Length > 0 ? s : null;
 		}
 	}
 

@@ -116,6 +116,8 @@ namespace IGSS.Tests.P004
         public void Dispose()
         {
             form.m_widgetContainer?.setDirty(false);
+            // closed as the master closes it: no save question for what layouts changed since
+            typeof(MainForm).GetField("m_closeFromMaster", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
             form.Close();
             form.Dispose();
             Environment.SetEnvironmentVariable("IGSS_DATA", m_saved);

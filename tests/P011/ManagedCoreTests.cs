@@ -73,6 +73,9 @@ namespace IGSS.Tests.P011
             Assert.Equal(ETYPE.MANA, tank.type);
             Assert.Equal("Plant", conf.Felms[tank.aix].name);
             Assert.Same(conf.Felms[(IGSSOBJOAN)102], conf.Felms["Pump1@Plant"]);
+            // a digital's state and command texts are those of its type element
+            Assert.Equal(new[] { "Stopped", "Running" }, ((Digital)conf.Felms[(IGSSOBJOAN)102]).states);
+            Assert.Equal(new[] { "Stop", "Start" }, ((Digital)conf.Felms[(IGSSOBJOAN)102]).cmds);
             Assert.Null(conf.Felms["Pump1@Utilities"]);
             Assert.Null(conf.Felms[(IGSSOBJOAN)999]);
             Assert.Equal("High level", conf.atexts[(IGSSALMNO)100].title);

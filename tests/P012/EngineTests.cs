@@ -89,6 +89,8 @@ namespace IGSS.Tests.P012
                 if (form.isEngineActive())
                     typeof(MainForm).GetMethod("buttonItemActivate_Click", Any).Invoke(form, new object[] { "forceStop", null });
                 Configuration.IsDirty = false;
+                // closed as the master closes it (no question while monitoring runs)
+                typeof(MainForm).GetField("masterForceClose", Any).SetValue(form, true);
                 form.Close();
                 form.Dispose();
             }

@@ -490,6 +490,45 @@ namespace IGSS.Tests.P013
         }
     
         [Fact]
+        public void AddEvent_OnPump1sStates_IsStoredWithTheChosenConditions()
+        {
+            List<string> conditions = new List<string>();
+            List<Exception> browsed = null;
+            List<Exception> errors = whenShown<EventEdit>(dlg =>
+            {
+                dlg.EditEventName.Text = "Pump running";
+                browsed = whenShown<RMS.ObjBrowseDlg>(b =>
+                {
+                    RMS.CtrlObjectBrowser ob = field<RMS.CtrlObjectBrowser>(b, "browser");
+                    ((ListView)find(ob, "listView1")).Items[field<List<RMS.BrowseItem>>(ob, "m_items").FindIndex(i => i.objName == "Pump1")].Selected = true;
+                    click(b, "butOK");
+                });
+                click(dlg, "ButSelectStartObj");
+                ComboBox start = (ComboBox)find(dlg, "ComboStartCondition"), end = (ComboBox)find(dlg, "ComboEndCondition");
+                foreach (object o in start.Items)
+                    conditions.Add(o.ToString());
+                start.SelectedIndex = 1;
+                end.SelectedIndex = 0;
+                click(dlg, "ButOK");
+            });
+            showPane(m_wb.events);
+            click(m_wb.events, "ButEvtAdd");
+            Assert.Empty(errors);
+            Assert.Empty(browsed);
+            // the condition lists are the state texts of Pump1's type element
+            Assert.Equal(new List<string> { "000: Stopped", "001: Running" }, conditions);
+            Event evt = Assert.Single(m_wb.reportEvents.evtList.Values);
+            Assert.Equal("Pump running", evt.name);
+            Assert.Equal("Pump1", evt.startObj);
+            Assert.Equal("Plant", evt.endArea);
+            Assert.Equal(102, (int)evt.startOan.oan);
+            Assert.Equal((IGSS_ATOMIX)1, evt.startAtom);
+            Assert.Equal(1, evt.startCond);
+            Assert.Equal(0, evt.endCond);
+            Assert.Equal("Pump running", ((ListView)find(m_wb.events, "ListEvents")).Items[0].Text);
+        }
+
+        [Fact]
         public void DeleteEvent_DataTagsLoseItAndItsInfoTagsGo()
         {
             // a report saved with an event "Pump running", an hour tag per event and the event's start

@@ -18,12 +18,13 @@
 #define WDB(p, o, v) do { double _v = (v); memcpy((char *)(p) + (o), &_v, 8); } while (0)
 
 /* ETYPE bits of the managed library */
-enum { ET_ANA = 0x01, ET_DIG = 0x02, ET_CNT = 0x04, ET_TAB = 0x08, ET_STR = 0x10, ET_AREA = 0x20 };
+enum { ET_ANA = 0x01, ET_DIG = 0x02, ET_CNT = 0x04, ET_TAB = 0x08, ET_STR = 0x10, ET_AREA = 0x20, ET_TYPE = 0x40 };
 
 static int etype(const char *name)
 {
 	static const struct { const char *n; int t; } T[] = {
-		{ "ANALOG", ET_ANA }, { "DIGITAL", ET_DIG }, { "COUNTER", ET_CNT }, { "TABLE", ET_TAB }, { "STRING", ET_STR } };
+		{ "ANALOG", ET_ANA }, { "DIGITAL", ET_DIG }, { "COUNTER", ET_CNT }, { "TABLE", ET_TAB }, { "STRING", ET_STR },
+		{ "TDIG", ET_DIG | ET_TYPE } };
 	unsigned i;
 	for (i = 0; i < sizeof T / sizeof T[0]; i++)
 		if (!strcasecmp(T[i].n, name)) return T[i].t;
@@ -42,8 +43,9 @@ static uint32_t open_h(int recsize, int *rc)
 /* the cursor area of a handle starts with the function that runs its query (see readers.c) */
 struct runq { int (*run)(uint32_t h, void *q); };
 
-/* ---------- elements: 160-byte records ---------- */
-#define ELMREC 160
+/* ---------- elements: 2216-byte records ---------- */
+#define ELMREC 2216
+#define TXTMAX 32				/* state / command text slots of a digital type, 32 bytes each */
 struct elmctx { uint32_t h; };
 
 struct findctx { const char *name; int key, val; };
@@ -90,6 +92,21 @@ static int elm_area(int n, char **f, void *c)
 	return 1;
 }
 
+/* "ix=text,ix=text" into the text slots at off; @cntoff = highest ix + 1 */
+static void elm_texts(unsigned char *r, int cntoff, int off, const char *list)
+{
+	char buf[1024], *p, *q;
+	int cnt = 0, ix;
+	copystr(buf, sizeof buf, list);
+	for (p = strtok_r(buf, ",", &q); p; p = strtok_r(NULL, ",", &q)) {
+		char *eq = strchr(p, '=');
+		if (!eq || (ix = (int)num(p)) < 0 || ix >= TXTMAX) continue;
+		copystr((char *)r + off + 32 * ix, 32, eq + 1);
+		if (ix >= cnt) cnt = ix + 1;
+	}
+	W32(r, cntoff, cnt);
+}
+
 static int elm_obj(int n, char **f, void *c)
 {
 	unsigned char *r = hnd_add(((struct elmctx *)c)->h);
@@ -103,6 +120,9 @@ static int elm_obj(int n, char **f, void *c)
 	copystr((char *)r + 52, 80, n > 4 ? f[4] : "");
 	if (n > 5) for (p = f[5]; (p = strchr(p, ',')); p++) atoms++;
 	W32(r, 152, atoms);
+	W32(r, 12, num(f[6]));			/* typix: the oan of the object's type element */
+	elm_texts(r, 160, 168, f[7]);		/* a type's state texts */
+	elm_texts(r, 164, 168 + 32 * TXTMAX, f[8]);	/* and command texts */
 	readlines("bcl.txt", drm_line, &d);
 	W32(r, 156, d.mask);
 	if (!d.mask) {				/* logged when it has reduced data or logged values */
