@@ -103,6 +103,15 @@ namespace AlarmManagementSystem
                             TheForm.updateAlarmInAlarmLogFromThread(a, null);
                         }
                 }
+                // the control-system calendar object names the calendar setup to follow
+                if (theCfg.UseIgssCalendarObject && server == theCfg.CalendarServer)
+                {
+                    string key = server.getValue(theCfg.IgssCalendarObject);
+                    if (key == null)
+                        TheForm.badCalendarKey(null, null);
+                    else
+                        TheForm.setCalendarKey(key, null);
+                }
                 foreach (ALREC_AMS alarm in current)
                 {
                     ALREC_AMS known = theAlarms.Find(a => a.alno == alarm.alno && a.objectname == alarm.objectname && a.areaname == alarm.areaname && a.stationname == alarm.stationname);

@@ -135,6 +135,19 @@ namespace IGSS.Tests.P012
         }
 
         [Fact]
+        public void CalendarObjectOnTheServerNamesTheCalendarSetupToFollow()
+        {
+            plant.AmsCalendarSetups.Add(new CalendarSetup { key = "B-2026-119" });
+            plant.CalendarServerName = "Plant1";
+            plant.UseIgssCalendarObject = true;
+            plant.IgssCalendarObject = "Batch_Id@Utilities";
+            start();
+            FieldInfo setup = typeof(MainForm).GetField("currentCalendarSetup", Any);
+            waitFor(() => (string)setup.GetValue(form) == "B-2026-119");
+            Assert.Equal("B-2026-119", setup.GetValue(form));
+        }
+
+        [Fact]
         public void NewAlarmIsListedAndMailedToTheOperatorOnDutyUnlessTheDutyFilterBlocksIt()
         {
             start();
