@@ -41,6 +41,12 @@ namespace IGSS.Tests.P012
 
         public NotifierTests()
         {
+            form = start(dir, "plant.ams", out com, out sc);
+        }
+
+        /// <summary>Starts the program as Program.Main does, with the file name given in the folder dir.</summary>
+        internal static MainForm start(string dir, string file, out comCB com, out SysCon sc)
+        {
             Directory.CreateDirectory(dir);
             dbglog log;
             Assert.True(sharedMem.attachSharedMemory(FACILITY.NOTIFIER, 0, false, out com, out sc, out log));
@@ -49,11 +55,13 @@ namespace IGSS.Tests.P012
             program.GetField("argumentStrings", Any).SetValue(null, new[] { "-master", "-design" });
             // the constructor auto-loads the most recent file: an earlier run's file is gone
             Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(Utility.ModifyRegistry.SubKey + @"\Recent File List", false);
-            form = new MainForm();
+            MainForm form = new MainForm();
             form.Show();
             Application.DoEvents();
-            Config.setCurrentFolder(dir);
-            Config.CurrentFile = "plant.ams";
+            Configuration config = (Configuration)typeof(MainForm).GetField("AMSConfig", Any).GetValue(form);
+            config.setCurrentFolder(dir);
+            config.CurrentFile = file;
+            return form;
         }
 
         public void Dispose()

@@ -30,18 +30,7 @@ namespace IGSS.Tests.P012
 
         public PlannerTests()
         {
-            Directory.CreateDirectory(dir);
-            dbglog log;
-            Assert.True(sharedMem.attachSharedMemory(FACILITY.NOTIFIER, 0, false, out com, out sc, out log));
-            Type program = typeof(MainForm).Assembly.GetType("AlarmManagementSystem.Program");
-            program.GetField("Log", Any).SetValue(null, log);
-            program.GetField("argumentStrings", Any).SetValue(null, new[] { "-master", "-design" });
-            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(Utility.ModifyRegistry.SubKey + @"\Recent File List", false);
-            form = new MainForm();
-            form.Show();
-            Application.DoEvents();
-            Config.setCurrentFolder(dir);
-            Config.CurrentFile = "plan.ams";
+            form = NotifierTests.start(dir, "plan.ams", out com, out sc);
             Config.AMSOperators.AddRange(new[] { anna, bert, carl });
             call("updateCalendarFilter");
         }
