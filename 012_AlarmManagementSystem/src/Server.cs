@@ -336,12 +336,7 @@ namespace AlarmManagementSystem
         /// </summary>
         public System.Collections.Generic.List<ALREC_AMS> getCurrentAlarms(bool withEnded)
         {
-            if (config == null)
-            {
-                IGSS.Config c = new IGSS.Config(ipAddress, "");
-                c.load();
-                config = c;
-            }
+            loadConfig();
             System.Collections.Generic.List<ALREC_AMS> list = new System.Collections.Generic.List<ALREC_AMS>();
             using (IGSS.CGetAlmData d = config.getAlmDataSource())
             {
@@ -415,9 +410,18 @@ namespace AlarmManagementSystem
 
         private IGSS.Element getElement(string objectInArea)
         {
-            if (config == null)
-                getCurrentAlarms(false);
+            loadConfig();
             return config.Felms[objectInArea.Trim()];
+        }
+
+        /// <summary>Reads the server's configuration once (again after CloseClient).</summary>
+        private void loadConfig()
+        {
+            if (config != null)
+                return;
+            IGSS.Config c = new IGSS.Config(ipAddress, "");
+            c.load();
+            config = c;
         }
 
         private static string scramble(string s)
