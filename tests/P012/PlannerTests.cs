@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Calendar;
@@ -47,14 +48,40 @@ namespace IGSS.Tests.P012
         private Configuration Config { get { return (Configuration)member("AMSConfig"); } }
         private List<Appointment> Duties { get { return Config.AMSAppointments; } }
         private DayView View { get { return (DayView)member("dayView1"); } }
-        private object member(string name) { return typeof(MainForm).GetField(name, Any).GetValue(form); }
+        private object member(string name) { return of<object>(form, name); }
+        private static T of<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
         private object call(string method, params object[] args)
         {
             object r = typeof(MainForm).GetMethod(method, Any).Invoke(form, args);
             Application.DoEvents();
             return r;
         }
-        private void click(string handler) { call(handler, null, EventArgs.Empty); }
+        private void click(string handler, object sender = null) { call(handler, sender, EventArgs.Empty); }
+
+        /// <summary>Presses the button whose handler opens a dialog T, and does the user's part in it while it is shown.</summary>
+        private void inDialog<T>(string handler, object sender, Action<T> act) where T : Form
+        {
+            using (Timer t = new Timer { Interval = 50 })
+            {
+                t.Tick += delegate
+                {
+                    T dlg = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                    if (dlg == null) return;
+                    t.Stop();
+                    try { act(dlg); } finally { if (dlg.DialogResult == DialogResult.None) dlg.DialogResult = DialogResult.Cancel; }
+                };
+                t.Start();
+                click(handler, sender);
+            }
+        }
+
+        /// <summary>The left button pressed, moved or released over the slot of this time in the day view.</summary>
+        private void mouse(string what, DateTime slot)
+        {
+            int x = Enumerable.Range(0, View.Width).First(i => View.GetTimeAt(i, 0).Date == slot.Date);
+            int y = Enumerable.Range(0, View.Height).First(i => View.GetTimeAt(x, i) == slot);
+            typeof(Control).GetMethod("OnMouse" + what, Any).Invoke(View, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+        }
 
         /// <summary>Fills the ribbon's start/end fields and presses Create.</summary>
         private Appointment create(string title, DateTime start, DateTime end)
@@ -101,7 +128,11 @@ namespace IGSS.Tests.P012
         {
             Appointment a = create(title, start, end);
             foreach (Operator o in ops) addOperator("operator", o);
-            a.m_Recurrence = new Recurrence(start) { RangeEndDate = until };
+            inDialog<AlarmManagementSystem.RecurrenceForm>("buttonRecurrence_Click", null, f =>
+            {
+                of<DateTimePicker>(f, "end").Value = until;
+                ((Button)f.AcceptButton).PerformClick();
+            });
             return a;
         }
 
@@ -123,8 +154,11 @@ namespace IGSS.Tests.P012
         [Fact]
         public void DutiesAreTypedMovedCutCopiedPastedAndDeleted()
         {
-            View.SelectionStart = Mon.AddDays(4).AddHours(10);
-            View.SelectionEnd = Mon.AddDays(4).AddHours(12);
+            View.StartDate = Mon;
+            mouse("Down", Mon.AddDays(4).AddHours(10));
+            mouse("Move", Mon.AddDays(4).AddHours(12));
+            mouse("Move", Mon.AddDays(4).AddHours(11.5)); // back: the selection shrinks to the slot
+            mouse("Up", Mon.AddDays(4).AddHours(11.5));
             typeof(Control).GetMethod("OnKeyPress", Any).Invoke(View, new object[] { new KeyPressEventArgs('W') });
             Appointment w = Duties[0];
             Assert.Equal("W", w.Title);
@@ -153,7 +187,7 @@ namespace IGSS.Tests.P012
         public void AnExceptedDayKeepsAnEditableCopyAndCanBeEnabledAgain()
         {
             Appointment day = daily("Day", Mon.AddHours(8), Mon.AddHours(16), Mon.AddDays(4), carl);
-            day.m_Recurrence.DayOption = true;
+            call("dayView1_PreviewKeyDown", View, new PreviewKeyDownEventArgs(Keys.Down)); // moved to 08:30, still once a day
             Assert.Equal(5, resolve(Mon, 7).Count);
             Appointment wednesday = resolve(Mon, 7).Find(a => a.StartDate.Date == Mon.AddDays(2));
             pressOn(wednesday);
@@ -221,22 +255,18 @@ namespace IGSS.Tests.P012
         [Fact]
         public void CalendarSetupsSwitchCalendarsAndTheirDutiesOnAndOff()
         {
+            inDialog<AlarmManagementSystem.CalendarForm>("buttonCalendar_Click", member("buttonCalendar"), f =>
+            {
+                of<DataGridView>(f, "gridCalendars").Rows.Add("Normal", "N", true);
+                of<DataGridView>(f, "gridCalendars").Rows.Add("Holiday", "H"); // Active left unticked
+                of<System.Windows.Forms.TabControl>(f, "tabs").SelectedIndex = 1;
+                DataGridViewRow row = of<DataGridView>(f, "gridSetups").Rows[of<DataGridView>(f, "gridSetups").Rows.Add("Christmas")];
+                row.Cells[1].Value = false;
+                row.Cells[2].Value = true;
+                f.GetType().GetMethod("OkClick", Any).Invoke(f, new object[] { null, EventArgs.Empty });
+            });
             List<Period> calendars = Config.AmsCalendars;
-            List<CalendarSetup> setups = Config.AmsCalendarSetups;
-            List<Appointment> duties = Duties;
-            AlarmManagementSystem.CalendarForm dialog = new AlarmManagementSystem.CalendarForm(ref calendars, ref duties, ref setups, false);
-            DataGridView grid = (DataGridView)typeof(AlarmManagementSystem.CalendarForm).GetField("gridCalendars", Any).GetValue(dialog);
-            grid.Rows.Add("Normal", "N", true);
-            grid.Rows.Add("Holiday", "H", true);
-            DataGridView setupGrid = (DataGridView)typeof(AlarmManagementSystem.CalendarForm).GetField("gridSetups", Any).GetValue(dialog);
-            typeof(AlarmManagementSystem.CalendarForm).GetMethod("BuildSetupColumns", Any).Invoke(dialog, null);
-            int row = setupGrid.Rows.Add("Christmas");
-            setupGrid.Rows[row].Cells[1].Value = false;
-            setupGrid.Rows[row].Cells[2].Value = true;
-            typeof(AlarmManagementSystem.CalendarForm).GetMethod("OkClick", Any).Invoke(dialog, new object[] { null, EventArgs.Empty });
-            Assert.Equal(DialogResult.OK, dialog.DialogResult);
-            dialog.Dispose();
-            Assert.Equal(new[] { "Normal", "Holiday" }, calendars.ConvertAll(p => p.Name).ToArray());
+            Assert.Equal(new[] { "Normal:True", "Holiday:False" }, calendars.ConvertAll(p => p.Name + ":" + p.Active).ToArray());
 
             Appointment day = create("Day", Mon.AddHours(8), Mon.AddHours(16));
             addOperator("operator", carl);

@@ -109,7 +109,9 @@ namespace Calendar
         public int DayEvery = 1;
         public bool DayOption;
         public Range RangeType = Range.END_BY;
-        public DateTime RangeStartDate;
+        private DateTime rangeStartDate;
+        /// <summary>The first day of the range: only the date is kept, since every caller compares it with a date.</summary>
+        public DateTime RangeStartDate { get { return rangeStartDate; } set { rangeStartDate = value.Date; } }
         public DateTime RangeEndDate;
         [XmlIgnore] public TimeSpan RangeStartTime;
         [XmlIgnore] public TimeSpan RangeEndTime;

@@ -171,7 +171,7 @@ namespace AlarmManagementSystem
                 Period p = (Period)row.Tag;
                 p.Name = Convert.ToString(row.Cells[0].Value).Trim();
                 p.SmsName = Convert.ToString(row.Cells[1].Value).Trim();
-                p.Active = Convert.ToBoolean(row.Cells[2].Value ?? true);
+                p.Active = Convert.ToBoolean(row.Cells[2].Value);
             }
             foreach (KeyValuePair<Period, bool> d in deleted)
             {

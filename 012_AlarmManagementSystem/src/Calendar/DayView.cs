@@ -236,8 +236,9 @@ namespace Calendar
             }
             else if (selecting)
             {
-                DateTime first = t < SelectionStart ? t : SelectionStart;
-                DateTime last = t.AddMinutes(30) > SelectionEnd ? t.AddMinutes(30) : SelectionEnd;
+                // from the slot pressed (dragTime) to the current one, whichever comes first
+                DateTime first = t < dragTime ? t : dragTime;
+                DateTime last = (t > dragTime ? t : dragTime).AddMinutes(30);
                 if (first != SelectionStart || last != SelectionEnd)
                 {
                     SelectionStart = first;
