@@ -101,6 +101,7 @@ namespace IGSS.Tests.P012
         [Fact]
         public void NewReplacesTheConfigurationWithAnEmptyOne()
         {
+            Assert.Equal("Notifier", form.Text); // the title at start, before any file
             Config.AMSOperators.Add(new Operator { Name = "Anna" });
             call("buttonNew_Click", null, EventArgs.Empty);
             Assert.Empty(Config.AMSOperators);
@@ -181,6 +182,8 @@ namespace IGSS.Tests.P012
                 get<TextBox>(f, "tBName").Text = "PlantA";
                 get<MaskedTextBox>(f, "tBPassword").Text = "secret";
                 click(f, "buttonAdd_Click");
+                f.Show();
+                Assert.False(get<Button>(f, "bTestServer").Visible); // it has no handler
             }
             call("saveFile", false, true);
             string xml = File.ReadAllText(Path.Combine(dir, "plant.ams"));
