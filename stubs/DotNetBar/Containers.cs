@@ -7,14 +7,25 @@ namespace DevComponents.DotNetBar {
     /// <summary>Holds sub-items in a row or column inside a bar or menu.</summary>
     public class ItemContainer : BaseItem {
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
-        public eOrientation LayoutOrientation { get; set; }
+        eOrientation orientation;
+        /// <summary>Row or column; the designer may set it after the view is made, so the view follows.</summary>
+        public eOrientation LayoutOrientation {
+            get { return orientation; }
+            set {
+                orientation = value;
+                var v = ViewIfMade as FlowLayoutPanel;
+                if (v == null) return;
+                v.FlowDirection = FlowOf(value);
+                (GetOwner() as ItemControl)?.RecalcLayout();
+            }
+        }
+        static FlowDirection FlowOf(eOrientation o) { return o == eOrientation.Vertical ? FlowDirection.TopDown : FlowDirection.LeftToRight; }
         public eHorizontalItemsAlignment HorizontalItemAlignment { get; set; }
         public eVerticalItemsAlignment VerticalItemAlignment { get; set; }
         public int ItemSpacing { get; set; }
         public Size MinimumSize { get; set; }
         protected override Control CreateView() {
-            return new FlowLayoutPanel { AutoSize = true, WrapContents = false, MinimumSize = MinimumSize,
-                FlowDirection = LayoutOrientation == eOrientation.Vertical ? FlowDirection.TopDown : FlowDirection.LeftToRight };
+            return new FlowLayoutPanel { AutoSize = true, WrapContents = false, MinimumSize = MinimumSize, FlowDirection = FlowOf(orientation) };
         }
         protected override void UpdateView(Control v) {
             v.Controls.Clear();

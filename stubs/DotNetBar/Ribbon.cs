@@ -100,7 +100,35 @@ namespace DevComponents.DotNetBar {
         public new eRibbonTabColor ColorTable { get; set; }
     }
 
+    /// <summary>Bars docked side by side; where they are wider than the panel, arrow buttons at its
+    /// edges scroll them, so that each bar stays reachable.</summary>
     public class RibbonPanel : Panel {
+        readonly Button left = new Button { Text = "\u25C0", Width = 16, Visible = false };
+        readonly Button right = new Button { Text = "\u25B6", Width = 16, Visible = false };
+        int offset;
+        public RibbonPanel() {
+            // added first, so that they lie on top of the bars
+            Controls.Add(left);
+            Controls.Add(right);
+            left.Click += (s, e) => ScrollBars(-1);
+            right.Click += (s, e) => ScrollBars(1);
+        }
+        int BarsWidth {
+            get { int w = 0; foreach (Control c in Controls) if (c.Visible && (c.Dock == DockStyle.Left || c.Dock == DockStyle.Right)) w += c.Width; return w; }
+        }
+        void ScrollBars(int direction) { offset += direction * Math.Max(1, ClientSize.Width / 2); PerformLayout(); }
+        public override Rectangle DisplayRectangle {
+            get { Rectangle r = base.DisplayRectangle; return new Rectangle(r.X - offset, r.Y, Math.Max(r.Width, BarsWidth), r.Height); }
+        }
+        protected override void OnLayout(LayoutEventArgs e) {
+            int hidden = BarsWidth - ClientSize.Width;
+            offset = Math.Max(0, Math.Min(offset, hidden));
+            base.OnLayout(e);
+            left.SetBounds(0, 0, left.Width, ClientSize.Height);
+            right.SetBounds(ClientSize.Width - right.Width, 0, right.Width, ClientSize.Height);
+            left.Visible = offset > 0;
+            right.Visible = offset < hidden;
+        }
         public eDotNetBarStyle ColorSchemeStyle { get; set; }
         public ElementStyle Style { get; } = new ElementStyle();
         public ElementStyle StyleMouseDown { get; } = new ElementStyle();

@@ -144,6 +144,10 @@ namespace IGSS.Tests.P002
 			insert(0, AuditTrailDefns.AUDITTRAILTYPE.ATT_ALARM, "admin", "Pump1", "alarm");
 			insert(0, AuditTrailDefns.AUDITTRAILTYPE.ATT_NOTE, "operator", "Tank1_Level", "note");
 			open();
+			// the filter bar's rows stand one below the other
+			System.Drawing.Point station = combo("filterStationCombo").ComboBoxEx.PointToScreen(System.Drawing.Point.Empty), user = combo("filterUserCombo").ComboBoxEx.PointToScreen(System.Drawing.Point.Empty);
+			Assert.Equal(station.X, user.X);
+			Assert.True(user.Y > station.Y);
 			combo("filterStationCombo").ComboBoxEx.Text = m_station;
 			Assert.Equal(new[] { "alarm", "note" }, notes());
 			// the type combo lists "All" and then the types in enum order
@@ -250,6 +254,12 @@ namespace IGSS.Tests.P002
 			combo("filterStationCombo").ComboBoxEx.Text = "*";
 			Environment.SetEnvironmentVariable("IGSS_LOGIN", "admin/admin");
 			answer<AuditNoteDlg>("noteTextBox", "cleaned " + m_station);
+			// the Note bar lies beyond the window's edge: the ribbon's right arrow brings it into reach
+			RibbonBar bar = get<RibbonBar>("noteRibbonBar");
+			Button right = bar.Parent.Controls.OfType<Button>().Last();
+			while (bar.Right > bar.Parent.ClientSize.Width && right.Visible)
+				right.PerformClick();
+			Assert.InRange(bar.Left, 0, bar.Parent.ClientSize.Width - bar.Width);
 			get<ButtonItem>("noteAddButton").RaiseClick();
 			DataGridViewRow row = get<AuditTrailDataGrid>("auditDataGrid").getDataGridView().CurrentRow;
 			Assert.Equal("cleaned " + m_station, row.Cells[(int)AuditTrailDataGrid.COLUMNINDEX.COMMENTS].Value);
