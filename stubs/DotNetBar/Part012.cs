@@ -1,6 +1,7 @@
 // Stand-in members that 012 (Notifier) uses: the date input's drop-down calendar and styles,
 // the combo box with images and the text box with a border.
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 
@@ -37,6 +38,22 @@ namespace DevComponents.Editors.DateTimeAdv {
 namespace DevComponents.DotNetBar.Controls {
     public class ComboBoxEx : ComboBox {
         public ImageList Images { get; set; }
+        /// <summary>Owner-drawn, it draws each entry's image (a ComboItem's ImageIndex in Images) and text itself.</summary>
+        protected override void OnDrawItem(DrawItemEventArgs e) {
+            e.DrawBackground();
+            if (e.Index >= 0 && e.Index < Items.Count) {
+                object item = Items[e.Index];
+                Rectangle r = e.Bounds;
+                int image = (item as DevComponents.Editors.ComboItem)?.ImageIndex ?? -1;
+                if (Images != null && image >= 0 && image < Images.Images.Count) {
+                    Images.Draw(e.Graphics, r.X, r.Y + (r.Height - Images.ImageSize.Height) / 2, image);
+                    r = new Rectangle(r.X + Images.ImageSize.Width + 2, r.Y, Math.Max(0, r.Width - Images.ImageSize.Width - 2), r.Height);
+                }
+                TextRenderer.DrawText(e.Graphics, GetItemText(item), e.Font ?? Font, r, e.ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix);
+            }
+            e.DrawFocusRectangle();
+            base.OnDrawItem(e);
+        }
     }
 
     public class TextBoxX : TextBox {

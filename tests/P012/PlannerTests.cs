@@ -237,6 +237,18 @@ namespace IGSS.Tests.P012
             Assert.Equal(DialogResult.OK, dialog.DialogResult);
             dialog.Dispose();
             Assert.Equal(new[] { "Normal", "Holiday" }, calendars.ConvertAll(p => p.Name).ToArray());
+            // the owner-drawn calendar selector draws each calendar's name
+            call("updateCalendarObjects");
+            ComboBox selector = (ComboBox)member("cBCalendars");
+            using (Bitmap b = new Bitmap(120, selector.ItemHeight))
+            using (Graphics g = Graphics.FromImage(b))
+            {
+                g.Clear(Color.White);
+                typeof(ComboBox).GetMethod("OnDrawItem", Any).Invoke(selector, new object[] { new DrawItemEventArgs(g, selector.Font, new Rectangle(0, 0, b.Width, b.Height), 1, DrawItemState.None) });
+                bool drawn = false;
+                for (int x = 0; x < b.Width; x++) for (int y = 0; y < b.Height; y++) drawn |= b.GetPixel(x, y).GetBrightness() < 0.5;
+                Assert.True(drawn);
+            }
 
             Appointment day = create("Day", Mon.AddHours(8), Mon.AddHours(16));
             addOperator("operator", carl);
