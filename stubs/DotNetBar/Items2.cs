@@ -56,6 +56,8 @@ namespace DevComponents.DotNetBar {
         public ComboBoxItem() {
             combo.SelectedIndexChanged += (s, e) => SelectedIndexChanged?.Invoke(this, e);
             combo.TextChanged += (s, e) => ComboBoxTextChanged?.Invoke(this, e);
+            // the user's pick in the list is a click on the item
+            combo.SelectionChangeCommitted += (s, e) => RaiseClick();
         }
         public ComboBoxItem(string name, string text) : this() { Name = name; Text = text; }
         public event EventHandler SelectedIndexChanged;

@@ -106,6 +106,11 @@ namespace IGSS.Tests.P004
             Assert.Equal("Original", app.get<BaseItem>("butMRU1").Text.Substring(4));
             app.click("butMRU2");
             Assert.Equal("Other", app.container.Name);
+            // a pick in the View tab's dashboard combo opens that dashboard
+            ComboBox view = app.get<ComboBoxItem>("comboDashView_DontTranslate").ComboBoxEx;
+            view.SelectedItem = "Original";
+            typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(view, new object[] { EventArgs.Empty });
+            Assert.Equal("Original", app.container.Name);
         }
 
         [Fact]
