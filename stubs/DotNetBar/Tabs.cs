@@ -62,7 +62,7 @@ namespace DevComponents.DotNetBar {
         internal TabStrip Strip { get; set; }
         protected override Control CreateView() {
             var b = new CheckBox { Appearance = Appearance.Button, AutoCheck = false, AutoSize = true };
-            b.Click += (s, e) => { if (Strip != null) Strip.Select(this, eEventSource.Mouse); };
+            b.Click += (s, e) => { if (Strip != null) Strip.Select(this, eEventSource.Mouse); RaiseClick(); };
             return b;
         }
     }

@@ -91,6 +91,13 @@ namespace IGSS.Tests.P012
             Application.DoEvents();
         }
         private static void click(object o, string handler, object sender = null) { invoke(o, handler, sender, EventArgs.Empty); }
+        /// <summary>A mouse click on a control of the form.</summary>
+        private static void userClick(Control c) { invoke(c, "OnClick", EventArgs.Empty); }
+        private void clickTab(string tab)
+        {
+            DevComponents.DotNetBar.TabControl tabs = get<DevComponents.DotNetBar.TabControl>(form, "tabControl1");
+            userClick(tabs.TabStrip.Controls[0].Controls.Cast<Control>().First(b => b.Text == get<DevComponents.DotNetBar.TabItem>(form, tab).Text));
+        }
 
         private static ALREC_AMS alarm(string station, int alno, string area, double value)
         {
@@ -182,6 +189,9 @@ namespace IGSS.Tests.P012
                 get<MaskedTextBox>(f, "tBPassword").Text = "secret";
                 click(f, "buttonAdd_Click");
             }
+            // the Status tab counts again when the user clicks it
+            clickTab("tabStatus");
+            Assert.Equal("1", get<LinkLabel>(form, "linkLabelServers").Text);
             call("saveFile", false, true);
             string xml = File.ReadAllText(Path.Combine(dir, "plant.ams"));
             Assert.Contains("<ScrambledPassword>", xml);
