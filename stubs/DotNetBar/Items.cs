@@ -169,6 +169,10 @@ namespace DevComponents.DotNetBar {
         void PerformClick(Control from, bool onArrow) {
             if (OpensMenu && (onArrow || !HasClickHandlers || AutoExpandOnClick)) { Menus.Build(SubItems).Show(from, new Point(0, from.Height)); return; }
             if (AutoCheckOnClick) Checked = !Checked;
+            RaiseClick();
+        }
+        /// <summary>A button of an option group is checked, and the others of its group cleared, before its Click.</summary>
+        public override void RaiseClick() {
             if (OptionGroup != "") {
                 Checked = true;
                 var siblings = Parent != null ? Parent.SubItems : (GetOwner() as ItemControl)?.Items;
@@ -176,7 +180,7 @@ namespace DevComponents.DotNetBar {
                     foreach (BaseItem i in siblings)
                         if (i != this && i is ButtonItem && ((ButtonItem)i).OptionGroup == OptionGroup) ((ButtonItem)i).Checked = false;
             }
-            OnClick();
+            base.RaiseClick();
         }
     }
 

@@ -220,6 +220,11 @@ namespace IGSS.Tests.P012
             call("saveFile", false, true);
             call("OpenFile", Path.Combine(dir, "plant.ams"));
             Assert.Same(Config.AMSFilterGroups[0], Config.AMSOperators[0].FilterGroup);
+            // the operator's overview tile shows the operator page
+            clickTab("tabStatus");
+            userClick(get<Control>(form, "panelOverview").Controls["Bert!!"]);
+            Assert.True(get<Control>(form, "navigationPanePanel1").Visible);
+            Assert.Equal("Bert", get<Label>(form, "labelOperatorName").Text);
         }
 
         [Fact]
