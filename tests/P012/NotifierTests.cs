@@ -91,6 +91,13 @@ namespace IGSS.Tests.P012
             Application.DoEvents();
         }
         private static void click(object o, string handler, object sender = null) { invoke(o, handler, sender, EventArgs.Empty); }
+        /// <summary>A mouse click on a control of the form.</summary>
+        private static void userClick(Control c) { invoke(c, "OnClick", EventArgs.Empty); }
+        private void clickTab(string tab)
+        {
+            DevComponents.DotNetBar.TabControl tabs = get<DevComponents.DotNetBar.TabControl>(form, "tabControl1");
+            userClick(tabs.TabStrip.Controls[0].Controls.Cast<Control>().First(b => b.Text == get<DevComponents.DotNetBar.TabItem>(form, tab).Text));
+        }
 
         private static ALREC_AMS alarm(string station, int alno, string area, double value)
         {
@@ -185,6 +192,9 @@ namespace IGSS.Tests.P012
                 f.Show();
                 Assert.False(get<Button>(f, "bTestServer").Visible); // it has no handler
             }
+            // the Status tab counts again when the user clicks it
+            clickTab("tabStatus");
+            Assert.Equal("1", get<LinkLabel>(form, "linkLabelServers").Text);
             call("saveFile", false, true);
             string xml = File.ReadAllText(Path.Combine(dir, "plant.ams"));
             Assert.Contains("<ScrambledPassword>", xml);
@@ -213,6 +223,11 @@ namespace IGSS.Tests.P012
             call("saveFile", false, true);
             call("OpenFile", Path.Combine(dir, "plant.ams"));
             Assert.Same(Config.AMSFilterGroups[0], Config.AMSOperators[0].FilterGroup);
+            // the operator's overview tile shows the operator page
+            clickTab("tabStatus");
+            userClick(get<Control>(form, "panelOverview").Controls["Bert!!"]);
+            Assert.True(get<Control>(form, "navigationPanePanel1").Visible);
+            Assert.Equal("Bert", get<Label>(form, "labelOperatorName").Text);
         }
 
         [Fact]
