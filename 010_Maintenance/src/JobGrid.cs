@@ -5,6 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Globalization;
+using System.Reflection;
 using Microsoft.Win32;
 using IGSS;
 
@@ -784,8 +785,12 @@ namespace Maintenance
                     }
                 }
                 // The grid refuses to hide the row that holds the current cell, so the current
-                // cell is cleared before Visible changes.
+                // cell is cleared before Visible changes. Mono refuses to hide the row at the
+                // currency manager's position, which clearing the cell leaves: the position goes.
                 dataGridView.CurrentCell = null;
+                CurrencyManager manager = (CurrencyManager)dataGridView.BindingContext[dataGridView.DataSource, dataGridView.DataMember];
+                if (!visible && manager.Position == gridRow.Index)
+                    typeof(CurrencyManager).GetField("listposition", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(manager, -1);
                 gridRow.Visible = visible;
             }
         }

@@ -335,6 +335,15 @@ namespace IGSS.Tests.P010
                 Assert.True(saved.isJobFiltered(new Job { mtype = tagMNTTYPE.MNTTYPE_COUNT }));
                 Assert.False(saved.isJobFiltered(new Job { mtype = tagMNTTYPE.MNTTYPE_CHANGES }));
 
+                // chosen in the tree, the filter hides the first row; "Jobs due" hides every row
+                newJob(app, "btnAddChangesJob", "Pump1", "Seals", 5);
+                newJob(app, "btnAddCounterJob", "Energy", "Meter", 5);
+                DataGridView grid = MaintenanceApp.find<DataGridView>(app.form);
+                app.call("filterTree_OnSelectFilter", app.form.Filters.Single(), EventArgs.Empty);
+                Assert.Equal(new[] { false, true }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Visible).ToArray());
+                app.call("filterTree_OnSelectActiveJobs", null, EventArgs.Empty);
+                Assert.DoesNotContain(grid.Rows.Cast<DataGridViewRow>(), r => r.Visible);
+
                 app.call("filterTree_OnDeleteFilter", app.form.Filters.Single(), EventArgs.Empty);
                 Assert.Empty(Filter.loadFilters());
             }
