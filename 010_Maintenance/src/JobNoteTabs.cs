@@ -373,23 +373,23 @@ namespace Maintenance
         {
           if (link.EndsWith(".avi"))
           {
-            System.Diagnostics.Process.Start(link);
+            MainForm.openDocument(link);
           }
           else if (link.EndsWith(".doc"))
           {
-            System.Diagnostics.Process.Start(link);
+            MainForm.openDocument(link);
           }
           else if (link.EndsWith(".docx"))
           {
-            System.Diagnostics.Process.Start(link);
+            MainForm.openDocument(link);
           }
           else if (link.StartsWith("http:/") || link.EndsWith(".htm") || link.EndsWith(".html"))
           {
-            System.Diagnostics.Process.Start(link);
+            MainForm.openDocument(link);
           }
           else
           {
-            System.Diagnostics.Process.Start(link);
+            MainForm.openDocument(link);
           }
         }
         catch (Exception ex)

@@ -1913,6 +1913,18 @@ namespace Maintenance
             initNoteTabs(true, NOTETABMODE.Description);
         }
 
+        /// <summary>
+        /// Opens a document or folder with its program. Mono's shell execute refuses a document
+        /// ("Access denied") instead of handing it on, so there it goes to the desktop's opener.
+        /// </summary>
+        internal static void openDocument(string file)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdg-open", "\"" + file + "\"") { UseShellExecute = false });
+            else
+                System.Diagnostics.Process.Start(file);
+        }
+
         private void buttonViewDocument_Click(object sender, EventArgs e)
         {
             Job job = GetSelectedJob();
@@ -1927,7 +1939,7 @@ namespace Maintenance
                     {
                         try
                         {
-                            System.Diagnostics.Process.Start(file);
+                            openDocument(file);
                         }
                         catch (Exception ex)
                         {
@@ -1938,7 +1950,7 @@ namespace Maintenance
                     {
                         try
                         {
-                            System.Diagnostics.Process.Start(file);
+                            openDocument(file);
                         }
                         catch (Exception ex)
                         {
@@ -1979,7 +1991,7 @@ namespace Maintenance
                         {
                             try
                             {
-                                System.Diagnostics.Process.Start(file);
+                                openDocument(file);
                             }
                             catch (Exception ex)
                             {

@@ -264,14 +264,30 @@ namespace IGSS.Tests.P010
                     {
                         TabControl tabs = MaintenanceApp.find<TabControl>(dlg);
                         MaintenanceApp.find<TextBox>(tabs.TabPages[1], "tbNote").Text = "Use filter type B";
-                        MaintenanceApp.find<TextBox>(tabs.TabPages[2], "tbLinkLocation").Text = "/tmp/manual.pdf";
+                        MaintenanceApp.find<TextBox>(tabs.TabPages[2], "tbLinkLocation").Text = Path.Combine(app.dir, "manual.pdf");
                         MaintenanceApp.find<Button>(dlg, "buttonOk").PerformClick();
                         MaintenanceApp.ok(dlg);
                     });
                 Assert.Equal("Use filter type B", File.ReadAllText(Path.Combine(app.dir, "reports", "Pump1_Plant_note.txt")));
                 app.call("buttonRefreshJobList_Click", null, EventArgs.Empty);
                 Assert.Equal("Pump1_Plant_note.txt", job("Clean filter").jobNote);
-                Assert.Equal("/tmp/manual.pdf", job("Clean filter").videoFile);
+                Assert.Equal(Path.Combine(app.dir, "manual.pdf"), job("Clean filter").videoFile);
+
+                // the Document button hands the linked file to the desktop's opener (here one that notes it)
+                File.WriteAllText(Path.Combine(app.dir, "manual.pdf"), "%PDF");
+                File.WriteAllText(Path.Combine(app.dir, "xdg-open"), "#!/bin/sh\necho \"$1\" > \"$0.log\"\n");
+                System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(app.dir, "xdg-open")).WaitForExit();
+                string path = Environment.GetEnvironmentVariable("PATH");
+                Environment.SetEnvironmentVariable("PATH", app.dir + ":" + path);
+                try
+                {
+                    select(app, "Clean filter");
+                    MaintenanceApp.withDialogs(() => app.call("buttonViewDocument_Click", null, EventArgs.Empty));
+                    for (int i = 0; i < 50 && !File.Exists(Path.Combine(app.dir, "xdg-open.log")); i++)
+                        System.Threading.Thread.Sleep(100);
+                    Assert.Equal(Path.Combine(app.dir, "manual.pdf"), File.ReadAllText(Path.Combine(app.dir, "xdg-open.log")).Trim());
+                }
+                finally { Environment.SetEnvironmentVariable("PATH", path); }
             }
         }
 
