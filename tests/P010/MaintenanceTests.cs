@@ -291,7 +291,7 @@ namespace IGSS.Tests.P010
             }
         }
 
-        [Fact]
+        [P003.AuditDbFact]
         public void AcknowledgeCompleteRestartDelete_MoveTheRecordThroughItsStates()
         {
             DateTime start = DateTime.UtcNow.AddSeconds(-1);
@@ -302,11 +302,13 @@ namespace IGSS.Tests.P010
                 app.call("buttonAcknowledge_Click", null, EventArgs.Empty);
                 app.call("buttonRefreshJobList_Click", null, EventArgs.Empty);
                 Assert.Equal(tagMNTSTATUS.MNTSTATUS_ACKNOWLEDGED, job("Meter check").status);
+                Assert.InRange(job("Meter check").acknowledged, start, DateTime.UtcNow);
 
                 select(app, "Meter check");
                 app.call("buttonCompleteJob_Click", null, EventArgs.Empty);
                 app.call("buttonRefreshJobList_Click", null, EventArgs.Empty);
                 Assert.Equal(tagMNTSTATUS.MNTSTATUS_ENDED, job("Meter check").status);
+                Assert.InRange(job("Meter check").completed, job("Meter check").acknowledged, DateTime.UtcNow);
 
                 select(app, "Meter check");
                 MaintenanceApp.withDialogs(() => app.call("buttonRestartJob_Click", null, EventArgs.Empty), MaintenanceApp.ok);
@@ -320,15 +322,11 @@ namespace IGSS.Tests.P010
                 Assert.Empty(app.records());
 
                 // audited as notes on the object: acknowledged, completed, restarted, deleted
-                string db = Environment.GetEnvironmentVariable("IGSS_AUDIT_DB");
-                if (!String.IsNullOrEmpty(db))
-                {
-                    AuditTrailLib.AuditDataSetTableAdapters.AuditTrailTableAdapter trail = new AuditTrailLib.AuditDataSetTableAdapters.AuditTrailTableAdapter();
-                    trail.Connection.ConnectionString = db;
-                    AuditTrailLib.AuditDataSet.AuditTrailDataTable table = new AuditTrailLib.AuditDataSet.AuditTrailDataTable();
-                    trail.FillByFilter(table, start, DateTime.UtcNow.AddMinutes(1), 4, "Utilities", "Energy", "%", "admin", "%");
-                    Assert.Equal(new[] { 6, 7, 8, 9 }, table.Rows.Cast<AuditTrailLib.AuditDataSet.AuditTrailRow>().Select(r => r.SubType).ToArray());
-                }
+                AuditTrailLib.AuditDataSetTableAdapters.AuditTrailTableAdapter trail = new AuditTrailLib.AuditDataSetTableAdapters.AuditTrailTableAdapter();
+                trail.Connection.ConnectionString = Environment.GetEnvironmentVariable("IGSS_AUDIT_DB");
+                AuditTrailLib.AuditDataSet.AuditTrailDataTable table = new AuditTrailLib.AuditDataSet.AuditTrailDataTable();
+                trail.FillByFilter(table, start, DateTime.UtcNow.AddMinutes(1), 4, "Utilities", "Energy", "%", "admin", "%");
+                Assert.Equal(new[] { 6, 7, 8, 9 }, table.Rows.Cast<AuditTrailLib.AuditDataSet.AuditTrailRow>().Select(r => r.SubType).ToArray());
             }
         }
         [Fact]

@@ -9,6 +9,7 @@
 #include <strings.h>
 #include <sys/stat.h>
 #include <sys/wait.h>
+#include <time.h>
 #include <unistd.h>
 
 /* ---------- users and rights ---------- */
@@ -266,7 +267,7 @@ static int parse_rec(char **f, unsigned char *blob, int32_t *states)
 	return n;
 }
 
-struct mnt { int id, max, n, found; unsigned char *blob; int32_t *states; const int32_t *newstates; int nnew; int (*cb)(void *, void *, int); };
+struct mnt { int id, max, n, found; uint32_t flags; unsigned char *blob; int32_t *states; const int32_t *newstates; int nnew; int (*cb)(void *, void *, int); };
 
 static int max_line(int n, char **f, void *c)
 {
@@ -297,6 +298,20 @@ static int upd_line(int n, char **f, char *out, int size, void *c)
 	(void)n;
 	if (num(f[0]) != m->id) return 0;
 	if (!m->blob) return 2;
+	/* a status the update names (flag 0x4) is stamped as the runtime does: acknowledged and
+	   completed times (FILETIME at 64 and 72) when the status becomes ACKNOWLEDGED (2) or ENDED (3) */
+	if (m->flags & 4) {
+		unsigned char old[MNTREC];
+		int32_t was, now;
+		int64_t ft;
+		struct timespec ts;
+		parse_rec(f, old, st);
+		memcpy(&was, old + 12, 4);
+		memcpy(&now, m->blob + 12, 4);
+		clock_gettime(CLOCK_REALTIME, &ts);
+		ft = ((int64_t)ts.tv_sec + 11644473600LL) * 10000000LL + ts.tv_nsec / 100;
+		if (now != was && (now == 2 || now == 3)) memcpy(m->blob + (now == 2 ? 64 : 72), &ft, 8);
+	}
 	if (m->newstates) fmt_rec(out, size, m->blob, m->newstates, m->nnew);
 	else fmt_rec(out, size, m->blob, st, parse_rec(f, (unsigned char[MNTREC]){0}, st));
 	return 1;
@@ -306,7 +321,7 @@ EXPORT BOOL32 updateMntRec(unsigned char *data, uint32_t flags, const int32_t *s
 {
 	struct mnt m = {0};
 	int r;
-	(void)flags;
+	m.flags = flags;
 	memcpy(&m.id, data, 4);
 	m.blob = data;
 	m.newstates = states;
