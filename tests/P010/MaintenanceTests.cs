@@ -264,18 +264,34 @@ namespace IGSS.Tests.P010
                     {
                         TabControl tabs = MaintenanceApp.find<TabControl>(dlg);
                         MaintenanceApp.find<TextBox>(tabs.TabPages[1], "tbNote").Text = "Use filter type B";
-                        MaintenanceApp.find<TextBox>(tabs.TabPages[2], "tbLinkLocation").Text = "/tmp/manual.pdf";
+                        MaintenanceApp.find<TextBox>(tabs.TabPages[2], "tbLinkLocation").Text = Path.Combine(app.dir, "manual.pdf");
                         MaintenanceApp.find<Button>(dlg, "buttonOk").PerformClick();
                         MaintenanceApp.ok(dlg);
                     });
                 Assert.Equal("Use filter type B", File.ReadAllText(Path.Combine(app.dir, "reports", "Pump1_Plant_note.txt")));
                 app.call("buttonRefreshJobList_Click", null, EventArgs.Empty);
                 Assert.Equal("Pump1_Plant_note.txt", job("Clean filter").jobNote);
-                Assert.Equal("/tmp/manual.pdf", job("Clean filter").videoFile);
+                Assert.Equal(Path.Combine(app.dir, "manual.pdf"), job("Clean filter").videoFile);
+
+                // the Document button hands the linked file to the desktop's opener (here one that notes it)
+                File.WriteAllText(Path.Combine(app.dir, "manual.pdf"), "%PDF");
+                File.WriteAllText(Path.Combine(app.dir, "xdg-open"), "#!/bin/sh\necho \"$1\" > \"$0.log\"\n");
+                System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(app.dir, "xdg-open")).WaitForExit();
+                string path = Environment.GetEnvironmentVariable("PATH");
+                Environment.SetEnvironmentVariable("PATH", app.dir + ":" + path);
+                try
+                {
+                    select(app, "Clean filter");
+                    MaintenanceApp.withDialogs(() => app.call("buttonViewDocument_Click", null, EventArgs.Empty));
+                    for (int i = 0; i < 50 && !File.Exists(Path.Combine(app.dir, "xdg-open.log")); i++)
+                        System.Threading.Thread.Sleep(100);
+                    Assert.Equal(Path.Combine(app.dir, "manual.pdf"), File.ReadAllText(Path.Combine(app.dir, "xdg-open.log")).Trim());
+                }
+                finally { Environment.SetEnvironmentVariable("PATH", path); }
             }
         }
 
-        [Fact]
+        [P003.AuditDbFact]
         public void AcknowledgeCompleteRestartDelete_MoveTheRecordThroughItsStates()
         {
             DateTime start = DateTime.UtcNow.AddSeconds(-1);
@@ -286,11 +302,13 @@ namespace IGSS.Tests.P010
                 app.call("buttonAcknowledge_Click", null, EventArgs.Empty);
                 app.call("buttonRefreshJobList_Click", null, EventArgs.Empty);
                 Assert.Equal(tagMNTSTATUS.MNTSTATUS_ACKNOWLEDGED, job("Meter check").status);
+                Assert.InRange(job("Meter check").acknowledged, start, DateTime.UtcNow);
 
                 select(app, "Meter check");
                 app.call("buttonCompleteJob_Click", null, EventArgs.Empty);
                 app.call("buttonRefreshJobList_Click", null, EventArgs.Empty);
                 Assert.Equal(tagMNTSTATUS.MNTSTATUS_ENDED, job("Meter check").status);
+                Assert.InRange(job("Meter check").completed, job("Meter check").acknowledged, DateTime.UtcNow);
 
                 select(app, "Meter check");
                 MaintenanceApp.withDialogs(() => app.call("buttonRestartJob_Click", null, EventArgs.Empty), MaintenanceApp.ok);
@@ -304,15 +322,11 @@ namespace IGSS.Tests.P010
                 Assert.Empty(app.records());
 
                 // audited as notes on the object: acknowledged, completed, restarted, deleted
-                string db = Environment.GetEnvironmentVariable("IGSS_AUDIT_DB");
-                if (!String.IsNullOrEmpty(db))
-                {
-                    AuditTrailLib.AuditDataSetTableAdapters.AuditTrailTableAdapter trail = new AuditTrailLib.AuditDataSetTableAdapters.AuditTrailTableAdapter();
-                    trail.Connection.ConnectionString = db;
-                    AuditTrailLib.AuditDataSet.AuditTrailDataTable table = new AuditTrailLib.AuditDataSet.AuditTrailDataTable();
-                    trail.FillByFilter(table, start, DateTime.UtcNow.AddMinutes(1), 4, "Utilities", "Energy", "%", "admin", "%");
-                    Assert.Equal(new[] { 6, 7, 8, 9 }, table.Rows.Cast<AuditTrailLib.AuditDataSet.AuditTrailRow>().Select(r => r.SubType).ToArray());
-                }
+                AuditTrailLib.AuditDataSetTableAdapters.AuditTrailTableAdapter trail = new AuditTrailLib.AuditDataSetTableAdapters.AuditTrailTableAdapter();
+                trail.Connection.ConnectionString = Environment.GetEnvironmentVariable("IGSS_AUDIT_DB");
+                AuditTrailLib.AuditDataSet.AuditTrailDataTable table = new AuditTrailLib.AuditDataSet.AuditTrailDataTable();
+                trail.FillByFilter(table, start, DateTime.UtcNow.AddMinutes(1), 4, "Utilities", "Energy", "%", "admin", "%");
+                Assert.Equal(new[] { 6, 7, 8, 9 }, table.Rows.Cast<AuditTrailLib.AuditDataSet.AuditTrailRow>().Select(r => r.SubType).ToArray());
             }
         }
         [Fact]
@@ -334,6 +348,15 @@ namespace IGSS.Tests.P010
                 Assert.Equal("Counters", saved.Name);
                 Assert.True(saved.isJobFiltered(new Job { mtype = tagMNTTYPE.MNTTYPE_COUNT }));
                 Assert.False(saved.isJobFiltered(new Job { mtype = tagMNTTYPE.MNTTYPE_CHANGES }));
+
+                // chosen in the tree, the filter hides the first row; "Jobs due" hides every row
+                newJob(app, "btnAddChangesJob", "Pump1", "Seals", 5);
+                newJob(app, "btnAddCounterJob", "Energy", "Meter", 5);
+                DataGridView grid = MaintenanceApp.find<DataGridView>(app.form);
+                app.call("filterTree_OnSelectFilter", app.form.Filters.Single(), EventArgs.Empty);
+                Assert.Equal(new[] { false, true }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Visible).ToArray());
+                app.call("filterTree_OnSelectActiveJobs", null, EventArgs.Empty);
+                Assert.DoesNotContain(grid.Rows.Cast<DataGridViewRow>(), r => r.Visible);
 
                 app.call("filterTree_OnDeleteFilter", app.form.Filters.Single(), EventArgs.Empty);
                 Assert.Empty(Filter.loadFilters());
