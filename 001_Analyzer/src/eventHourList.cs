@@ -292,6 +292,9 @@ namespace Analyzer {
           if(!timeExceeded) {
             if(accumulator.TryGetValue(evRecord.key,out accVal)) {
               accVal.accVal = evRecord;
+            } else {
+              // A key without a status record in this hour starts with its first value.
+              accumulator.Add(evRecord.key,new accRecord(evRecord));
             }
           } else {
             // The later event stays unapplied: the decrement cancels the increment so the position
@@ -308,8 +311,10 @@ namespace Analyzer {
           if(!timeExceeded) {
             if(accumulator.TryGetValue(evRecord.key,out accVal)) {
               // Going back restores the value before the event; keys missing from the accumulator
-              // are skipped.
-              accVal.accVal = evRecord.previous;
+              // are skipped, and a first value (no previous) stays.
+              if (evRecord.previous != null) {
+                accVal.accVal = evRecord.previous;
+              }
             }
           } else {
             m_nextRecord++;
