@@ -404,10 +404,11 @@ unsigned char *shm(void)
 	if (b == MAP_FAILED) return NULL;
 	base = b;
 	copystr(mapped, sizeof mapped, rp);
-	/* header refreshed from the data folder; the licence block is always a demo installation */
+	/* header refreshed from the data folder, keeping the analysis bit that a running analyzer
+	   set; the licence block is always a demo installation */
 	memcpy(base, "IGSSSHM", 8);
 	sysval("state", v, sizeof v);
-	*(uint32_t *)(base + SHM_STATE) = (uint32_t)num(v) | 0x80;
+	*(uint32_t *)(base + SHM_STATE) = (uint32_t)num(v) | 0x80 | (*(uint32_t *)(base + SHM_STATE) & 0x8000);
 	*(uint32_t *)(base + SHM_OPTIONS) = 1;
 	*(uint32_t *)(base + SHM_OPTIONS + 4) = 0;
 	*(uint32_t *)(base + SHM_OPTIONS + 8) = 0;
