@@ -642,8 +642,13 @@ namespace IGSS {
         public bool createMiniDumpException(MINIDUMP_DETAILS details, out string dumpFile) {
             IntPtr pszDumpFile = Marshal.AllocHGlobal(512);
             // Exception pointers are only available while an exception is being handled, so call
-            // this from a handler.
-            IntPtr ep = Marshal.GetExceptionPointers();
+            // this from a handler. Mono has none: the dump is then written without them.
+            IntPtr ep = IntPtr.Zero;
+            try {
+                ep = Marshal.GetExceptionPointers();
+            }
+            catch (NotImplementedException) {
+            }
             bool success = dbglog.createMiniDumpFacilityException(Convert.ToUInt16(m_facility), 
                 Convert.ToUInt16(m_buildno), Convert.ToInt32(details), pszDumpFile, 512, 
                 ep, true);
