@@ -152,9 +152,8 @@ namespace BroadcastViewer
             bool check = false;
             for (int i = 0; i < commandLineArgs.Count; i++)
             {
-                // Substring match on any argument, so a value containing "user" also counts as
-                // that parameter being present.
-                if (commandLineArgs[i].Contains(str))
+                // The switch itself, so a message text holding the name does not count.
+                if (commandLineArgs[i] == "-" + str)
                 {
                     check = true;
                 }
