@@ -49,9 +49,9 @@ namespace IGSS.Tests.P001
             return null;
         }
 
-        private EventCache loadedCache(List<EventCache.PROGRESSTYPE> progress, DateTime until)
+        private EventCache loadedCache(List<EventCache.PROGRESSTYPE> progress, DateTime until, DateTime? from = null)
         {
-            var cache = new EventCache(start, until, m_data.conf, m_data.dbg, (t, cur, end) => { lock (progress) progress.Add(t); });
+            var cache = new EventCache(from ?? start, until, m_data.conf, m_data.dbg, (t, cur, end) => { lock (progress) progress.Add(t); });
             pump(() => { lock (progress) return progress.Contains(EventCache.PROGRESSTYPE.DONE); });
             return cache;
         }
@@ -75,12 +75,30 @@ namespace IGSS.Tests.P001
             try
             {
                 cache.stepTo(start, IGSSTIME.zeroIGSSTime());
+                // 00:00 has no status records before it: the values logged at 00:00 are sent all the same
+                Assert.Equal("50", displayed(101));
                 cache.stepTo(new DateTime(2026, 12, 1, 3, 1, 48), start);
                 Assert.Equal("64.140000000000001", displayed(101));
                 Assert.Equal("1126", displayed(202));
                 cache.stepTo(new DateTime(2026, 12, 1, 0, 14, 24), new DateTime(2026, 12, 1, 3, 1, 48));
                 Assert.Equal("50", displayed(101));
                 Assert.Equal("1000", displayed(202));
+            }
+            finally { cache.stop(); }
+        }
+
+        [Fact]
+        public void Replay_BackOverAnObjectsFirstValue_KeepsThatValue()
+        {
+            // 203 (Batch_Id) is first logged at 06:00
+            DateTime from = new DateTime(2026, 12, 1, 5, 0, 0), played = new DateTime(2026, 12, 1, 7, 33, 0);
+            EventCache cache = loadedCache(new List<EventCache.PROGRESSTYPE>(), new DateTime(2026, 12, 1, 8, 0, 0), from);
+            try
+            {
+                cache.stepTo(from, IGSSTIME.zeroIGSSTime());
+                cache.stepTo(played, from);
+                cache.stepTo(from, played);
+                Assert.Equal("69.319999999999993", displayed(101));
             }
             finally { cache.stop(); }
         }
@@ -110,6 +128,25 @@ namespace IGSS.Tests.P001
                 Assert.Equal("69.959999999999994", displayed(101));
             }
             finally { cache.stop(); }
+        }
+
+        [Fact]
+        public void UnhandledException_IsShownInABox()
+        {
+            Type program = typeof(AnalyzeDlg).Assembly.GetType("Analyzer.Program");
+            program.GetField("dbg", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, m_data.dbg);
+            bool shown = false;
+            var timer = new System.Windows.Forms.Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "IGSS Analyzer" && f.Visible);
+                if (box != null) { shown = true; box.Close(); }
+            };
+            timer.Start();
+            program.GetMethod("ApplicationThreadException", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { null, new ThreadExceptionEventArgs(new NullReferenceException()) });
+            timer.Dispose();
+            Assert.True(shown);
         }
 
         [Fact]
@@ -198,6 +235,11 @@ namespace IGSS.Tests.P001
             {
                 Assert.Equal("Ready", find<StatusStrip>("statusStrip1").Items[0].Text);
                 analysisOn();
+                Assert.True(analysing);
+                // another program starting on the data folder maps the block: analysis mode stays
+                string rms = Path.Combine(Path.GetDirectoryName(typeof(AnalyzeDlg).Assembly.Location), "RMS.exe");
+                using (Process other = Process.Start(new ProcessStartInfo("mono", "\"" + rms + "\" DB -RMSIMPORT FILE=none.xlsx") { UseShellExecute = false }))
+                    Assert.True(other.WaitForExit(30000));
                 Assert.True(analysing);
                 Assert.Equal(1, find<Button>("butOnOff").ImageIndex);
                 find<Button>("butOnOff").PerformClick();

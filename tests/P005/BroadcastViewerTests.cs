@@ -128,7 +128,8 @@ namespace IGSS.Tests.P005
         [Fact]
         public void MissingArgumentShowsParameterError()
         {
-            Process p = start("-persist 0 -timer 0 -seconds 0 -station S -msg \"hello\n\"");
+            // the text holds the name of the missing switch
+            Process p = start("-persist 0 -seconds 0 -station S -user U -msg \"Reset the timer on P-3\n\"");
             try
             {
                 List<string> names = waitForWindow("Parameter error");
