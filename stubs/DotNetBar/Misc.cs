@@ -45,7 +45,7 @@ namespace DevComponents.DotNetBar {
     /// <summary>Buttons at the bottom choose which of the pane's panels fills the rest.</summary>
     public class NavigationPane : ItemControl {
         readonly PanelEx title = new PanelEx { Dock = DockStyle.Top, Height = 24 };
-        public NavigationPane() { Controls.Add(title); Flow.Dock = DockStyle.Bottom; Flow.FlowDirection = FlowDirection.TopDown; }
+        public NavigationPane() { Controls.Add(title); Flow.Dock = DockStyle.Bottom; Flow.FlowDirection = FlowDirection.TopDown; Flow.AutoSize = true; }
         public PanelEx TitlePanel { get { return title; } }
         public bool ConfigureAddRemoveVisible { get; set; }
         public bool ConfigureItemVisible { get; set; }

@@ -231,6 +231,20 @@ namespace IGSS.Tests.P012
         }
 
         [Fact]
+        public void EveryButtonOfTheStatusPaneShowsWholeAndTheLastOpensItsPage()
+        {
+            clickTab("tabStatus");
+            Control pane = get<Control>(form, "naviPanel");
+            System.Drawing.Rectangle inPane = pane.RectangleToScreen(pane.ClientRectangle);
+            Control[] buttons = pane.Controls.OfType<FlowLayoutPanel>().Single().Controls.Cast<Control>().ToArray();
+            Assert.Equal(5, buttons.Length);
+            foreach (Control b in buttons)
+                Assert.True(inPane.Contains(b.RectangleToScreen(b.ClientRectangle)) && b.Parent.ClientRectangle.Contains(b.Bounds), b.Text);
+            userClick(buttons.Last());
+            Assert.True(get<Control>(form, "navigationPanePanel5").Visible);
+        }
+
+        [Fact]
         public void FilterAndGroupEditorsBuildAFilterThatHoldsBackTheAlarmsOfAnArea()
         {
             List<Operator> ops = Config.AMSOperators; List<Filter> filters = Config.AMSFilters;
