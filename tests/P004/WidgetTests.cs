@@ -110,6 +110,7 @@ namespace IGSS.Tests.P004
             app.form.checkWebBrowserNoScroll2.Checked = true;
             WebBrowser browser = (WebBrowser)field(w, "webBrowser");
             Assert.Equal(url1, field(w, "m_CurrentURL"));
+            Size client = w.ClientSize;
             try
             {
 
@@ -119,6 +120,8 @@ namespace IGSS.Tests.P004
             call(w, typeof(WidgetBase), "panelMax_Click", null, EventArgs.Empty);
             Assert.Equal(url1, field(w, "m_CurrentURL"));
             Assert.True(browser.ScrollBarsEnabled);
+            // restored: the window itself is back at its size, not only the bounds the control reports
+            Assert.Equal(client, w.ClientSize);
 
             // timed refresh: the page is reloaded once its interval (minutes in the ribbon) has passed
             app.form.comboWebBrowserRefresh1.Text = "1";

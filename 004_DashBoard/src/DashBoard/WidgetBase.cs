@@ -953,6 +953,9 @@ namespace DashBoard {
         // The panel is undocked first, since a Fill dock overrides the location and size. The
         // container is told while m_maximized is still true.
         Dock = DockStyle.None;
+        // Mono's undocking takes back the bounds from before docking without resizing the window:
+        // reading the window's bounds first lets the size below resize it.
+        UpdateBounds();
         containerLocation = m_orgLoc;
         Size = m_orgSize;
         panelMax.BackgroundImage = IGSS.Properties.Resources.PNG_MAXIMIZE;
