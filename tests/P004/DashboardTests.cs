@@ -23,6 +23,8 @@ namespace IGSS.Tests.P004
         {
             Assert.Equal("First", app.fixtureOpened);
             Assert.True(app.onServer("First"));
+            // the File menu's print and preview entries and the recent list's header have captions
+            Assert.All(new[] { "buttonItem24", "buttonItem1", "labelItem8" }, item => Assert.False(string.IsNullOrEmpty(app.get<BaseItem>(item).Text)));
         }
 
         private readonly DashboardApp app;
