@@ -88,7 +88,7 @@ namespace IGSS.Tests.P001
         [Fact]
         public void StepOneEvent_MovesToTheNextStamp_AndNeverPastTheInterval()
         {
-            DateTime end = new DateTime(2026, 12, 1, 5, 50, 0);
+            DateTime end = new DateTime(2026, 12, 1, 6, 5, 0);
             EventCache cache = loadedCache(new List<EventCache.PROGRESSTYPE>(), end);
             try
             {
@@ -102,12 +102,12 @@ namespace IGSS.Tests.P001
                 Assert.Equal(start.AddMinutes(15), t);
                 Assert.Equal("51.310000000000002", displayed(101));
 
-                // the next stamp, 06:00, lies past the end: the step is undone
-                DateTime last = new DateTime(2026, 12, 1, 5, 45, 0);
+                // the next stamp, 06:15, lies past the end: the step is undone
+                DateTime last = new DateTime(2026, 12, 1, 6, 0, 0);
                 cache.stepTo(last, t);
                 cache.stepOneFwd(out t);
                 Assert.Equal(last, t);
-                Assert.Equal("69.959999999999994", displayed(101));
+                Assert.Equal("70", displayed(101));
             }
             finally { cache.stop(); }
         }

@@ -77,6 +77,8 @@ namespace IGSS.Tests.P004
                 return DialogResult.OK;
             });
             app.click("ButAddObj");
+            // the afternoon first, then the whole day: the cache gets the morning, and 12:00 is listed once
+            app.container.refreshTime(day.AddHours(12), day.AddDays(1), true);
             app.container.refreshTime(day, day.AddDays(1), true);
             string[] values = column(w, headerIndex(w, "Value"));
             Assert.Equal(96, values.Length);
@@ -89,6 +91,7 @@ namespace IGSS.Tests.P004
         {
             WidgetRedData w = insert<WidgetRedData>(app, "RedDrop", "butRedDataWidget");
             drop(w, 101, true);
+            app.container.refreshTime(day.AddHours(12), day.AddDays(1), true);
             app.container.refreshTime(day, day.AddDays(1), true);
             // a dropped history object is read from the hour values, with its first logged reduction (average)
             int expected = File.ReadAllLines(Path.Combine(app.dir, "hour.txt")).Count(l => l.StartsWith("2026-12-01") && l.Contains("|101|0|2|"));

@@ -213,8 +213,8 @@ namespace IGSS.Tests.P013
             drop(RMS.DATASOURCE.HDM_HOUR, b => b.objName == "Tank1_Level" && b.dr == DR.AVG);
             Assert.Empty(errors);
             // hour.txt: the averages of Tank1_Level of the hour before 06:00 (so that the period
-            // starts with a value), of 06:00, and of 07:00 (the end of the one-hour period)
-            Assert.Equal(new List<double> { 69.682, 69.852, 68.67 }, raw);
+            // starts with a value) and of 06:00 (the one-hour period holds its start, not its end)
+            Assert.Equal(new List<double> { 69.682, 69.852 }, raw);
             reportTag tag = tagAt(2, 2);
             Assert.Equal(TAGTYPE.IGSSDATA, tag.tagType);
             Assert.Equal(RMS.DATASOURCE.HDM_HOUR, tag.dataSource);
@@ -315,8 +315,8 @@ namespace IGSS.Tests.P013
             ListView list = (ListView)find(m_wb.expressions, "ListExpressions");
             drag(list, list.Items[0], exp.expID);
             Assert.Empty(errors);
-            // hour.txt: Tank1_Level's averages of 00:00 and 01:00, through the expression
-            Assert.Equal(new List<double> { 3.91, 14.054 }, raw);
+            // hour.txt: Tank1_Level's average of 00:00 (the one-hour period ends before 01:00), through the expression
+            Assert.Equal(new List<double> { 3.91 }, raw);
             reportTag tag = tagAt(1, 1);
             Assert.Equal(TAGTYPE.EXPRESSION, tag.tagType);
             Assert.Equal(exp.expID, tag.expressionID);

@@ -222,7 +222,7 @@ static int log_line(int n, char **f, void *c)
 		log_rec(x->prev[k].rec, f, n);
 		return 1;
 	}
-	if (x->q->t1 && t > x->q->t1) return 1;
+	if (x->q->t1 && t >= x->q->t1) return 1;	/* an interval holds its start, not its end */
 	log_rec(hnd_add(x->h), f, n);
 	return 1;
 }

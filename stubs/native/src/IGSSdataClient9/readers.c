@@ -148,7 +148,7 @@ static int red_line(int n, char **f, void *c)
 		if (rq->flags & 1) { red_rec(x->prev, f); x->hasprev = 1; }   /* REQUIRE.PREVIOUS */
 		return 1;
 	}
-	if (x->q->t1 && t > x->q->t1) return 1;
+	if (x->q->t1 && t >= x->q->t1) return 1;	/* an interval holds its start, not its end */
 	red_rec(hnd_add(x->h), f);
 	return 1;
 }
