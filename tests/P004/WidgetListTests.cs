@@ -82,8 +82,8 @@ namespace IGSS.Tests.P004
             app.container.refreshTime(day, day.AddDays(1), true);
             string[] values = column(w, headerIndex(w, "Value"));
             Assert.Equal(96, values.Length);
-            // logvalues.txt: 50.0 at 00:00, 51.2 at 00:15 (no decimals configured)
-            Assert.Equal(new[] { "50", "51" }, values.Take(2).ToArray());
+            // logvalues.txt: 50.0 at 00:00, 51.31 at 00:15, with the 2 decimals of objects.txt
+            Assert.Equal(new[] { "50.00", "51.31" }, values.Take(2).ToArray());
         }
 
         [Fact]

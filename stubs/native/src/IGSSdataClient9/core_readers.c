@@ -123,6 +123,8 @@ static int elm_obj(int n, char **f, void *c)
 	W32(r, 12, num(f[6]));			/* typix: the oan of the object's type element */
 	elm_texts(r, 160, 168, f[7]);		/* a type's state texts */
 	elm_texts(r, 164, 168 + 32 * TXTMAX, f[8]);	/* and command texts */
+	copystr((char *)r + 132, 16, f[9]);	/* unit */
+	W32(r, 148, num(f[10]));		/* decimals */
 	readlines("bcl.txt", drm_line, &d);
 	W32(r, 156, d.mask);
 	if (!d.mask) {				/* logged when it has reduced data or logged values */
