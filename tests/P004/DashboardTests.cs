@@ -194,65 +194,16 @@ namespace IGSS.Tests.P004
         }
 
         [Fact]
-        public void EveryWidgetType_IsSavedAndReopened_AndDeleteKeyRemovesTheSelected()
+        public void DeleteKey_RemovesTheSelectedWidget_AfterAQuestion()
         {
-            newDashboard("Widgets", null);
-            string[] buttons = { "butMemoWidget", "butLogWidget", "butRedDataWidget", "butWebBrowserWidget",
-                "butOnlineWidget", "butGraphWidget", "butAuditTrailWidget", "butAlarmTrendWidget" };
-            foreach (string b in buttons)
-                app.click(b);
-            Assert.Equal(8, app.container.Controls.Count);
-            app.click("butSave");
-            app.click("butClose");
-            app.form.GetType().GetMethod("doOpenDashboardFile", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(app.form, new object[] { "Widgets", false });
-            Assert.Equal(new[] { "WidgetAlarmTrends", "WidgetAuditTrail", "WidgetGraph", "WidgetLog", "WidgetNote", "WidgetOnline", "WidgetRedData", "WidgetWebBrowser" },
-                app.container.Controls.Cast<Control>().Select(c => c.GetType().Name).OrderBy(n => n).ToArray());
-
-            // in design mode the selected widget goes with the Delete key, after a question
+            newDashboard("Deleting", null);
             Environment.SetEnvironmentVariable("IGSS_LOGIN", "admin/admin");
             app.click("buttonConfigMode");
+            app.click("butLogWidget");
             app.click("butMemoWidget");
             DashboardApp.answerMessageBox(DialogResult.Yes);
             app.form.previewKey(new KeyEventArgs(Keys.Delete));
-            Assert.Equal(8, app.container.Controls.Count);
-        }
-
-        [Fact]
-        public void AlarmTrends_PriorityFilterKeepsTheAlarmsAboveTheLimit()
-        {
-            newDashboard("Alarms", null);
-            app.click("butAlarmTrendWidget");
-            dash::DashBoard.WidgetAlarmTrends w = app.container.Controls.OfType<dash::DashBoard.WidgetAlarmTrends>().Single();
-            System.Reflection.BindingFlags priv = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-            Func<int[]> refresh = () =>
-            {
-                w.GetType().GetMethod("refreshNow", priv).Invoke(w, new object[] { (IGSSTIME)new DateTime(2026, 12, 1), (IGSSTIME)new DateTime(2026, 12, 2) });
-                System.Data.DataTable t = (System.Data.DataTable)w.GetType().GetField("m_almTable", priv).GetValue(w);
-                return t.Rows.Cast<System.Data.DataRow>().Select(r => (int)r["ALMNO"]).OrderBy(n => n).ToArray();
-            };
-            Assert.Equal(new[] { 100, 100, 101, 102, 103 }, refresh());
-            // alarm 101 has priority 2, the others 1 (alarmtexts.txt)
-            app.get<NumericUpDown>("numTrendFilterAbove").Value = 1;
-            app.get<CheckBoxItem>("checkTrendFilterAbove").Checked = true;
-            Assert.Equal(new[] { 101 }, refresh());
-        }
-
-        [Fact]
-        public void LogWidget_ListsTheLoggedValuesOfADroppedObject()
-        {
-            newDashboard("Logs", null);
-            app.click("butLogWidget");
-            dash::DashBoard.WidgetLog w = app.container.Controls.OfType<dash::DashBoard.WidgetLog>().Single();
-            OBJBROWSE_DRAGHEAD head = new OBJBROWSE_DRAGHEAD();
-            head.items.Add(new OBJBROWSE_DRAGITEM { oan = 101, itableIx = 0 });
-            System.Reflection.BindingFlags priv = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-            typeof(dash::DashBoard.WidgetListBase).GetMethod("WidgetListBase_DragDrop", priv).Invoke(w, new object[] { w,
-                new DragEventArgs(new DataObject(ClipFmt_ObjBrowse.FORMAT, head), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
-            app.container.refreshTime(new DateTime(2026, 12, 1), new DateTime(2026, 12, 2), true);
-            ListView list = (ListView)typeof(dash::DashBoard.WidgetListBase).GetField("listView", priv).GetValue(w);
-            // Tank1_Level is logged every 15 minutes that day (logvalues.txt)
-            Assert.Equal(96, list.VirtualMode ? list.VirtualListSize : list.Items.Count);
+            Assert.Equal(new[] { "WidgetLog" }, app.container.Controls.Cast<Control>().Select(c => c.GetType().Name).ToArray());
         }
     }
 }

@@ -122,25 +122,38 @@ namespace IGSS.Tests.P004
             Assert.Empty(list(w));
         }
 
+        /// <summary>The alarm numbers the widget holds for the sample's day, in order.</summary>
+        private int[] alarms(WidgetAlarmTrends w)
+        {
+            app.container.refreshTime(day, day.AddDays(1), true);
+            return field<System.Data.DataTable>(w, "m_almTable").Rows.Cast<System.Data.DataRow>().Select(r => (int)r["ALMNO"]).OrderBy(n => n).ToArray();
+        }
+
+        [Fact]
+        public void AlarmTrends_PriorityFilterKeepsTheAlarmsAboveTheLimit()
+        {
+            WidgetAlarmTrends w = newTrends("Priority");
+            Assert.Equal(new[] { 100, 100, 101, 102, 103 }, alarms(w));
+            // alarm 101 has priority 2, the others 1 (alarmtexts.txt)
+            app.get<NumericUpDown>("numTrendFilterAbove").Value = 1;
+            app.get<CheckBoxItem>("checkTrendFilterAbove").Checked = true;
+            Assert.Equal(new[] { 101 }, alarms(w));
+        }
+
         [Fact]
         public void AlarmTrends_TimeOfDayFilterKeepsTheAlarmsThatBeganInsideIt()
         {
             WidgetAlarmTrends w = newTrends("Daytime");
-            Func<int[]> alarms = () =>
-            {
-                app.container.refreshTime(day, day.AddDays(1), true);
-                return field<System.Data.DataTable>(w, "m_almTable").Rows.Cast<System.Data.DataRow>().Select(r => (int)r["ALMNO"]).OrderBy(n => n).ToArray();
-            };
             DateTimePicker before = app.get<DateTimePicker>("timeTrendFilterBefore"), after = app.get<DateTimePicker>("timeTrendFilterAfter");
             // only before 06:30
             before.Checked = true;
             before.Value = DateTime.Today.AddHours(6.5);
-            Assert.Equal(new[] { 100, 102 }, alarms());
+            Assert.Equal(new[] { 100, 102 }, alarms(w));
             // from 07:00 to 16:00
             after.Checked = true;
             after.Value = DateTime.Today.AddHours(7);
             before.Value = DateTime.Today.AddHours(16);
-            Assert.Equal(new[] { 103 }, alarms());
+            Assert.Equal(new[] { 103 }, alarms(w));
         }
     }
 }

@@ -142,13 +142,10 @@ namespace IGSS.Tests.P004
             }
         }
 
-        [Fact]
+        [IGSS.Tests.P003.AuditDbFact]
         public void AuditTrail_SavedView_ListsItsEntries_ColumnsFollowTheSize()
         {
-            string db = Environment.GetEnvironmentVariable("IGSS_AUDIT_DB");
-            if (string.IsNullOrEmpty(db))
-                return;
-            reg.myWritePrivateProfileString(reg.AUDITTRAIL_CONNECTSTRING_SEC, reg.AUDITTRAIL_CONNECTSTRING_ITEM, db, reg.AUDITTRAIL_CONNECTSTRING_DEST);
+            reg.myWritePrivateProfileString(reg.AUDITTRAIL_CONNECTSTRING_SEC, reg.AUDITTRAIL_CONNECTSTRING_ITEM, Environment.GetEnvironmentVariable("IGSS_AUDIT_DB"), reg.AUDITTRAIL_CONNECTSTRING_DEST);
             reg.myWritePrivateProfileInt(reg.ACTRL_AUDITTRAIL_SEC, reg.ACTRL_AUDITTRAIL_ITEM, 1, reg.ACTRL_AUDITTRAIL_DEST);
             string note = "dashboard note " + Guid.NewGuid().ToString("N");
             Assert.True(AuditTrailDefns.AddAuditTrailNoteExt(AuditTrailDefns.AUDITTRAILSUBTYPE_NOTE.ATS_NOTE_USER, "admin", "Tank1_Level", "Plant", note, ""));
@@ -191,12 +188,15 @@ namespace IGSS.Tests.P004
             WidgetListTests.drop(log, 103, false);
             app.container.refreshTime(new DateTime(2026, 12, 1), new DateTime(2026, 12, 2), true);
             app.form.timeSpanOfs_DontTranslate.Value = TimeSpan.FromHours(-2);
-            app.click("butAuditTrailWidget");
+            foreach (string b in new[] { "butAuditTrailWidget", "butRedDataWidget", "butGraphWidget", "butAlarmTrendWidget" })
+                app.click(b);
             string kept = app.container.Name;
             app.click("butSave");
             app.click("butClose");
             typeof(MainForm).GetMethod("doOpenDashboardFile", priv).Invoke(app.form, new object[] { kept, false });
 
+            Assert.Equal(new[] { "WidgetAlarmTrends", "WidgetAuditTrail", "WidgetGraph", "WidgetLog", "WidgetNote", "WidgetOnline", "WidgetRedData", "WidgetWebBrowser" },
+                app.container.Controls.Cast<Control>().Select(c => c.GetType().Name).OrderBy(n => n).ToArray());
             online = app.container.Controls.OfType<WidgetOnline>().Single();
             Assert.Equal(101, (int)(IGSSOBJOAN)field(online, "m_oan"));
             Assert.False(online.isMaximized());
@@ -206,7 +206,6 @@ namespace IGSS.Tests.P004
             log = app.container.Controls.OfType<WidgetLog>().Single();
             Assert.Equal(new[] { 103 }, ((System.Collections.IDictionary)field(log, "m_curElms")).Keys.Cast<IGSSOBJOAN>().Select(o => (int)o).ToArray());
             Assert.Equal(TimeSpan.FromHours(-2), field(log, "m_timeOfs"));
-            Assert.Single(app.container.Controls.OfType<WidgetAuditTrail>());
         }
 
         [Fact]
