@@ -17,21 +17,41 @@ namespace AlarmManagementSystem
     partial class Engine
     {
         private readonly HashSet<long> callbackSent = new HashSet<long>();
+        // the alarms whose alarm message went out: acknowledging in the alarm log resets FirstSent
+        private readonly HashSet<long> alarmSent = new HashSet<long>();
+        // alarms removed in the alarm log, kept out until the server ends them
+        private readonly List<ALREC_AMS> removedAlarms = new List<ALREC_AMS>();
         private DateTime lastSmsCheck = DateTime.MinValue;
         private int requestCount;
 
+        /// <summary>
+        /// The thread stays after a stop and idles until StartEngine sets running again; each start
+        /// asks it (init, updateNotifierActive) to reload the lists, report the notifier active and
+        /// set the modem up.
+        /// </summary>
         private void TheEngine()
         {
-            SendNotifierActiveMessage(1);
-            while (running)
+            while (true)
             {
+                if (!running)
+                {
+                    Thread.Sleep(500);
+                    continue;
+                }
                 try
                 {
+                    if (updateNotifierActive)
+                    {
+                        SendNotifierActiveMessage(1);
+                        updateNotifierActive = false;
+                    }
                     if (init)
                     {
                         theAlarms = TheForm.getAlarmList();
                         theSmsAlarms = TheForm.getSmsAlarmList();
                         init = false;
+                        if (useModem && Configuration.licenseSMSs)
+                            SmsSender.InitializeModem(TheForm);
                     }
                     if (!reloadConfProcess && DateTime.Now >= lastAlarmCheck)
                     {
@@ -114,8 +134,15 @@ namespace AlarmManagementSystem
                 }
                 foreach (ALREC_AMS alarm in current)
                 {
-                    ALREC_AMS known = theAlarms.Find(a => a.alno == alarm.alno && a.objectname == alarm.objectname && a.areaname == alarm.areaname && a.stationname == alarm.stationname);
-                    if (alarm.end_time.Year > 1999)
+                    Predicate<ALREC_AMS> same = a => a.alno == alarm.alno && a.objectname == alarm.objectname && a.areaname == alarm.areaname && a.stationname == alarm.stationname;
+                    ALREC_AMS known = theAlarms.Find(same);
+                    ALREC_AMS removed = removedAlarms.Find(a => same(a) && a.beg_time == alarm.beg_time);
+                    if (removed != null)
+                    {
+                        if (alarm.end_time.Year > 1999)
+                            removedAlarms.Remove(removed);
+                    }
+                    else if (alarm.end_time.Year > 1999)
                     {
                         if (known != null && known.beg_time == alarm.beg_time && known.end_time.Year <= 1999)
                             alarmEnded(known, alarm);
@@ -131,7 +158,7 @@ namespace AlarmManagementSystem
             known.end_time = alarm.end_time;
             known.state = alarm.state;
             TheForm.addLogEntry(Resources.Station_ + known.stationname + ": " + Resources.Alarm_Ended + " " + known.alno + " - " + known.objectname + Resources._in_ + known.areaname, null);
-            if (theCfg.SendOnAlarmEnded && known.FirstSent != DateTime.MaxValue && TheForm.shouldMessagesBeSent())
+            if (theCfg.SendOnAlarmEnded && alarmSent.Contains(known.ListID) && TheForm.shouldMessagesBeSent())
                 foreach (Operator op in getReceivers(known, false))
                     sendMessage(known, op, MailType.AlarmEnded, Resources.AlarmEndedEmail + " -> " + op.Name);
             if (alarm.ack_time.Year > 1999)
@@ -153,6 +180,8 @@ namespace AlarmManagementSystem
             if (theAlarms == null)
                 return;
             long newAlarms = 0;
+            bool removeNow = remove; // taken before the pass: a removal asked for during it waits for the next
+            remove = false;
             foreach (ALREC_AMS alarm in theAlarms.ToArray())
             {
                 switch (alarm.MessageState)
@@ -180,6 +209,7 @@ namespace AlarmManagementSystem
                         }
                         alarm.MessageState = SMSState.AlreadySent;
                         alarm.FirstSent = DateTime.Now;
+                        alarmSent.Add(alarm.ListID);
                         newAlarms++;
                         TheForm.updateAlarmInAlarmLogFromThread(alarm, null);
                         break;
@@ -196,18 +226,18 @@ namespace AlarmManagementSystem
                     case SMSState.ReAcknowledged:
                         alarm.MessageState = SMSState.ACKSTATE;
                         theCfg.AlarmsAcknowledgedSession++;
-                        if (theCfg.SendOnAcknowledge && alarm.FirstSent != DateTime.MaxValue && TheForm.shouldMessagesBeSent())
+                        if (theCfg.SendOnAcknowledge && alarmSent.Contains(alarm.ListID) && TheForm.shouldMessagesBeSent())
                             foreach (Operator op in getReceivers(alarm, false))
                                 sendMessage(alarm, op, MailType.AlarmAcknowledged, Resources.AlarmAcknowledged + " -> " + op.Name);
                         break;
                     case SMSState.Ready2AcknowlegdedSend:
-                        if (!remove)
+                        if (!removeNow)
                             break;
+                        removedAlarms.Add(alarm);
                         TheForm.Invoke(new EventHandler(delegate { theAlarms.Remove(alarm); }));
                         break;
                 }
             }
-            remove = false;
             if (newAlarms > 0)
                 TheForm.popNewAlarmsNotifier(newAlarms, null);
         }
