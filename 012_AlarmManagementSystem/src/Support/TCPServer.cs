@@ -15,7 +15,7 @@ namespace AlarmManagementSystem
         private string ipAddress = "";
         private int port;
         private TcpListener listener;
-        private bool masterUp;
+        private bool? masterUp; // unknown until the first check, which always raises up or down
 
         public TCPServer(MainForm form)
         {
