@@ -22,7 +22,8 @@ namespace AlarmManagementSystem
             return option == Option.SMS && optCB.isOptProg(O_MOD.WINPAGER) ? 1 : 0;
         }
         public static bool isDemo() { return optCB.isDemo(); }
-        public static bool IsDistributedDriver() { return false; }
+        /// <summary>An operator station with distributed drivers (its type in the stations database): its Notifier sends while the station runs as single-user backup.</summary>
+        public static bool IsDistributedDriver() { return sharedMem.getStationType() == STATION_TYPES.OPERATOR_DISP_DRV; }
         public static bool StartAsSingleUserBackup() { comCB c = com ?? Program.cb; return c != null && c.bStartAsSingleUserBackup; }
         public static void AttachSharedMemoryRo(IntPtr handle) { sharedMem.attachSharedMemory(FACILITY.NOTIFIER, 0, false, out com, out sc, out log); }
         public static void DetachSharedMemory() { sharedMem.detachSharedMemory(ref com, ref sc); }

@@ -201,7 +201,18 @@ EXPORT void *attachSharedMem(int *size)
 	return shm();
 }
 EXPORT void detachSharedMem(void) {}
-EXPORT BOOL32 doesSharedMemExist(void) { return access(dpath("system.txt"), R_OK) == 0; }
+/* comCB's bStartAsSingleUserBackup: each attach asks first whether the memory is there, and the
+   station's start mode (system.txt single_user_backup) is refreshed then, so a running program
+   sees the station switch to or from single-user backup at its next attach */
+#define SHM_SINGLEBACKUP 35164
+EXPORT BOOL32 doesSharedMemExist(void)
+{
+	char v[16];
+	if (access(dpath("system.txt"), R_OK) != 0) return 0;
+	sysval("single_user_backup", v, sizeof v);
+	if (shm()) *(int32_t *)(shm() + SHM_SINGLEBACKUP) = num(v) != 0;
+	return 1;
+}
 EXPORT int getCurrentUserIDEx(void) { return shm() ? *(int32_t *)(shm() + SHM_USERID) : 0; }
 
 static void appstate(int app, int drv, int state, uint32_t bit)
