@@ -107,14 +107,21 @@ namespace IGSS.Tests.P012
         private static string now() { return DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss"); }
 
         /// <summary>Pumps the form's messages until done (or 20 s).</summary>
-        private static void waitFor(Func<bool> done)
+        private static void waitFor(Func<bool> done, int seconds = 20)
         {
-            DateTime until = DateTime.Now.AddSeconds(20);
+            DateTime until = DateTime.Now.AddSeconds(seconds);
             while (!done() && DateTime.Now < until)
             {
                 Application.DoEvents();
                 Thread.Sleep(100);
             }
+        }
+
+        /// <summary>Pumps the form's messages for the seconds given (a few engine passes and polls).</summary>
+        private static void pass(int seconds)
+        {
+            DateTime until = DateTime.Now.AddSeconds(seconds);
+            waitFor(() => DateTime.Now > until);
         }
 
         private string[] mails()
@@ -178,6 +185,37 @@ namespace IGSS.Tests.P012
             Assert.DoesNotContain(form.getAlarmList(), a => a.objectname == "Flow1");
         }
 
+        private void clickOnRow(string alarm, string objectName, string handler)
+        {
+            ((DevComponents.DotNetBar.TabControl)typeof(MainForm).GetField("tabControl1", Any).GetValue(form)).SelectedTab = (DevComponents.DotNetBar.TabItem)typeof(MainForm).GetField("tabAlarmLog", Any).GetValue(form);
+            DataGridView grid = (DataGridView)typeof(MainForm).GetField("dataGridAlarms", Any).GetValue(form);
+            grid.ClearSelection();
+            grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["ColumnAlarmNumber"].Value.ToString() == alarm && (string)r.Cells["ColumnObjectName"].Value == objectName).Selected = true;
+            typeof(MainForm).GetMethod(handler, Any).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        [Fact]
+        public void AcknowledgedInTheAlarmLogMailsTheOperatorAndARemovedAlarmStaysOutWhileTheServerHasIt()
+        {
+            plant.SendOnAcknowledge = plant.SendOnAlarmEnded = true;
+            start();
+            string begin = now();
+            raise("103|101|1|" + begin + "|||0|0|0|12.5|||12.5|0|0");
+            waitForMail("ALARM: 101-Flow1");
+            waitForMail("ALARM: 100-Tank1_Level");
+            clickOnRow("101", "Flow1", "acknowledgeAlarmToolStripMenuItem_Click");
+            Assert.Contains("Subject: ALARM ACKN 101-Flow1 in Plant from Plant1 / To: \"Anna\" <anna@plant.example>", subjects(waitForMail("ALARM ACKN")));
+            string alarms = Path.Combine(data.dir, "alarms.txt");
+            File.WriteAllText(alarms, File.ReadAllText(alarms).Replace("103|101|1|" + begin + "||", "103|101|1|" + begin + "||" + now()));
+            Assert.Contains("Subject: ALARM ENDED 101-Flow1 in Plant from Plant1 / To: \"Anna\" <anna@plant.example>", subjects(waitForMail("ALARM ENDED")));
+
+            // the sample's open Tank1_Level alarm, removed while the server still has it
+            clickOnRow("100", "Tank1_Level", "removeToolStripMenuItem_Click");
+            pass(4);
+            Assert.DoesNotContain(form.getAlarmList(), a => a.alno == 100);
+            Assert.Single(mails(), m => m.Contains("ALARM: 100-Tank1_Level"));
+        }
+
         [Fact]
         public void UnacknowledgedAlarmGoesToTheBackupOperatorAsCallback()
         {
@@ -207,7 +245,7 @@ namespace IGSS.Tests.P012
         }
 
         [Fact]
-        public void UnlicensedInstallationRunsAsDemoWithoutSmsAndStopsMonitoringAfterAnHour()
+        public void UnlicensedInstallationRunsAsDemoWithoutSmsAndStopsMonitoringAfterAnHourUntilStartedAgain()
         {
             start();
             Assert.True(Configuration.isDemo);
@@ -216,35 +254,88 @@ namespace IGSS.Tests.P012
             engine.GetType().GetField("startTime", Any).SetValue(engine, DateTime.Now.AddMinutes(-61));
             waitFor(() => !form.isEngineActive());
             Assert.False(form.isEngineActive());
+            // started again by the user a little later: it polls and mails again
+            pass(2);
+            typeof(MainForm).GetMethod("buttonItemActivate_Click", Any).Invoke(form, new object[] { null, null });
+            raise("103|101|1|" + now() + "|||0|0|0|12.5|||12.5|0|0");
+            Assert.Contains("Subject: ALARM: 101-Flow1 in Plant from Plant1 / To: \"Anna\" <anna@plant.example>", subjects(waitForMail("Flow1")));
         }
 
         [Fact]
-        public void BackupInstanceSendsOnlyOnceTheMasterInstanceIsDown()
+        public void LicensedInstallationSetsTheModemUpWhenMonitoringStartsWithSms()
         {
-            TcpListener master = new TcpListener(IPAddress.Loopback, freePort());
+            plant.SmsSenderActive = true;
+            plant.ComPort = Path.Combine(dir, "ttyGSM");
+            start();
+            Configuration.licenseSMSs = true; // as the licence of an installation with the SMS module says
+            try
+            {
+                typeof(MainForm).GetMethod("buttonItemActivate_Click", Any).Invoke(form, new object[] { "forceStop", null });
+                typeof(MainForm).GetMethod("buttonItemActivate_Click", Any).Invoke(form, new object[] { null, null });
+                FieldInfo port = typeof(SmsSender).GetField("portName", Any);
+                waitFor(() => (string)port.GetValue(null) == plant.ComPort);
+                Assert.Equal(plant.ComPort, port.GetValue(null));
+            }
+            finally { Configuration.licenseSMSs = false; }
+        }
+
+        [Fact]
+        public void BackupInstanceSendsOnlyWhileTheMasterInstanceIsDown()
+        {
+            int port = freePort();
+            // the master holds the port while the backup starts (on one machine both would listen on it)
+            TcpListener master = new TcpListener(IPAddress.Loopback, port);
             master.Start();
             plant.DualServerIP = "127.0.0.1";
-            plant.DualServerPort = ((IPEndPoint)master.LocalEndpoint).Port;
+            plant.DualServerPort = port;
             Configuration.setRegistryUseDualized(true);
             try
             {
                 start();
+                master.Stop(); // down before the backup's first check
                 raise("103|101|1|" + now() + "|||0|0|0|12.5|||12.5|0|0");
-                waitFor(() => form.getAlarmList().Exists(a => a.objectname == "Flow1"));
-                DateTime pass = DateTime.Now.AddSeconds(2);
-                waitFor(() => DateTime.Now > pass); // a few engine passes
-                Assert.NotEmpty(form.getAlarmList());
-                Assert.Empty(mails());
-                master.Stop();
                 object dual = typeof(MainForm).GetField("DualServer", Any).GetValue(form);
                 dual.GetType().GetMethod("checkIfMasterNotifierIsUp").Invoke(dual, null);
                 Assert.Contains("Subject: ALARM: 101-Flow1 in Plant from Plant1 / To: \"Anna\" <anna@plant.example>", subjects(waitForMail("Flow1")));
+                master = new TcpListener(IPAddress.Loopback, port);
+                master.Start();
+                dual.GetType().GetMethod("checkIfMasterNotifierIsUp").Invoke(dual, null);
+                raise("102|102|1|" + now() + "|||0|0|0|1|||1|0|0");
+                waitFor(() => form.getAlarmList().Exists(a => a.objectname == "Pump1"));
+                pass(2);
+                Assert.DoesNotContain(mails(), m => m.Contains("Pump1"));
             }
             finally
             {
                 master.Stop();
                 Configuration.setRegistryUseDualized(false);
             }
+        }
+
+        [Fact]
+        public void OperatorStationWithDistributedDriversSendsOnlyWhileItRunsAsSingleUserBackup()
+        {
+            // this station is an operator station with distributed drivers in the stations database
+            File.WriteAllText(Path.Combine(data.dir, "regset.ini"), "[DrvSetup\\Profiles\\org\\StationsDatabase]\nNumberOfStations=1\n[DrvSetup\\Profiles\\org\\StationsDatabase\\Station0]\nStationName="
+                + sharedMem.getStationName() + "\nStationType=4\nstationno=0\nnumberofdrivers=1\n");
+            string system = Path.Combine(data.dir, "system.txt");
+            start();
+            raise("103|101|1|" + now() + "|||0|0|0|12.5|||12.5|0|0");
+            waitFor(() => form.getAlarmList().Exists(a => a.objectname == "Flow1"));
+            pass(2);
+            Assert.Empty(mails());
+            Assert.Contains("Backup mode", form.Text);
+            Assert.DoesNotContain("Backup mode active", form.Text);
+
+            File.WriteAllText(system, File.ReadAllText(system).Replace("single_user_backup=0", "single_user_backup=1")); // the station switches to single-user backup
+            waitFor(() => mails().Any(m => m.Contains("Flow1")), 35); // the Notifier looks every 30 s
+            Assert.Contains("Subject: ALARM: 101-Flow1 in Plant from Plant1 / To: \"Anna\" <anna@plant.example>", subjects(mails()));
+            Assert.Contains("Backup mode active", form.Text);
+
+            File.WriteAllText(system, File.ReadAllText(system).Replace("single_user_backup=1", "single_user_backup=0"));
+            waitFor(() => !form.shouldAlarmsBeSent(), 35);
+            Assert.False(form.shouldAlarmsBeSent());
+            Assert.DoesNotContain("Backup mode active", form.Text);
         }
     }
 }
