@@ -167,24 +167,6 @@ namespace IGSS.Tests.P012
             Assert.DoesNotContain(s, x => x.Contains("Bob"));
         }
 
-        [Fact]
-        public void AcknowledgedAndEndedOnTheServerMailTheOperatorAndTheEndedAlarmLeavesTheList()
-        {
-            plant.SendOnAcknowledge = plant.SendOnAlarmEnded = true;
-            start();
-            string begin = now();
-            raise("103|101|1|" + begin + "|||0|0|0|12.5|||12.5|0|0");
-            waitForMail("ALARM: 101-Flow1");
-            string alarms = Path.Combine(data.dir, "alarms.txt");
-            string ack = now();
-            File.WriteAllText(alarms, File.ReadAllText(alarms).Replace("103|101|1|" + begin + "||", "103|101|2|" + begin + "|" + ack + "|"));
-            Assert.Contains("Subject: ALARM ACKN 101-Flow1 in Plant from Plant1 / To: \"Anna\" <anna@plant.example>", subjects(waitForMail("ALARM ACKN")));
-            File.WriteAllText(alarms, File.ReadAllText(alarms).Replace("103|101|2|" + begin + "|" + ack + "|", "103|101|3|" + begin + "|" + ack + "|" + now()));
-            Assert.Contains("Subject: ALARM ENDED 101-Flow1 in Plant from Plant1 / To: \"Anna\" <anna@plant.example>", subjects(waitForMail("ALARM ENDED")));
-            Application.DoEvents();
-            Assert.DoesNotContain(form.getAlarmList(), a => a.objectname == "Flow1");
-        }
-
         private void clickOnRow(string alarm, string objectName, string handler)
         {
             ((DevComponents.DotNetBar.TabControl)typeof(MainForm).GetField("tabControl1", Any).GetValue(form)).SelectedTab = (DevComponents.DotNetBar.TabItem)typeof(MainForm).GetField("tabAlarmLog", Any).GetValue(form);
@@ -195,21 +177,37 @@ namespace IGSS.Tests.P012
         }
 
         [Fact]
-        public void AcknowledgedInTheAlarmLogMailsTheOperatorAndARemovedAlarmStaysOutWhileTheServerHasIt()
+        public void AcknowledgedOnTheServerOrInTheAlarmLogAndEndedMailTheOperatorAndTheEndedAlarmLeavesTheList()
         {
             plant.SendOnAcknowledge = plant.SendOnAlarmEnded = true;
             start();
             string begin = now();
             raise("103|101|1|" + begin + "|||0|0|0|12.5|||12.5|0|0");
             waitForMail("ALARM: 101-Flow1");
-            waitForMail("ALARM: 100-Tank1_Level");
-            clickOnRow("101", "Flow1", "acknowledgeAlarmToolStripMenuItem_Click");
-            Assert.Contains("Subject: ALARM ACKN 101-Flow1 in Plant from Plant1 / To: \"Anna\" <anna@plant.example>", subjects(waitForMail("ALARM ACKN")));
+            waitForMail("ALARM: 100-Tank1_Level"); // the sample's open alarm
             string alarms = Path.Combine(data.dir, "alarms.txt");
-            File.WriteAllText(alarms, File.ReadAllText(alarms).Replace("103|101|1|" + begin + "||", "103|101|1|" + begin + "||" + now()));
-            Assert.Contains("Subject: ALARM ENDED 101-Flow1 in Plant from Plant1 / To: \"Anna\" <anna@plant.example>", subjects(waitForMail("ALARM ENDED")));
+            string ack = now();
+            File.WriteAllText(alarms, File.ReadAllText(alarms).Replace("103|101|1|" + begin + "||", "103|101|2|" + begin + "|" + ack + "|"));
+            clickOnRow("100", "Tank1_Level", "acknowledgeAlarmToolStripMenuItem_Click");
+            waitForMail("ALARM ACKN 101-Flow1");
+            string[] s = subjects(waitForMail("ALARM ACKN 100-Tank1_Level"));
+            Assert.Contains("Subject: ALARM ACKN 101-Flow1 in Plant from Plant1 / To: \"Anna\" <anna@plant.example>", s);
+            Assert.Contains("Subject: ALARM ACKN 100-Tank1_Level in Plant from Plant1 / To: \"Anna\" <anna@plant.example>", s);
+            File.WriteAllText(alarms, File.ReadAllText(alarms).Replace("103|101|2|" + begin + "|" + ack + "|", "103|101|3|" + begin + "|" + ack + "|" + now())
+                .Replace("101|100|1|2026-12-01 23:45:00||", "101|100|1|2026-12-01 23:45:00||" + now()));
+            waitForMail("ALARM ENDED 101-Flow1");
+            s = subjects(waitForMail("ALARM ENDED 100-Tank1_Level"));
+            Assert.Contains("Subject: ALARM ENDED 101-Flow1 in Plant from Plant1 / To: \"Anna\" <anna@plant.example>", s);
+            Assert.Contains("Subject: ALARM ENDED 100-Tank1_Level in Plant from Plant1 / To: \"Anna\" <anna@plant.example>", s);
+            Application.DoEvents();
+            Assert.DoesNotContain(form.getAlarmList(), a => a.objectname == "Flow1");
+        }
 
-            // the sample's open Tank1_Level alarm, removed while the server still has it
+        [Fact]
+        public void AlarmRemovedInTheAlarmLogStaysOutWhileTheServerHasIt()
+        {
+            start();
+            waitForMail("ALARM: 100-Tank1_Level"); // the sample's open alarm
             clickOnRow("100", "Tank1_Level", "removeToolStripMenuItem_Click");
             pass(4);
             Assert.DoesNotContain(form.getAlarmList(), a => a.alno == 100);
