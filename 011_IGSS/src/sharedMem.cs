@@ -534,10 +534,28 @@ namespace IGSS
 	/// <summary>System objects of the runtime.</summary>
 	public static class mySystem
 	{
-		/// <summary>Creates (or opens) a named mutex; firstInstance tells whether this process created it.</summary>
+		/// <summary>The lock files of the mutexes this process created, held until it ends.</summary>
+		private static readonly Dictionary<string, FileStream> s_mutexLocks = new Dictionary<string, FileStream>();
+
+		/// <summary>
+		/// Creates (or opens) a named mutex; firstInstance tells whether no other holder of the name
+		/// runs on this machine. Mono keeps a named mutex inside one process, so a lock file named
+		/// after it (in the user's local application data) is locked as well, until the process ends.
+		/// </summary>
 		public static Mutex myCreateMutex(object lpMutexAttributes, bool initialOwner, string name, out bool firstInstance)
 		{
-			return new Mutex(initialOwner, name, out firstInstance);
+			Mutex mutex = new Mutex(initialOwner, name, out firstInstance);
+			lock (s_mutexLocks)
+			{
+				if (firstInstance && !s_mutexLocks.ContainsKey(name))
+				{
+					string dir = Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)).FullName;
+					FileStream file = new FileStream(Path.Combine(dir, name + ".lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+					try { file.Lock(0, 1); s_mutexLocks[name] = file; }
+					catch (IOException) { file.Dispose(); firstInstance = false; }
+				}
+			}
+			return mutex;
 		}
 	}
 }
