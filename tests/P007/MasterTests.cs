@@ -91,6 +91,35 @@ namespace IGSS.Tests.P007
         }
 
         [Fact]
+        public void SecondStartOfTheMasterEndsWhileTheFirstRuns()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "p007-" + Guid.NewGuid().ToString("N"));
+            string sample = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(sample, "stubs", "native", "sample")))
+                sample = Path.GetDirectoryName(sample.TrimEnd(Path.DirectorySeparatorChar));
+            IGSS.Tests.P011.DataFolder.copy(Path.Combine(sample, "stubs", "native", "sample"), dir);
+            ProcessStartInfo si = new ProcessStartInfo("mono", "\"" + typeof(Master).Assembly.Location + "\" demo.elm -noquery") { UseShellExecute = false, WorkingDirectory = dir };
+            si.EnvironmentVariables["IGSS_DATA"] = dir;
+            Process first = Process.Start(si), second = null;
+            try
+            {
+                // until the first master holds its one-instance lock
+                for (int i = 0; i < 300 && !File.ReadAllText("/proc/locks").Contains(" WRITE " + first.Id + " "); i++)
+                    System.Threading.Thread.Sleep(100);
+                second = Process.Start(si);
+                Assert.True(second.WaitForExit(20000));
+                Assert.False(first.HasExited);
+            }
+            finally
+            {
+                foreach (Process p in new[] { first, second })
+                    if (p != null && !p.HasExited)
+                        p.Kill();
+                try { Directory.Delete(dir, true); } catch { }
+            }
+        }
+
+        [Fact]
         public void StopCommandFromTheDataCollectorIsPassedOnOnlyWhileStarted()
         {
             using (MasterProject p = new MasterProject())
