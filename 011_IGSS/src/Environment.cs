@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -20,35 +19,38 @@ namespace IGSS
 	}
 
 	/// <summary>
-	/// The user interface language of the runtime (a culture name such as "en-US"), kept in the
-	/// settings; a change is told to the other programs through the access control.
+	/// The user interface language of the runtime, kept in the settings as a three-letter code
+	/// ("ENG", "DEU", "POL", ...) whose first two letters name the culture, as the other programs
+	/// read it; a change is told to the other programs through the access control.
 	/// </summary>
 	public static class Lang
 	{
 		private static string s_current;
 
+		/// <summary>The culture name of the language ("en", "de", "pl").</summary>
 		public static string GetCurrentLanguage()
+		{
+			string lang = GetCurrentLanguage3LetterCode().Substring(0, 2).ToLowerInvariant();
+			return lang == "po" ? "pl" : lang;
+		}
+		public static string GetCurrentLanguage3LetterCode()
 		{
 			if (s_current == null)
 				UpdateCurrentLanguage();
 			return s_current;
 		}
-		public static string GetCurrentLanguage3LetterCode()
-		{
-			return new CultureInfo(GetCurrentLanguage()).ThreeLetterWindowsLanguageName;
-		}
-		/// <summary>Reads the language again from the settings.</summary>
+		/// <summary>Reads the language again from the settings; returns its culture name.</summary>
 		public static string UpdateCurrentLanguage()
 		{
-			s_current = reg.myGetPrivateProfileString(reg.PRIMLANG_SEC, reg.PRIMLANG_ITEM, "en-US", reg.PRIMLANG_DEST);
-			if (s_current.Length == 0)
-				s_current = "en-US";
-			return s_current;
+			s_current = reg.myGetPrivateProfileString(reg.PRIMLANG_SEC, reg.PRIMLANG_ITEM, reg.PRIMLANG_DEFVAL, reg.PRIMLANG_DEST);
+			if (s_current.Length < 2)
+				s_current = reg.PRIMLANG_DEFVAL;
+			return GetCurrentLanguage();
 		}
-		/// <summary>Sets the language in the settings and tells the running programs; true when it changed.</summary>
+		/// <summary>Sets the language (a three-letter code) in the settings and tells the running programs; true when it changed.</summary>
 		public static bool changeLanguage(string language)
 		{
-			bool changed = language != GetCurrentLanguage();
+			bool changed = language != GetCurrentLanguage3LetterCode();
 			reg.myWritePrivateProfileString(reg.PRIMLANG_SEC, reg.PRIMLANG_ITEM, language, reg.PRIMLANG_DEST);
 			s_current = language;
 			AccCtrl.notifyLangChanged(true);
@@ -57,7 +59,7 @@ namespace IGSS
 		/// <summary>The file's counterpart in the folder of the current language, if there is one.</summary>
 		public static string GetFilePathInLanguageFolder(string filePath)
 		{
-			string lang = Path.Combine(Path.Combine(Path.GetDirectoryName(filePath), GetCurrentLanguage()), Path.GetFileName(filePath));
+			string lang = Path.Combine(Path.Combine(Path.GetDirectoryName(filePath), GetCurrentLanguage3LetterCode()), Path.GetFileName(filePath));
 			return File.Exists(lang) ? lang : filePath;
 		}
 	}

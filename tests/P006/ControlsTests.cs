@@ -261,20 +261,20 @@ namespace IGSS.Tests.P006
         public void CultureSwitch_FollowsTheLanguageSettingOnTheBroadcastOnly()
         {
             System.Globalization.CultureInfo saved = CultureManager.ApplicationUICulture;
-            string savedLang = Lang.GetCurrentLanguage();
+            string savedLang = Lang.GetCurrentLanguage3LetterCode();
             using (AutoSwitchCulture sw = new AutoSwitchCulture())
             {
                 try
                 {
                     sw.Initialize();
-                    Lang.changeLanguage("de-DE");
+                    Lang.changeLanguage("DEU");
                     int msg = (int)Win32.RegisterWindowMessage("IX32_V9_GssBroardCastMsg");
                     Message other = Message.Create(IntPtr.Zero, msg, new IntPtr(2), IntPtr.Zero);
                     sw.PreFilterMessage(ref other);
-                    Assert.NotEqual("de-DE", CultureManager.ApplicationUICulture.Name);
+                    Assert.NotEqual("de", CultureManager.ApplicationUICulture.Name);
                     Message broadcast = Message.Create(IntPtr.Zero, msg, new IntPtr(1), IntPtr.Zero);
                     sw.PreFilterMessage(ref broadcast);
-                    Assert.Equal("de-DE", CultureManager.ApplicationUICulture.Name);
+                    Assert.Equal("de", CultureManager.ApplicationUICulture.Name);
                 }
                 finally
                 {

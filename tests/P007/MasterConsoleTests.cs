@@ -106,6 +106,36 @@ namespace IGSS.Tests.P007
             }
         }
 
+        private static T field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        [Fact]
+        public void LanguageButtonStoresTheChosenLanguageAndTheRibbonMarksIt()
+        {
+            string saved = Lang.GetCurrentLanguage3LetterCode();
+            using (MasterProject p = new MasterProject())
+            using (MainForm form = new MainForm())
+            {
+                Environment.SetEnvironmentVariable("IGSS_LOGIN", "admin/admin");
+                try
+                {
+                    ButtonItem german = field<ButtonItem>(form, "ribbonHomeLanguageGermanButton");
+                    german.RaiseClick();
+                    Assert.Equal("DEU", reg.myGetPrivateProfileString("ENVIRONMENT", "PrimaryLanguage", "", reg.REGDEST.INI_SYSTEM));
+                    Assert.Equal("de", Lang.UpdateCurrentLanguage());
+                    form.updateCurrentLanguage();
+                    Assert.Same(german.Image, field<ButtonItem>(form, "ribbonHomeChangeLanguageButton").Image);
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("IGSS_LOGIN", null);
+                    Lang.changeLanguage(saved);
+                }
+            }
+        }
+
         [Fact]
         public void WarningsShowInTheTrayAndWindowIconWhereTheTaskbarHasNoOverlay()
         {
