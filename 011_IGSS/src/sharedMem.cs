@@ -388,7 +388,8 @@ namespace IGSS
 
 		#region paths
 		public static string getReportPath() { return new SysCon().rpt_cat; }
-		public static string getIGSSLogPath() { return optCB.getIGSSWORK(); }
+		/// <summary>The runtime's log folder: a folder of its own under the work folder.</summary>
+		public static string getIGSSLogPath() { return Directory.CreateDirectory(Path.Combine(optCB.getIGSSWORK(), "Log")).FullName; }
 		public static string getDefaultDemoPath(bool includeElmFile) { return defaultPath("Demo", includeElmFile); }
 		public static string getDefaultFree50Path(bool includeElmFile) { return defaultPath("Free50", includeElmFile); }
 		private static string defaultPath(string name, bool includeElmFile)

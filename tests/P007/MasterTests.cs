@@ -91,6 +91,23 @@ namespace IGSS.Tests.P007
         }
 
         [Fact]
+        public void ConnectToServerMakesTheConnectProjectFromTheTemplateAndKeepsIt()
+        {
+            using (MasterProject p = new MasterProject())
+            {
+                string template = Project.getDefaultConnectSourcePath(true);
+                Directory.CreateDirectory(Path.GetDirectoryName(template));
+                File.Copy(Path.Combine(p.dir, "demo.elm"), template);
+                File.WriteAllText(Path.Combine(p.dir, "regset.ini"), File.ReadAllText(Path.Combine(p.dir, "regset.ini")).Replace("NumberOfStations=2", "NumberOfStations=1"));
+                Assert.True(Master.createConnectToServerProject(p.owner, "127.0.0.1", false));
+                Assert.True(File.Exists(template));
+                Assert.Equal(Project.getDefaultConnectProjectPath(true), Master.currentProject.getElmFilePath());
+                Assert.True(File.Exists(Master.currentProject.getElmFilePath()));
+                Assert.Equal("127.0.0.1", reg.myGetPrivateProfileString("ENVIRONMENT", "IGSSSERVER", "", reg.REGDEST.CURRENTUSER));
+            }
+        }
+
+        [Fact]
         public void SecondStartOfTheMasterEndsWhileTheFirstRuns()
         {
             string dir = Path.Combine(Path.GetTempPath(), "p007-" + Guid.NewGuid().ToString("N"));
