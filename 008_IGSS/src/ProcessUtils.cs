@@ -18,9 +18,14 @@ namespace IGSS
             int         processId = 0;
 
             // Under Mono, kernel32's CreateProcess and shell32's ShellExecuteEx do not exist: the
-            // framework starts the process (a managed .exe runs on the same runtime).
+            // framework starts the process (a managed .exe runs on the same runtime). A name
+            // without its ".exe" is found as Windows finds it.
             if (Type.GetType("Mono.Runtime") != null)
+            {
+                if (!System.IO.File.Exists(si.FileName) && System.IO.File.Exists(si.FileName + ".exe"))
+                    si.FileName += ".exe";
                 return Process.Start(si);
+            }
 
             // decode window-style parameters
             Win32.WindowShowStyle showStyle = Win32.WindowShowStyle.ShowNormal;

@@ -108,6 +108,19 @@ namespace IGSS.Tests.P007
         }
 
         [Fact]
+        public void CheckAndInstallRunsTheCheckToolOfTheWorkFolder()
+        {
+            using (MasterProject p = new MasterProject())
+            {
+                string tool = Path.Combine(p.dir, "chelm.exe"), args = Path.Combine(p.dir, "chelm.args");
+                File.WriteAllText(tool, "#!/bin/sh\necho \"$@\" > '" + args + "'\n");
+                Process.Start("chmod", "+x \"" + tool + "\"").WaitForExit();
+                Assert.True(Master.currentProject.runChelmForProject(null, false, true));
+                Assert.Equal("*", File.ReadAllText(args).Trim());
+            }
+        }
+
+        [Fact]
         public void SecondStartOfTheMasterEndsWhileTheFirstRuns()
         {
             string dir = Path.Combine(Path.GetTempPath(), "p007-" + Guid.NewGuid().ToString("N"));
