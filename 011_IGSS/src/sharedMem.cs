@@ -407,7 +407,12 @@ namespace IGSS
 		#endregion
 
 		#region station
-		public static string getStationName() { return Environment.MachineName; }
+		/// <summary>This station: the one chosen for the project (setting [ENVIRONMENT] IGSSSTATION), else the machine name.</summary>
+		public static string getStationName()
+		{
+			string name = reg.myGetPrivateProfileString(reg.ACTRL_ENVIRONMENT_ROOT, reg.ACTRL_STATION, "", reg.REGDEST.DEFAULT);
+			return name.Length > 0 ? name : Environment.MachineName;
+		}
 		public static STATION_TYPES getStationType()
 		{
 			string name;

@@ -57,6 +57,9 @@ namespace IGSS.Tests.P007
             {
                 Assert.True(Master.isRuntimeMode());
                 Assert.Equal(Path.Combine(p.dir, "demo.elm"), Master.currentProject.getElmFilePath());
+                // the station picked for the project is this station, also for the next project opened
+                Assert.Equal("DefaultStation", Master.currentProject.getStationName());
+                Assert.Equal("DefaultStation", Master.guessDefaultStationForProject(Path.Combine(p.dir, "other.elm")));
                 List<Starter.STARTERSTATE> states = new List<Starter.STARTERSTATE>();
                 p.starter.StateChangedEvent += (s, e) => states.Add(e.newState);
 
