@@ -222,11 +222,11 @@ namespace IGSS
         #region start and stop
         /// <summary>
         /// Starts the runtime's core; a full start (not basic mode) then goes on to its applications,
-        /// which the users launch from the ribbon.
+        /// which the users launch from the ribbon. A runtime started in basic mode can be started fully.
         /// </summary>
         public void startIGSS(bool basicMode, bool singleUserBackup, bool showProgress)
         {
-            if (!canStart())
+            if (!canStart() && (basicMode || !inBasicMode()))
                 return;
             this.basicMode = basicMode;
             this.singleUserBackup = singleUserBackup;

@@ -90,6 +90,17 @@ namespace IGSS.Tests.P007
                 Assert.True(p.starter.runningAsSingleUserBackup());
                 p.starter.stopIGSS(true);
                 Assert.False(p.starter.canStop());
+
+                // a basic start in design mode goes on to the full start when the user switches to runtime
+                using (MainForm form = new MainForm())
+                {
+                    Master.setDesignMode();
+                    p.starter.startIGSS(true, false, true);
+                    ((DevComponents.DotNetBar.ButtonItem)typeof(MainForm).GetField("donutRuntimeModeButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).RaiseClick();
+                    Assert.True(Master.isRuntimeMode());
+                    Assert.True(p.starter.isStartedAndIdle());
+                    Assert.False(p.starter.inBasicMode());
+                }
             }
         }
 
