@@ -91,6 +91,9 @@ namespace IGSS
 
             Master.ProjectLoadedEvent    += masterProjectLoadedEvent;
             Master.ProjectUnloadingEvent += masterProjectUnloadingEvent;
+            // A project given on the command line opened in the form's Load, before this box listened.
+            if (Master.anyProjectLoaded())
+                masterProjectLoadedEvent(this, EventArgs.Empty);
 
             // Walks the whole control tree so that mouse events on any child reach the Child*
             // events. Labels created later are hooked one by one in createOrDestroyLabels.

@@ -137,6 +137,49 @@ namespace IGSS.Tests.P007
         }
 
         [Fact]
+        public void StatusBoxFollowsTheRuntimeOfAProjectOpenedBeforeTheWindowShows()
+        {
+            using (MasterProject p = new MasterProject())
+            using (MainForm form = new MainForm())
+            {
+                Environment.SetEnvironmentVariable("IGSS_LOGIN", "admin/admin");
+                Master.appArguments = new Arguments(new string[0]);
+                try
+                {
+                    form.Show();
+                    p.starter.startIGSS(false, false, true);
+                    Control box = field<Control>(form, "masterStatusControl");
+                    string started = (string)typeof(MainForm).Assembly.GetType("IGSS.Properties.Resources")
+                        .GetProperty("IDS_STATUS_SYSTEM_IS_STARTED", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                    Func<bool> shown = () => labels(box).Contains(started);
+                    for (int i = 0; i < 100 && !shown(); i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(10);
+                    }
+                    Assert.Contains(started, labels(box));
+                }
+                finally
+                {
+                    p.starter.stopIGSS(true);
+                    form.Close();
+                    Environment.SetEnvironmentVariable("IGSS_LOGIN", null);
+                }
+            }
+        }
+
+        private static List<string> labels(Control parent)
+        {
+            List<string> texts = new List<string>();
+            foreach (Control c in parent.Controls)
+            {
+                if (c is Label) texts.Add(c.Text);
+                texts.AddRange(labels(c));
+            }
+            return texts;
+        }
+
+        [Fact]
         public void WarningsShowInTheTrayAndWindowIconWhereTheTaskbarHasNoOverlay()
         {
             Master.warningStack.deleteAll();
