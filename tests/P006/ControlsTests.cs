@@ -138,6 +138,11 @@ namespace IGSS.Tests.P006
                 Assert.Equal(sharedMem.getApplicationLongName(IGSSAPPID.DASHBOARD), item.SubItems[0].Text);
                 Assert.Equal(System.Diagnostics.Process.GetCurrentProcess().Id.ToString(), item.SubItems[3].Text);
                 Assert.EndsWith(" KB", item.SubItems[5].Text);
+
+                // an application that ends unloads itself: its row goes with its process
+                comCB.SetAppStatusLoaded(IGSSAPPID.DASHBOARD, DRVID.DEFAULT, APPSTATE.CLEAR);
+                c.updateNow();
+                Assert.Equal(0, list.VirtualListSize);
             }
             finally
             {

@@ -212,7 +212,9 @@ static void appstate(int app, int drv, int state, uint32_t bit)
 	if (state == 1) *(uint32_t *)r |= bit;
 	else if (state == 0) *(uint32_t *)r &= ~(bit * 3);
 	*(int32_t *)(r + 4) = drv;
-	*(int32_t *)(r + 8) = (int32_t)getpid();
+	/* the process of the application: the caller that sets a state; none once it is unloaded */
+	if (state == 1) *(int32_t *)(r + 8) = (int32_t)getpid();
+	else if (bit == 0x4) *(int32_t *)(r + 8) = 0;
 }
 EXPORT void SetAppStatusLoaded(int app, int drv, int state) { appstate(app, drv, state, 0x4); }
 EXPORT void SetAppStatusInitialised(int app, int drv, int state) { appstate(app, drv, state, 0x10); }
