@@ -41,43 +41,62 @@ namespace IGSS.Tests.P006
             return -1;
         }
 
+        /// <summary>
+        /// The logging-levels dialog as the master opens it (all sections); act runs in it while it
+        /// shows, then the named button closes it. Returns what editLogLevels returns.
+        /// </summary>
+        private bool editInDialog(Action<LogLevelForm, LogLevelControl> act, string closeButton)
+        {
+            using (LogLevelForm form = new LogLevelForm(m_data.com, m_data.dbg, "IGSSMaster"))
+            {
+                System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                form.Shown += delegate
+                {
+                    try { act(form, (LogLevelControl)typeof(LogLevelForm).GetField("logLevelControl", flags).GetValue(form)); }
+                    finally { ((Button)typeof(LogLevelForm).GetField(closeButton, flags).GetValue(form)).PerformClick(); }
+                };
+                return form.editLogLevels(true, true, true, true, (FACILITY)0);
+            }
+        }
+
         [Fact]
         public void LogLevels_ShowsStoredLevelsAndSavesTheEditedOnes()
         {
             dbglog.setFacilityLogLevel(FACILITY.DC, 3);
-            LogLevelControl c = new LogLevelControl();
-            c.initializeControl(m_data.com, m_data.dbg);
-            c.loadLogLevels(true, true, false, false, FACILITY.GLOBAL_LIMIT);
-
-            int dc = rowOf(c, FACILITY.DC);
-            Assert.Equal(3, c.grid[dc, 1].Value);
-            Assert.True(rowOf(c, FACILITY.GLOBAL_LIMIT) >= 0);
-            Assert.Equal(-1, rowOf(c, FACILITY.GENERAL));   // subsystems not shown
-
-            c.SetAllLogLevels(6);
-            c.SaveLogLevels();
-            Assert.Equal(6, dbglog.getFacilityLogLevel(FACILITY.DC));
-            Assert.Equal(6, dbglog.getFacilityLogLevel(FACILITY.GLOBAL_LIMIT));
+            object shown = null;
+            bool globalLimit = false;
+            Assert.True(editInDialog((form, c) =>
+            {
+                shown = c.grid[rowOf(c, FACILITY.DC), 1].Value;
+                globalLimit = rowOf(c, FACILITY.GLOBAL_LIMIT) >= 0;
+                ((Button)typeof(LogLevelForm).GetField("setAllButton", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form)).PerformClick();
+            }, "OKButton"));
+            Assert.Equal(3, shown);
+            Assert.True(globalLimit);
+            Assert.Equal(10, dbglog.getFacilityLogLevel(FACILITY.DC));
+            Assert.Equal(10, dbglog.getFacilityLogLevel(FACILITY.GLOBAL_LIMIT));
         }
 
         [Fact]
         public void LogLevelGrid_EditConvertsTextToTheCellTypeAndKeepsTheValueOnBadText()
         {
-            LogLevelControl c = new LogLevelControl();
-            c.initializeControl(m_data.com, m_data.dbg);
-            c.loadLogLevels(false, true, false, false, FACILITY.GLOBAL_LIMIT);
-            int row = rowOf(c, FACILITY.MASTER);
-
-            c.grid.BeginEdit(row, 1);
-            find<TextBox>(c.grid).Text = "7";
-            c.grid.EndEdit(true);
-            Assert.Equal(7, c.grid[row, 1].Value);
-
-            c.grid.BeginEdit(row, 1);
-            find<TextBox>(c.grid).Text = "seven";
-            c.grid.EndEdit(true);
-            Assert.Equal(7, c.grid[row, 1].Value);
-            Assert.Null(find<TextBox>(c.grid));
+            object afterBadText = null;
+            TextBox editorLeft = null;
+            Assert.True(editInDialog((form, c) =>
+            {
+                int row = rowOf(c, FACILITY.MASTER);
+                c.grid.BeginEdit(row, 1);
+                find<TextBox>(c.grid).Text = "7";
+                c.grid.EndEdit(true);
+                c.grid.BeginEdit(row, 1);
+                find<TextBox>(c.grid).Text = "seven";
+                c.grid.EndEdit(true);
+                afterBadText = c.grid[row, 1].Value;
+                editorLeft = find<TextBox>(c.grid);
+            }, "OKButton"));
+            Assert.Equal(7, afterBadText);
+            Assert.Null(editorLeft);
+            Assert.Equal(7, dbglog.getFacilityLogLevel(FACILITY.MASTER));
         }
 
         [Fact]
@@ -229,12 +248,10 @@ namespace IGSS.Tests.P006
             Assert.True(new AuditTrailFilterFile(path).loadFromFile());
         }
 
-        [Fact]
+        [P003.AuditDbFact]
         public void AuditGrid_ShowsTheUserNoteOfThePeriodAndSeesTheChangeMark()
         {
             string db = Environment.GetEnvironmentVariable("IGSS_AUDIT_DB");
-            if (string.IsNullOrEmpty(db))
-                return;
             AuditTrailDataGrid viewer = new AuditTrailDataGrid();
             Form form = new Form();
             viewer.Dock = DockStyle.Fill;

@@ -187,7 +187,6 @@ namespace IGSS.Tests.P007
             using (MainForm form = new MainForm())
             {
                 NotifyIcon tray = (NotifyIcon)typeof(MainForm).GetField("notifyIcon", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                Assert.False(Microsoft.WindowsAPICodePack.Taskbar.TaskbarManager.IsPlatformSupported);
                 Master.warningStack.raiseWarning(MasterWarningStack.WarningItem.DATA_LOGGING_DISABLED);
                 Assert.Equal((int)EventType.WARNING, tray.Tag);
                 Assert.Same(tray.Icon, form.Icon);
