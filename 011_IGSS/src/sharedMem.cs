@@ -388,7 +388,8 @@ namespace IGSS
 
 		#region paths
 		public static string getReportPath() { return new SysCon().rpt_cat; }
-		public static string getIGSSLogPath() { return optCB.getIGSSWORK(); }
+		/// <summary>The runtime's log folder: a folder of its own under the work folder.</summary>
+		public static string getIGSSLogPath() { return Directory.CreateDirectory(Path.Combine(optCB.getIGSSWORK(), "Log")).FullName; }
 		public static string getDefaultDemoPath(bool includeElmFile) { return defaultPath("Demo", includeElmFile); }
 		public static string getDefaultFree50Path(bool includeElmFile) { return defaultPath("Free50", includeElmFile); }
 		private static string defaultPath(string name, bool includeElmFile)
@@ -406,7 +407,12 @@ namespace IGSS
 		#endregion
 
 		#region station
-		public static string getStationName() { return Environment.MachineName; }
+		/// <summary>This station: the one chosen for the project (setting [ENVIRONMENT] IGSSSTATION), else the machine name.</summary>
+		public static string getStationName()
+		{
+			string name = reg.myGetPrivateProfileString(reg.ACTRL_ENVIRONMENT_ROOT, reg.ACTRL_STATION, "", reg.REGDEST.DEFAULT);
+			return name.Length > 0 ? name : Environment.MachineName;
+		}
 		public static STATION_TYPES getStationType()
 		{
 			string name;
@@ -534,10 +540,28 @@ namespace IGSS
 	/// <summary>System objects of the runtime.</summary>
 	public static class mySystem
 	{
-		/// <summary>Creates (or opens) a named mutex; firstInstance tells whether this process created it.</summary>
+		/// <summary>The lock files of the mutexes this process created, held until it ends.</summary>
+		private static readonly Dictionary<string, FileStream> s_mutexLocks = new Dictionary<string, FileStream>();
+
+		/// <summary>
+		/// Creates (or opens) a named mutex; firstInstance tells whether no other holder of the name
+		/// runs on this machine. Mono keeps a named mutex inside one process, so a lock file named
+		/// after it (in the user's local application data) is locked as well, until the process ends.
+		/// </summary>
 		public static Mutex myCreateMutex(object lpMutexAttributes, bool initialOwner, string name, out bool firstInstance)
 		{
-			return new Mutex(initialOwner, name, out firstInstance);
+			Mutex mutex = new Mutex(initialOwner, name, out firstInstance);
+			lock (s_mutexLocks)
+			{
+				if (firstInstance && !s_mutexLocks.ContainsKey(name))
+				{
+					string dir = Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)).FullName;
+					FileStream file = new FileStream(Path.Combine(dir, name + ".lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+					try { file.Lock(0, 1); s_mutexLocks[name] = file; }
+					catch (IOException) { file.Dispose(); firstInstance = false; }
+				}
+			}
+			return mutex;
 		}
 	}
 }

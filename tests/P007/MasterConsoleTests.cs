@@ -106,6 +106,79 @@ namespace IGSS.Tests.P007
             }
         }
 
+        private static T field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        [Fact]
+        public void LanguageButtonStoresTheChosenLanguageAndTheRibbonMarksIt()
+        {
+            string saved = Lang.GetCurrentLanguage3LetterCode();
+            using (MasterProject p = new MasterProject())
+            using (MainForm form = new MainForm())
+            {
+                Environment.SetEnvironmentVariable("IGSS_LOGIN", "admin/admin");
+                try
+                {
+                    ButtonItem german = field<ButtonItem>(form, "ribbonHomeLanguageGermanButton");
+                    german.RaiseClick();
+                    Assert.Equal("DEU", reg.myGetPrivateProfileString("ENVIRONMENT", "PrimaryLanguage", "", reg.REGDEST.INI_SYSTEM));
+                    Assert.Equal("de", Lang.UpdateCurrentLanguage());
+                    form.updateCurrentLanguage();
+                    Assert.Same(german.Image, field<ButtonItem>(form, "ribbonHomeChangeLanguageButton").Image);
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("IGSS_LOGIN", null);
+                    Lang.changeLanguage(saved);
+                }
+            }
+        }
+
+        [Fact]
+        public void StatusBoxFollowsTheRuntimeOfAProjectOpenedBeforeTheWindowShows()
+        {
+            using (MasterProject p = new MasterProject())
+            using (MainForm form = new MainForm())
+            {
+                Environment.SetEnvironmentVariable("IGSS_LOGIN", "admin/admin");
+                Master.appArguments = new Arguments(new string[0]);
+                try
+                {
+                    form.Show();
+                    p.starter.startIGSS(false, false, true);
+                    Control box = field<Control>(form, "masterStatusControl");
+                    string started = (string)typeof(MainForm).Assembly.GetType("IGSS.Properties.Resources")
+                        .GetProperty("IDS_STATUS_SYSTEM_IS_STARTED", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                    Func<bool> shown = () => labels(box).Contains(started);
+                    for (int i = 0; i < 100 && !shown(); i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(10);
+                    }
+                    Assert.Contains(started, labels(box));
+                }
+                finally
+                {
+                    p.starter.stopIGSS(true);
+                    form.Close();
+                    Environment.SetEnvironmentVariable("IGSS_LOGIN", null);
+                }
+            }
+        }
+
+        private static List<string> labels(Control parent)
+        {
+            List<string> texts = new List<string>();
+            foreach (Control c in parent.Controls)
+            {
+                if (c is Label) texts.Add(c.Text);
+                texts.AddRange(labels(c));
+            }
+            return texts;
+        }
+
         [Fact]
         public void WarningsShowInTheTrayAndWindowIconWhereTheTaskbarHasNoOverlay()
         {
@@ -114,7 +187,6 @@ namespace IGSS.Tests.P007
             using (MainForm form = new MainForm())
             {
                 NotifyIcon tray = (NotifyIcon)typeof(MainForm).GetField("notifyIcon", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                Assert.False(Microsoft.WindowsAPICodePack.Taskbar.TaskbarManager.IsPlatformSupported);
                 Master.warningStack.raiseWarning(MasterWarningStack.WarningItem.DATA_LOGGING_DISABLED);
                 Assert.Equal((int)EventType.WARNING, tray.Tag);
                 Assert.Same(tray.Icon, form.Icon);

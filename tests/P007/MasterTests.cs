@@ -57,6 +57,9 @@ namespace IGSS.Tests.P007
             {
                 Assert.True(Master.isRuntimeMode());
                 Assert.Equal(Path.Combine(p.dir, "demo.elm"), Master.currentProject.getElmFilePath());
+                // the station picked for the project is this station, also for the next project opened
+                Assert.Equal("DefaultStation", Master.currentProject.getStationName());
+                Assert.Equal("DefaultStation", Master.guessDefaultStationForProject(Path.Combine(p.dir, "other.elm")));
                 List<Starter.STARTERSTATE> states = new List<Starter.STARTERSTATE>();
                 p.starter.StateChangedEvent += (s, e) => states.Add(e.newState);
 
@@ -87,6 +90,76 @@ namespace IGSS.Tests.P007
                 Assert.True(p.starter.runningAsSingleUserBackup());
                 p.starter.stopIGSS(true);
                 Assert.False(p.starter.canStop());
+
+                // a basic start in design mode goes on to the full start when the user switches to runtime
+                using (MainForm form = new MainForm())
+                {
+                    Master.setDesignMode();
+                    p.starter.startIGSS(true, false, true);
+                    ((DevComponents.DotNetBar.ButtonItem)typeof(MainForm).GetField("donutRuntimeModeButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).RaiseClick();
+                    Assert.True(Master.isRuntimeMode());
+                    Assert.True(p.starter.isStartedAndIdle());
+                    Assert.False(p.starter.inBasicMode());
+                }
+            }
+        }
+
+        [Fact]
+        public void ConnectToServerMakesTheConnectProjectFromTheTemplateAndKeepsIt()
+        {
+            using (MasterProject p = new MasterProject())
+            {
+                string template = Project.getDefaultConnectSourcePath(true);
+                Directory.CreateDirectory(Path.GetDirectoryName(template));
+                File.Copy(Path.Combine(p.dir, "demo.elm"), template);
+                File.WriteAllText(Path.Combine(p.dir, "regset.ini"), File.ReadAllText(Path.Combine(p.dir, "regset.ini")).Replace("NumberOfStations=2", "NumberOfStations=1"));
+                Assert.True(Master.createConnectToServerProject(p.owner, "127.0.0.1", false));
+                Assert.True(File.Exists(template));
+                Assert.Equal(Project.getDefaultConnectProjectPath(true), Master.currentProject.getElmFilePath());
+                Assert.True(File.Exists(Master.currentProject.getElmFilePath()));
+                Assert.Equal("127.0.0.1", reg.myGetPrivateProfileString("ENVIRONMENT", "IGSSSERVER", "", reg.REGDEST.CURRENTUSER));
+            }
+        }
+
+        [Fact]
+        public void CheckAndInstallRunsTheCheckToolOfTheWorkFolder()
+        {
+            using (MasterProject p = new MasterProject())
+            {
+                string tool = Path.Combine(p.dir, "chelm.exe"), args = Path.Combine(p.dir, "chelm.args");
+                File.WriteAllText(tool, "#!/bin/sh\necho \"$@\" > '" + args + "'\n");
+                Process.Start("chmod", "+x \"" + tool + "\"").WaitForExit();
+                Assert.True(Master.currentProject.runChelmForProject(null, false, true));
+                Assert.Equal("*", File.ReadAllText(args).Trim());
+            }
+        }
+
+        [Fact]
+        public void SecondStartOfTheMasterEndsWhileTheFirstRuns()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "p007-" + Guid.NewGuid().ToString("N"));
+            string sample = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(sample, "stubs", "native", "sample")))
+                sample = Path.GetDirectoryName(sample.TrimEnd(Path.DirectorySeparatorChar));
+            IGSS.Tests.P011.DataFolder.copy(Path.Combine(sample, "stubs", "native", "sample"), dir);
+            ProcessStartInfo si = new ProcessStartInfo("mono", "\"" + typeof(Master).Assembly.Location + "\" demo.elm -noquery") { UseShellExecute = false, WorkingDirectory = dir };
+            si.EnvironmentVariables["IGSS_DATA"] = dir;
+            Process first = Process.Start(si), second = null;
+            try
+            {
+                // until the first master holds its one-instance lock
+                for (int i = 0; i < 300 && !File.ReadAllText("/proc/locks").Contains(" WRITE " + first.Id + " "); i++)
+                    System.Threading.Thread.Sleep(100);
+                second = Process.Start(si);
+                Assert.True(second.WaitForExit(20000));
+                Assert.False(first.HasExited);
+            }
+            finally
+            {
+                foreach (Process p in new[] { first, second })
+                    if (p != null && !p.HasExited)
+                        p.Kill();
+                try { Directory.Delete(dir, true); } catch { }
             }
         }
 
