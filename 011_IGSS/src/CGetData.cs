@@ -134,7 +134,7 @@ namespace IGSS
 				return null;
 			LOGVAL_VALS v = new LOGVAL_VALS();
 			v.oan = Marshal.ReadInt32(p);
-			v.at = Marshal.ReadInt32(p, 4);
+			v.at = (IGSS_ATOMIX)Marshal.ReadInt32(p, 4);
 			v.type = (ETYPE)Marshal.ReadInt32(p, 8);
 			v.len = Marshal.ReadInt32(p, 12);
 			v.time = (IGSSTIME)DateTime.FromFileTimeUtc(Marshal.ReadInt64(p, 16));

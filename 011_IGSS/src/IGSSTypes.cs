@@ -115,29 +115,17 @@ namespace IGSS
 	}
 
 	/// <summary>Atom index of an object: which value of the object (command, state, table index...).</summary>
-	public struct IGSS_ATOMIX
+	public enum IGSS_ATOMIX
 	{
-		private int atix;
-
-		public static readonly IGSS_ATOMIX ANY = (IGSS_ATOMIX)(-1);
-		public static readonly IGSS_ATOMIX ATIX_NONE = (IGSS_ATOMIX)(-1);
-		public static readonly IGSS_ATOMIX aix0 = (IGSS_ATOMIX)0, aix1 = (IGSS_ATOMIX)1, aix2 = (IGSS_ATOMIX)2;
-		public static readonly IGSS_ATOMIX CMD = (IGSS_ATOMIX)0, EC = (IGSS_ATOMIX)0, OFF = (IGSS_ATOMIX)0;
-		public static readonly IGSS_ATOMIX VALUE = (IGSS_ATOMIX)0, ATOMIX_VALUE = (IGSS_ATOMIX)0;
-		public static readonly IGSS_ATOMIX ATIX_DIG_CMD = (IGSS_ATOMIX)0, ATIX_DIG_ST = (IGSS_ATOMIX)1, ATIX_DIG_ANAVAL = (IGSS_ATOMIX)2, ATIX_DIG_ALMIN = (IGSS_ATOMIX)3, ATIX_DIG_ALMOUT = (IGSS_ATOMIX)4;
-		public static readonly IGSS_ATOMIX ATIX_ANA_HAL = (IGSS_ATOMIX)0, ATIX_ANA_HLM = (IGSS_ATOMIX)1, ATIX_ANA_ACT = (IGSS_ATOMIX)2, ATIX_ANA_SETP = (IGSS_ATOMIX)3, ATIX_ANA_LLM = (IGSS_ATOMIX)4;
-		public static readonly IGSS_ATOMIX ATIX_ANA_LAL = (IGSS_ATOMIX)5, ATIX_ANA_ALMIN = (IGSS_ATOMIX)6, ATIX_ANA_ALMOUT = (IGSS_ATOMIX)7, ATIX_ANA_HSCAL = (IGSS_ATOMIX)8, ATIX_ANA_LSCAL = (IGSS_ATOMIX)9;
-		public static readonly IGSS_ATOMIX ATIX_CNT_DIGCMD = (IGSS_ATOMIX)0, ATIX_CNT_CNT = (IGSS_ATOMIX)1, ATIX_CNT_LIMIT = (IGSS_ATOMIX)2, ATIX_CNT_PRESET = (IGSS_ATOMIX)3;
-		public static readonly IGSS_ATOMIX ATIX_STR_STRING = (IGSS_ATOMIX)0;
-
-		public static implicit operator IGSS_ATOMIX(int i) { IGSS_ATOMIX a; a.atix = i; return a; }
-		public static implicit operator int(IGSS_ATOMIX a) { return a.atix; }
-		public static explicit operator byte(IGSS_ATOMIX a) { return (byte)a.atix; }
-		public static bool operator ==(IGSS_ATOMIX x, IGSS_ATOMIX y) { return x.atix == y.atix; }
-		public static bool operator !=(IGSS_ATOMIX x, IGSS_ATOMIX y) { return x.atix != y.atix; }
-		public override bool Equals(object o) { return o is IGSS_ATOMIX && ((IGSS_ATOMIX)o).atix == atix; }
-		public override int GetHashCode() { return atix; }
-		public override string ToString() { return atix.ToString(); }
+		ANY = -1, ATIX_NONE = -1,
+		aix0 = 0, aix1 = 1, aix2 = 2,
+		CMD = 0, EC = 0, OFF = 0,
+		VALUE = 0, ATOMIX_VALUE = 0,
+		ATIX_DIG_CMD = 0, ATIX_DIG_ST = 1, ATIX_DIG_ANAVAL = 2, ATIX_DIG_ALMIN = 3, ATIX_DIG_ALMOUT = 4,
+		ATIX_ANA_HAL = 0, ATIX_ANA_HLM = 1, ATIX_ANA_ACT = 2, ATIX_ANA_SETP = 3, ATIX_ANA_LLM = 4,
+		ATIX_ANA_LAL = 5, ATIX_ANA_ALMIN = 6, ATIX_ANA_ALMOUT = 7, ATIX_ANA_HSCAL = 8, ATIX_ANA_LSCAL = 9,
+		ATIX_CNT_DIGCMD = 0, ATIX_CNT_CNT = 1, ATIX_CNT_LIMIT = 2, ATIX_CNT_PRESET = 3,
+		ATIX_STR_STRING = 0
 	}
 
 	/// <summary>An analog value (real64); NaN marks a passive value.</summary>

@@ -223,6 +223,29 @@ namespace IGSS.Tests.P013
         }
     
         [Fact]
+        public void DropLogObject_PlacesATagOnTheChosenAtomThatFetchesItsLoggedValues()
+        {
+            List<double> raw = new List<double>();
+            List<Exception> errors = whenShown<AddDataReportTag>(dlg =>
+            {
+                setStart(dlg, new DateTime(2026, 12, 1));
+                ((ComboBox)find(dlg, "comboAtomReduction")).SelectedIndex = 0;
+                click(dlg, "butFetchRaw");
+                foreach (RMSdataRecord r in field<RMSdataSet>(dlg, "m_rawData").data)
+                    raw.Add(r.val);
+                setTarget(dlg, "B", 3);
+                click(dlg, "butOK");
+            });
+            drop(RMS.DATASOURCE.LOG, b => b.objName == "Tank1_Level");
+            Assert.Empty(errors);
+            // logvalues.txt: Tank1_Level's quarter-hours of the one-hour period from 00:00
+            Assert.Equal(new List<double> { 50.0, 51.31, 52.61, 53.9, 55.18 }, raw);
+            reportTag tag = tagAt(3, 2);
+            Assert.Equal(RMS.DATASOURCE.LOG, tag.dataSource);
+            Assert.Equal(IGSS_ATOMIX.VALUE, tag.atom);
+        }
+
+        [Fact]
         public void DropAlarmObject_ListsItsAlarmsOfTheDayAndPlacesAnAlarmTag()
         {
             reportPeriodDay();

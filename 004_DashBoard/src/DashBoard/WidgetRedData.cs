@@ -162,7 +162,7 @@ namespace DashBoard
                     case LISTCOL.ENAME:
                         // Table elements show the atom as an index in brackets after the name, so
                         // that rows for different entries of one table can be told apart.
-                        res = e.name + ((e.type == ELMT.LTAB) ? String.Format("[{0}]", rd.atom) : "");
+                        res = e.name + ((e.type == ELMT.LTAB) ? String.Format("[{0}]", (int)rd.atom) : "");
                         break;
                     case LISTCOL.RED:
                         res = EnumTexts.reductionText(rd.drm);

@@ -61,7 +61,7 @@ namespace IGSS
                 using (CGetLogData d = getLogDataSource())
                 {
                     foreach (ELMSELITEM es in elms.Values)
-                        d.addRequest(es.e.oan, es.tabIx, CGetLogData.REQUIRE.VALUE);
+                        d.addRequest(es.e.oan, (IGSS_ATOMIX)es.tabIx, CGetLogData.REQUIRE.VALUE);
                     d.setInterval(start, end);
                     d.queryData();
                     LOGVAL_VALS v;
