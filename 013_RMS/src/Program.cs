@@ -138,7 +138,11 @@ namespace RMS
                             {
                                 if (!File.Exists(cmd.filePath))
                                     return false;
-                                rd.updateRMSreport(rep.id, cmd.filePath);
+                                // the store names the report after the file: update from a copy named as the report, as check-in does
+                                string copy = Path.Combine(Utilities.getRMStempPath(), rep.name + "." + rep.ext);
+                                File.Copy(cmd.filePath, copy, true);
+                                rd.updateRMSreport(rep.id, copy);
+                                File.Delete(copy);
                                 return true;
                             }
                             string path = Directory.Exists(cmd.filePath) ? cmd.filePath : Utilities.getRMStempPath();

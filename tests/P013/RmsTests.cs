@@ -216,7 +216,12 @@ namespace IGSS.Tests.P013
             Directory.CreateDirectory(outDir);
             Assert.True(Program.runDB(parse("RMS DB -RMSEXPORT FMT=Line1 FILE=" + outDir, true).dbCmd, conf));
             Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Path.Combine(outDir, "Line1.xlsx")));
-            Assert.True(Program.runDB(parse("RMS DB -RMSUPDATE FMT=Line1 FILE=" + file, true).dbCmd, conf));
+            // updated from a file of another name, the report keeps its own
+            string other = Path.Combine(m_rms.data.dir, "Other.xlsx");
+            File.Copy(file, other);
+            Assert.True(Program.runDB(parse("RMS DB -RMSUPDATE FMT=Line1 FILE=" + other, true).dbCmd, conf));
+            Assert.NotNull(stored("Line1"));
+            Assert.Null(stored("Other"));
             Assert.False(Program.runDB(parse("RMS DB -RMSEXPORT FMT=Nothing FILE=" + outDir, true).dbCmd, conf));
             Assert.False(Program.runDB(parse("RMS DB -RMSIMPORT FILE=/nonexistent.xlsx", true).dbCmd, conf));
 
