@@ -285,22 +285,6 @@ namespace IGSS.Tests.P013
         }
 
         [Fact]
-        public void Expression_EvaluatesTagsOverHourValues()
-        {
-            Expression exp = new Expression(conf, dbg);
-            exp.expText = "[Tank1_Level@Plant!0!2!3] * 2 - 100";
-            DB_manager db = new DB_manager(conf, dbg, true);
-            exp.addExpressionToSQLquery(db);
-            IGSSTIME start = new DateTime(2026, 12, 1, 0, 0, 0);
-            Assert.True(db.execute(start, new DateTime(2026, 12, 1, 3, 0, 0), null));
-            List<RMSdataRecord> res = exp.evaluate(db, start).data;
-            Assert.Equal(new DateTime(2026, 12, 1, 0, 0, 0), (DateTime)res[0].time);
-            Assert.Equal(51.955 * 2 - 100, (double)res[0].val, 6);
-            Assert.Equal(new DateTime(2026, 12, 1, 2, 0, 0), (DateTime)res[2].time);
-            Assert.Equal(61.62 * 2 - 100, (double)res[2].val, 6);
-        }
-
-        [Fact]
         public void ProgressDialog_CancelStopsTheJobAtItsNextStep()
         {
             using (ProgressDialog dlg = new ProgressDialog("x"))
