@@ -9,7 +9,7 @@ namespace RMS
     /// <summary>
     /// The report's events, a pane of the workbook customization: add and edit through EventEdit;
     /// delete after the user has seen the tags that use the event (data tags lose the event,
-    /// event-info tags are deleted).
+    /// event-info tags are deleted); drag an event onto a cell for an event-info tag.
     /// </summary>
     internal class CtrlEventList : UserControl
     {
@@ -19,6 +19,8 @@ namespace RMS
         private RMSconfig m_conf;
         private IGSS.dbglog m_dbg;
         private IGSS.comCB com;
+        private Point m_pressedAt;
+        private bool m_pressed;
 
         public CtrlEventList()
         {
@@ -30,6 +32,9 @@ namespace RMS
             ButEvtDelete = new Button { Name = "ButEvtDelete", Text = Properties.Resources.IDS_MENU_DELETE, Location = new Point(168, 272), Size = new Size(75, 25) };
             ListEvents.SelectedIndexChanged += delegate { enableControls(); };
             ListEvents.DoubleClick += ButEvtEdit_Click;
+            ListEvents.MouseDown += (s, e) => { m_pressedAt = e.Location; m_pressed = true; };
+            ListEvents.MouseUp += delegate { m_pressed = false; };
+            ListEvents.MouseMove += ListEvents_MouseMove;
             ButEvtAdd.Click += ButEvtAdd_Click;
             ButEvtEdit.Click += ButEvtEdit_Click;
             ButEvtDelete.Click += ButEvtDelete_Click;
@@ -58,6 +63,31 @@ namespace RMS
         private void enableControls()
         {
             ButEvtEdit.Enabled = ButEvtDelete.Enabled = ListEvents.SelectedItems.Count == 1;
+        }
+
+        /// <summary>
+        /// A drag starts once the pressed pointer moves more than 2 pixels (a double-click still
+        /// edits); a drop writes the event's ID into the cell, which then gets the event-info tag
+        /// that the dialog describes, as the runtime-info pane places its tags.
+        /// </summary>
+        private void ListEvents_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (!m_pressed || ListEvents.SelectedItems.Count != 1 || (Math.Abs(e.X - m_pressedAt.X) <= 2 && Math.Abs(e.Y - m_pressedAt.Y) <= 2))
+                return;
+            m_pressed = false;
+            Event evt = (Event)ListEvents.SelectedItems[0].Tag;
+            DoDragDrop(evt.eventID, DragDropEffects.Copy);
+            Microsoft.Office.Interop.Excel.Range rg = m_xlApp.ActiveCell;
+            CultureInfo org = Utilities.SetXLculture();
+            if (rg.Text.ToString() == evt.eventID)
+            {
+                rg.Clear();
+                reportTag tag = new reportTag(m_dbg, m_conf);
+                tag.eventID = evt.eventID;
+                if (DialogResult.OK == new AddEventReportTag(tag).ShowDialog())
+                    Globals.ThisWorkbook.reportObjects.insertReportObject(tag, rg);
+            }
+            Utilities.SetCulture(org);
         }
 
         private void ButEvtAdd_Click(object sender, EventArgs e)

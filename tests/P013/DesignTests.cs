@@ -548,7 +548,20 @@ namespace IGSS.Tests.P013
             Assert.Equal((IGSS_ATOMIX)1, evt.startAtom);
             Assert.Equal(1, evt.startCond);
             Assert.Equal(0, evt.endCond);
-            Assert.Equal("Pump running", ((ListView)find(m_wb.events, "ListEvents")).Items[0].Text);
+            ListView list = (ListView)find(m_wb.events, "ListEvents");
+            Assert.Equal("Pump running", list.Items[0].Text);
+
+            // dragged onto a cell, the event gives an event-info tag of the type chosen in its dialog
+            errors = whenShown<AddEventReportTag>(dlg =>
+            {
+                dlg.ComboType.SelectedIndex = 1;
+                click(dlg, "butOK");
+            });
+            drag(list, list.Items[0], evt.eventID);
+            Assert.Empty(errors);
+            reportTag info = tagAt(1, 1);
+            Assert.Equal(TAGTYPE.EVENTINFO_START, info.tagType);
+            Assert.Equal(evt.eventID, info.eventID);
         }
 
         [Fact]
