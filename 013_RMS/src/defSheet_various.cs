@@ -171,7 +171,8 @@ namespace RMS {
 					ret.addHTMLstartTime		= false;
 					ret.htmfFmt					= HTMLFMT.HTML;
 					ret.webPageType				= PAGETYPE.BOOK;
-					ret.exportFolder			= "";
+					// no options stored: the report goes into the user's report folder, under the report's name
+					ret.exportFolder			= Utilities.getRMSdocPath();
 					ret.createDayFolder			= false;
 					ret.createMonthFolder		= false;
 					ret.createYearFolder		= false;

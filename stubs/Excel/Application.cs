@@ -166,9 +166,13 @@ namespace Microsoft.Office.Interop.Excel
             m_format = format;
         }
 
+        // Saving to a file would bind the workbook to that file; a copy goes through a stream,
+        // which the workbook keeps as the base of its next save.
         public void SaveCopyAs(object Filename)
         {
-            X.SaveAs(System.IO.Path.GetFullPath((string)Filename));
+            MemoryStream copy = new MemoryStream();
+            X.SaveAs(copy);
+            File.WriteAllBytes(System.IO.Path.GetFullPath((string)Filename), copy.ToArray());
         }
 
         public void Close(object SaveChanges = null, object Filename = null, object RouteWorkbook = null)

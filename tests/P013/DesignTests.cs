@@ -565,6 +565,42 @@ namespace IGSS.Tests.P013
         }
 
         [Fact]
+        public void RunDialog_GeneratesTheSamplesReportTwiceIntoTheUsersReportFolder()
+        {
+            string output = Path.Combine(Utilities.getRMSdocPath(), "Daily production.xlsx");
+            List<string> messages = new List<string>();
+            using (RMSreportRunDlg dlg = new RMSreportRunDlg(m_rms.conf, m_rms.data.dbg, m_rms.data.sc, m_rms.data.com))
+            {
+                dlg.Show();
+                // Load closes the dialog when the first stored report can't be opened as a workbook
+                Assert.True(dlg.Visible);
+                Assert.Equal("Daily production", find(dlg, "comboFmt").Text);
+                ((RadioButton)find(dlg, "radioXL")).Checked = true;
+                ((DateTimePicker)find(dlg, "dtDateStart")).Value = new DateTime(2026, 12, 1);
+                ((DateTimePicker)find(dlg, "dtTimeStart")).Value = new DateTime(2026, 12, 1, 6, 0, 0);
+                for (int run = 0; run < 2; run++)
+                {
+                    File.Delete(output);
+                    whenMessage(messages);
+                    click(dlg, "butGenerate");
+                    Assert.Empty(messages);
+                    Assert.True(File.Exists(output));
+                }
+            }
+            // hour.txt: Tank1_Level's average of 06:00, the report's one hour (no options stored)
+            Excel.Application app = new Excel.ApplicationClass();
+            try
+            {
+                Excel.Worksheet sh = (Excel.Worksheet)app.Workbooks.Open(output).Worksheets["Sheet1"];
+                Assert.Equal(69.852, (double)sh.Cells[3, 2].Value2, 6);
+            }
+            finally
+            {
+                Utilities.releaseXL(ref app);
+            }
+        }
+
+        [Fact]
         public void DeleteEvent_DataTagsLoseItAndItsInfoTagsGo()
         {
             // a report saved with an event "Pump running", an hour tag per event and the event's start
