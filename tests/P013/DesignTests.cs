@@ -571,6 +571,12 @@ namespace IGSS.Tests.P013
             List<string> messages = new List<string>();
             using (RMSreportRunDlg dlg = new RMSreportRunDlg(m_rms.conf, m_rms.data.dbg, m_rms.data.sc, m_rms.data.com))
             {
+                // the buttons of the Design tab show their whole texts
+                foreach (string name in new[] { "butEdit", "butCheckOutEdit", "butCheckOut", "butCheckIn" })
+                {
+                    Button b = field<Button>(dlg, name);
+                    Assert.True(TextRenderer.MeasureText(b.Text, b.Font).Width < b.Width, b.Text);
+                }
                 dlg.Show();
                 // Load closes the dialog when the first stored report can't be opened as a workbook
                 Assert.True(dlg.Visible);
