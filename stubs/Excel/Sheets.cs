@@ -1,7 +1,9 @@
 // Stand-in for Excel automation (Microsoft.Office.Interop.Excel): the sheets of a workbook kept
-// by ClosedXML. Printing has no printer here: a print to a file writes the sheets as HTML.
+// by ClosedXML. A print to a file writes the sheets as HTML; a print to a printer sends their used
+// cells as text to the printer's queue through the CUPS command lp.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -63,6 +65,45 @@ namespace Microsoft.Office.Interop.Excel
             if (Application.Has(PrToFileName))
             {
                 File.WriteAllText((string)PrToFileName, Html(Items, false));
+                return;
+            }
+            // lp: -d the queue (else the default one), -n copies, -P the pages, -t the job's title
+            string args = "-t \"" + m_book.Name + "\"";
+            if (Application.Has(ActivePrinter) && ((string)ActivePrinter).Length > 0)
+            {
+                args += " -d \"" + ActivePrinter + "\"";
+            }
+            if (Application.Has(Copies))
+            {
+                args += " -n " + Convert.ToInt32(Copies);
+            }
+            if (Application.Has(From) || Application.Has(To))
+            {
+                args += " -P " + (Application.Has(From) ? Convert.ToInt32(From) : 1) + "-" + (Application.Has(To) ? Convert.ToInt32(To).ToString() : "");
+            }
+            ProcessStartInfo lp = new ProcessStartInfo("lp", args) { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
+            using (Process p = Process.Start(lp))
+            {
+                foreach (Worksheet ws in Items)
+                {
+                    p.StandardInput.WriteLine(ws.Name);
+                    IXLRange used = ws.X.RangeUsed();
+                    if (used != null)
+                    {
+                        foreach (IXLRangeRow row in used.Rows())
+                        {
+                            p.StandardInput.WriteLine(string.Join("\t", row.Cells().Select(c => c.GetFormattedString())));
+                        }
+                    }
+                    p.StandardInput.WriteLine();
+                }
+                p.StandardInput.Close();
+                p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                if (p.ExitCode != 0)
+                {
+                    throw new IOException("lp " + args + " failed with code " + p.ExitCode);
+                }
             }
         }
 

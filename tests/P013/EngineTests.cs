@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using IGSS;
 using RMS;
 using Xunit;
@@ -72,7 +76,7 @@ namespace IGSS.Tests.P013
         /// interval), and the tags that fill puts on them. Returns the generated workbook.
         /// </summary>
         private Excel.Workbook generate(string name, Action<ThisWorkbook, Excel.Worksheet, Excel.Worksheet, Event> fill,
-                                        List<string> args, out Excel.Application reader)
+                                        List<string> args, out Excel.Application reader, bool print = false, bool mail = false)
         {
             string dir = Path.Combine(m_rms.data.dir, name);
             Directory.CreateDirectory(dir);
@@ -110,15 +114,31 @@ namespace IGSS.Tests.P013
             }
 
             app = new Excel.ApplicationClass();
+            // a message box the engine shows (a failed print or mail) is read and closed
+            List<string> messages = new List<string>();
+            Timer closer = new Timer { Interval = 100 };
+            closer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                        f.Close();
+                        return;
+                    }
+            };
+            closer.Start();
             try
             {
                 Assert.True(new RMSreportGen(app, conf, dbg, m_rms.data.sc, m_rms.data.com).generate(path, name, day, IGSSTIME.zeroIGSSTime(),
-                    0, TIMEZONE.UTC, false, false, true, false, false, "", false, args, dir));
+                    0, TIMEZONE.UTC, false, print, true, false, mail, "", false, args, dir));
             }
             finally
             {
+                closer.Dispose();
                 Utilities.releaseXL(ref app);
             }
+            Assert.Empty(messages);
             reader = new Excel.ApplicationClass();
             return reader.Workbooks.Open(Path.Combine(dir, name + ".xlsx"));
         }
@@ -213,6 +233,28 @@ namespace IGSS.Tests.P013
             {
                 Utilities.releaseXL(ref reader);
             }
+        }
+
+        private void startTag(ThisWorkbook wb, Excel.Worksheet sheet)
+        {
+            wb.reportObjects.insertReportObject(new reportTag(dbg, conf) { tagType = TAGTYPE.RUNTIME_STARTTIME }, (Excel.Range)sheet.Cells[2, 2]);
+        }
+
+        /// <summary>The jobs, done or not, that CUPS lists for its queues.</summary>
+        private static int printJobs()
+        {
+            using (Process p = Process.Start(new ProcessStartInfo("lpstat", "-W all -o") { UseShellExecute = false, RedirectStandardOutput = true }))
+                return p.StandardOutput.ReadToEnd().Split('\n').Count(l => l.Length > 0 && !char.IsWhiteSpace(l[0]));
+        }
+
+        [Fact]
+        public void GeneratePrint_SendsTheReportToThePrinterQueue()
+        {
+            int before = printJobs();
+            Excel.Application reader;
+            generate("Printed", (wb, sheet1, pump, evt) => startTag(wb, sheet1), null, out reader, print: true);
+            Utilities.releaseXL(ref reader);
+            Assert.True(printJobs() > before);
         }
 
         [Fact]
