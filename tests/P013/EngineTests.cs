@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using IGSS;
@@ -255,6 +257,33 @@ namespace IGSS.Tests.P013
             generate("Printed", (wb, sheet1, pump, evt) => startTag(wb, sheet1), null, out reader, print: true);
             Utilities.releaseXL(ref reader);
             Assert.True(printJobs() > before);
+        }
+
+        [Fact]
+        public void GenerateMail_SendsTheSavedWorkbookAsAnAttachment()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            reg.myWritePrivateProfileString("ENVIRONMENT", "SMTPserver", "127.0.0.1:" + port, reg.REGDEST.WINDOWS);
+            reg.myWritePrivateProfileString("ENVIRONMENT", "MailSender", "reports@plant.example", reg.REGDEST.WINDOWS);
+            string mailDir = Path.Combine(m_rms.data.dir, "mail");
+            using (new SmtpReceiver.Receiver(port, mailDir))
+            {
+                Excel.Application reader;
+                generate("Mailed", (wb, sheet1, pump, evt) =>
+                {
+                    startTag(wb, sheet1);
+                    REPORTLOCATION loc = wb.reportOptions.reportLocation;
+                    loc.mailAddr = "shift@plant.example";
+                    wb.reportOptions.reportLocation = loc;
+                }, null, out reader, mail: true);
+                Utilities.releaseXL(ref reader);
+            }
+            string mail = File.ReadAllText(Assert.Single(Directory.GetFiles(mailDir)));
+            Assert.Contains("To: shift@plant.example", mail);
+            Assert.Contains("attachment; filename=Mailed.xlsx", mail);
         }
 
         [Fact]
