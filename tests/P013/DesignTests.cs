@@ -223,6 +223,29 @@ namespace IGSS.Tests.P013
         }
     
         [Fact]
+        public void DropLogObject_PlacesATagOnTheChosenAtomThatFetchesItsLoggedValues()
+        {
+            List<double> raw = new List<double>();
+            List<Exception> errors = whenShown<AddDataReportTag>(dlg =>
+            {
+                setStart(dlg, new DateTime(2026, 12, 1));
+                ((ComboBox)find(dlg, "comboAtomReduction")).SelectedIndex = 0;
+                click(dlg, "butFetchRaw");
+                foreach (RMSdataRecord r in field<RMSdataSet>(dlg, "m_rawData").data)
+                    raw.Add(r.val);
+                setTarget(dlg, "B", 3);
+                click(dlg, "butOK");
+            });
+            drop(RMS.DATASOURCE.LOG, b => b.objName == "Tank1_Level");
+            Assert.Empty(errors);
+            // logvalues.txt: Tank1_Level's quarter-hours of the one-hour period from 00:00
+            Assert.Equal(new List<double> { 50.0, 51.31, 52.61, 53.9, 55.18 }, raw);
+            reportTag tag = tagAt(3, 2);
+            Assert.Equal(RMS.DATASOURCE.LOG, tag.dataSource);
+            Assert.Equal(IGSS_ATOMIX.VALUE, tag.atom);
+        }
+
+        [Fact]
         public void DropAlarmObject_ListsItsAlarmsOfTheDayAndPlacesAnAlarmTag()
         {
             reportPeriodDay();
@@ -525,7 +548,62 @@ namespace IGSS.Tests.P013
             Assert.Equal((IGSS_ATOMIX)1, evt.startAtom);
             Assert.Equal(1, evt.startCond);
             Assert.Equal(0, evt.endCond);
-            Assert.Equal("Pump running", ((ListView)find(m_wb.events, "ListEvents")).Items[0].Text);
+            ListView list = (ListView)find(m_wb.events, "ListEvents");
+            Assert.Equal("Pump running", list.Items[0].Text);
+
+            // dragged onto a cell, the event gives an event-info tag of the type chosen in its dialog
+            errors = whenShown<AddEventReportTag>(dlg =>
+            {
+                dlg.ComboType.SelectedIndex = 1;
+                click(dlg, "butOK");
+            });
+            drag(list, list.Items[0], evt.eventID);
+            Assert.Empty(errors);
+            reportTag info = tagAt(1, 1);
+            Assert.Equal(TAGTYPE.EVENTINFO_START, info.tagType);
+            Assert.Equal(evt.eventID, info.eventID);
+        }
+
+        [Fact]
+        public void RunDialog_GeneratesTheSamplesReportTwiceIntoTheUsersReportFolder()
+        {
+            string output = Path.Combine(Utilities.getRMSdocPath(), "Daily production.xlsx");
+            List<string> messages = new List<string>();
+            using (RMSreportRunDlg dlg = new RMSreportRunDlg(m_rms.conf, m_rms.data.dbg, m_rms.data.sc, m_rms.data.com))
+            {
+                // the buttons of the Design tab show their whole texts
+                foreach (string name in new[] { "butEdit", "butCheckOutEdit", "butCheckOut", "butCheckIn" })
+                {
+                    Button b = field<Button>(dlg, name);
+                    Assert.True(TextRenderer.MeasureText(b.Text, b.Font).Width < b.Width, b.Text);
+                }
+                dlg.Show();
+                // Load closes the dialog when the first stored report can't be opened as a workbook
+                Assert.True(dlg.Visible);
+                Assert.Equal("Daily production", find(dlg, "comboFmt").Text);
+                ((RadioButton)find(dlg, "radioXL")).Checked = true;
+                ((DateTimePicker)find(dlg, "dtDateStart")).Value = new DateTime(2026, 12, 1);
+                ((DateTimePicker)find(dlg, "dtTimeStart")).Value = new DateTime(2026, 12, 1, 6, 0, 0);
+                for (int run = 0; run < 2; run++)
+                {
+                    File.Delete(output);
+                    whenMessage(messages);
+                    click(dlg, "butGenerate");
+                    Assert.Empty(messages);
+                    Assert.True(File.Exists(output));
+                }
+            }
+            // hour.txt: Tank1_Level's average of 06:00, the report's one hour (no options stored)
+            Excel.Application app = new Excel.ApplicationClass();
+            try
+            {
+                Excel.Worksheet sh = (Excel.Worksheet)app.Workbooks.Open(output).Worksheets["Sheet1"];
+                Assert.Equal(69.852, (double)sh.Cells[3, 2].Value2, 6);
+            }
+            finally
+            {
+                Utilities.releaseXL(ref app);
+            }
         }
 
         [Fact]

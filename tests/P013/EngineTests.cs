@@ -1,6 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
 using IGSS;
 using RMS;
 using Xunit;
@@ -72,7 +78,7 @@ namespace IGSS.Tests.P013
         /// interval), and the tags that fill puts on them. Returns the generated workbook.
         /// </summary>
         private Excel.Workbook generate(string name, Action<ThisWorkbook, Excel.Worksheet, Excel.Worksheet, Event> fill,
-                                        List<string> args, out Excel.Application reader)
+                                        List<string> args, out Excel.Application reader, bool print = false, bool mail = false)
         {
             string dir = Path.Combine(m_rms.data.dir, name);
             Directory.CreateDirectory(dir);
@@ -110,15 +116,31 @@ namespace IGSS.Tests.P013
             }
 
             app = new Excel.ApplicationClass();
+            // a message box the engine shows (a failed print or mail) is read and closed
+            List<string> messages = new List<string>();
+            Timer closer = new Timer { Interval = 100 };
+            closer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                        f.Close();
+                        return;
+                    }
+            };
+            closer.Start();
             try
             {
                 Assert.True(new RMSreportGen(app, conf, dbg, m_rms.data.sc, m_rms.data.com).generate(path, name, day, IGSSTIME.zeroIGSSTime(),
-                    0, TIMEZONE.UTC, false, false, true, false, false, "", false, args, dir));
+                    0, TIMEZONE.UTC, false, print, true, false, mail, "", false, args, dir));
             }
             finally
             {
+                closer.Dispose();
                 Utilities.releaseXL(ref app);
             }
+            Assert.Empty(messages);
             reader = new Excel.ApplicationClass();
             return reader.Workbooks.Open(Path.Combine(dir, name + ".xlsx"));
         }
@@ -213,6 +235,55 @@ namespace IGSS.Tests.P013
             {
                 Utilities.releaseXL(ref reader);
             }
+        }
+
+        private void startTag(ThisWorkbook wb, Excel.Worksheet sheet)
+        {
+            wb.reportObjects.insertReportObject(new reportTag(dbg, conf) { tagType = TAGTYPE.RUNTIME_STARTTIME }, (Excel.Range)sheet.Cells[2, 2]);
+        }
+
+        /// <summary>The jobs, done or not, that CUPS lists for its queues.</summary>
+        private static int printJobs()
+        {
+            using (Process p = Process.Start(new ProcessStartInfo("lpstat", "-W all -o") { UseShellExecute = false, RedirectStandardOutput = true }))
+                return p.StandardOutput.ReadToEnd().Split('\n').Count(l => l.Length > 0 && !char.IsWhiteSpace(l[0]));
+        }
+
+        [Fact]
+        public void GeneratePrint_SendsTheReportToThePrinterQueue()
+        {
+            int before = printJobs();
+            Excel.Application reader;
+            generate("Printed", (wb, sheet1, pump, evt) => startTag(wb, sheet1), null, out reader, print: true);
+            Utilities.releaseXL(ref reader);
+            Assert.True(printJobs() > before);
+        }
+
+        [Fact]
+        public void GenerateMail_SendsTheSavedWorkbookAsAnAttachment()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            reg.myWritePrivateProfileString("ENVIRONMENT", "SMTPserver", "127.0.0.1:" + port, reg.REGDEST.WINDOWS);
+            reg.myWritePrivateProfileString("ENVIRONMENT", "MailSender", "reports@plant.example", reg.REGDEST.WINDOWS);
+            string mailDir = Path.Combine(m_rms.data.dir, "mail");
+            using (new SmtpReceiver.Receiver(port, mailDir))
+            {
+                Excel.Application reader;
+                generate("Mailed", (wb, sheet1, pump, evt) =>
+                {
+                    startTag(wb, sheet1);
+                    REPORTLOCATION loc = wb.reportOptions.reportLocation;
+                    loc.mailAddr = "shift@plant.example";
+                    wb.reportOptions.reportLocation = loc;
+                }, null, out reader, mail: true);
+                Utilities.releaseXL(ref reader);
+            }
+            string mail = File.ReadAllText(Assert.Single(Directory.GetFiles(mailDir)));
+            Assert.Contains("To: shift@plant.example", mail);
+            Assert.Contains("attachment; filename=Mailed.xlsx", mail);
         }
 
         [Fact]

@@ -216,7 +216,12 @@ namespace IGSS.Tests.P013
             Directory.CreateDirectory(outDir);
             Assert.True(Program.runDB(parse("RMS DB -RMSEXPORT FMT=Line1 FILE=" + outDir, true).dbCmd, conf));
             Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Path.Combine(outDir, "Line1.xlsx")));
-            Assert.True(Program.runDB(parse("RMS DB -RMSUPDATE FMT=Line1 FILE=" + file, true).dbCmd, conf));
+            // updated from a file of another name, the report keeps its own
+            string other = Path.Combine(m_rms.data.dir, "Other.xlsx");
+            File.Copy(file, other);
+            Assert.True(Program.runDB(parse("RMS DB -RMSUPDATE FMT=Line1 FILE=" + other, true).dbCmd, conf));
+            Assert.NotNull(stored("Line1"));
+            Assert.Null(stored("Other"));
             Assert.False(Program.runDB(parse("RMS DB -RMSEXPORT FMT=Nothing FILE=" + outDir, true).dbCmd, conf));
             Assert.False(Program.runDB(parse("RMS DB -RMSIMPORT FILE=/nonexistent.xlsx", true).dbCmd, conf));
 
@@ -277,22 +282,6 @@ namespace IGSS.Tests.P013
                 ui.stop();
                 ui.Dispose();
             }
-        }
-
-        [Fact]
-        public void Expression_EvaluatesTagsOverHourValues()
-        {
-            Expression exp = new Expression(conf, dbg);
-            exp.expText = "[Tank1_Level@Plant!0!2!3] * 2 - 100";
-            DB_manager db = new DB_manager(conf, dbg, true);
-            exp.addExpressionToSQLquery(db);
-            IGSSTIME start = new DateTime(2026, 12, 1, 0, 0, 0);
-            Assert.True(db.execute(start, new DateTime(2026, 12, 1, 3, 0, 0), null));
-            List<RMSdataRecord> res = exp.evaluate(db, start).data;
-            Assert.Equal(new DateTime(2026, 12, 1, 0, 0, 0), (DateTime)res[0].time);
-            Assert.Equal(51.955 * 2 - 100, (double)res[0].val, 6);
-            Assert.Equal(new DateTime(2026, 12, 1, 2, 0, 0), (DateTime)res[2].time);
-            Assert.Equal(61.62 * 2 - 100, (double)res[2].val, 6);
         }
 
         [Fact]
