@@ -238,8 +238,8 @@ namespace IGSS.Tests.P013
             });
             drop(RMS.DATASOURCE.LOG, b => b.objName == "Tank1_Level");
             Assert.Empty(errors);
-            // logvalues.txt: Tank1_Level's quarter-hours of the one-hour period from 00:00
-            Assert.Equal(new List<double> { 50.0, 51.31, 52.61, 53.9, 55.18 }, raw);
+            // logvalues.txt: Tank1_Level's quarter-hours of the one-hour period from 00:00 (its end left out)
+            Assert.Equal(new List<double> { 50.0, 51.31, 52.61, 53.9 }, raw);
             reportTag tag = tagAt(3, 2);
             Assert.Equal(RMS.DATASOURCE.LOG, tag.dataSource);
             Assert.Equal(IGSS_ATOMIX.VALUE, tag.atom);
