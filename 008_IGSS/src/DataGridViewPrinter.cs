@@ -45,19 +45,29 @@ namespace IGSS {
         /// for another page.
         /// </summary>
         public bool DrawDataGridView(Graphics g) {
+            // The printer's page is drawn in points: Mono's print surface (libgdiplus) draws text in
+            // points whatever the page unit, so text and cells only line up there. The preview's
+            // page image keeps hundredths of an inch, its pixels, for both.
+            float unit = 1f;
+            if (!ThePrintDocument1.PrintController.IsPreview) {
+                g.PageUnit = GraphicsUnit.Point;
+                unit = 0.72f;
+            }
             PageSettings page = ThePrintDocument1.DefaultPageSettings;
-            Rectangle bounds = page.Bounds;
-            RectangleF area = new RectangleF(bounds.Left + page.Margins.Left, bounds.Top + page.Margins.Top,
-                bounds.Width - page.Margins.Left - page.Margins.Right, bounds.Height - page.Margins.Top - page.Margins.Bottom);
+            // The paper, turned with the page (Mono's page bounds already leave the margins out)
+            Size paper = page.Landscape ? new Size(page.PaperSize.Height, page.PaperSize.Width) : new Size(page.PaperSize.Width, page.PaperSize.Height);
+            RectangleF area = new RectangleF(page.Margins.Left * unit, page.Margins.Top * unit,
+                (paper.Width - page.Margins.Left - page.Margins.Right) * unit, (paper.Height - page.Margins.Top - page.Margins.Bottom) * unit);
             Font font = m_grid.Font;
             float lineHeight = font.GetHeight(g) + 4;
 
             List<DataGridViewColumn> columns = m_grid.getVisibleColumns();
-            // Screen pixels (96 to the inch) become hundredths of an inch; a grid wider than the
-            // page is shrunk to fit.
+            // Screen pixels (96 to the inch) become page units; a grid wider than the page is
+            // shrunk to fit.
+            float pixel = 100f / 96f * unit;
             float totalWidth = 0;
             foreach (DataGridViewColumn c in columns) {
-                totalWidth += c.Width * 100f / 96f;
+                totalWidth += c.Width * pixel;
             }
             float scale = (totalWidth > area.Width && totalWidth > 0) ? area.Width / totalWidth : 1f;
             float left = area.Left;
@@ -75,10 +85,9 @@ namespace IGSS {
             }
             float bottom = area.Bottom - (m_withPaging ? lineHeight : 0);
 
-            // NoClip: Mono's printer graphics clips in the wrong unit and drops every cell's text without it
-            using (StringFormat format = new StringFormat(StringFormatFlags.NoWrap | StringFormatFlags.NoClip) { Trimming = StringTrimming.EllipsisCharacter, LineAlignment = StringAlignment.Center })
+            using (StringFormat format = new StringFormat(StringFormatFlags.NoWrap) { Trimming = StringTrimming.EllipsisCharacter, LineAlignment = StringAlignment.Center })
             using (Font headerFont = new Font(font, FontStyle.Bold)) {
-                drawLine(g, columns, scale, left, y, lineHeight, headerFont, format, Brushes.LightGray, c => c.HeaderText);
+                drawLine(g, columns, scale * pixel, left, y, lineHeight, headerFont, format, Brushes.LightGray, c => c.HeaderText);
                 y += lineHeight;
 
                 while (m_nextRow < m_grid.Rows.Count && y + lineHeight <= bottom) {
@@ -86,7 +95,7 @@ namespace IGSS {
                     if (row.IsNewRow || !row.Visible) {
                         continue;
                     }
-                    drawLine(g, columns, scale, left, y, lineHeight, font, format, null, c => Convert.ToString(row.Cells[c.Index].FormattedValue));
+                    drawLine(g, columns, scale * pixel, left, y, lineHeight, font, format, null, c => Convert.ToString(row.Cells[c.Index].FormattedValue));
                     y += lineHeight;
                 }
             }
@@ -106,7 +115,7 @@ namespace IGSS {
         private static void drawLine(Graphics g, List<DataGridViewColumn> columns, float scale, float x, float y, float height,
             Font font, StringFormat format, Brush background, Func<DataGridViewColumn, string> textOf) {
             foreach (DataGridViewColumn c in columns) {
-                RectangleF cell = new RectangleF(x, y, c.Width * 100f / 96f * scale, height);
+                RectangleF cell = new RectangleF(x, y, c.Width * scale, height);
                 if (background != null) {
                     g.FillRectangle(background, cell);
                 }

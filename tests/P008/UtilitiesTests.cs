@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using IGSS;
@@ -150,6 +154,60 @@ namespace IGSS.Tests.P008
                 placement.setPlacementString("Normal ten 20 300 200");
                 Assert.Equal(kept, placement.getPlacementString());
             }
+        }
+
+        /// <summary>
+        /// The cells of a printed PostScript file (cairo's: "x y w h re S" draws a cell, "a 0 0 -a x y
+        /// Tm" places the text that follows it), each with its text and where that text starts;
+        /// text drawn outside a cell (the page number) is left out.
+        /// </summary>
+        private static List<Tuple<string, RectangleF, PointF>> printedCells(string file)
+        {
+            List<Tuple<string, RectangleF, PointF>> cells = new List<Tuple<string, RectangleF, PointF>>();
+            RectangleF? cell = null;
+            PointF at = PointF.Empty;
+            foreach (string line in File.ReadAllLines(file))
+            {
+                string[] w = line.Split(' ');
+                Func<int, float> back = i => float.Parse(w[w.Length - i], CultureInfo.InvariantCulture);
+                if (line.EndsWith(" re S"))
+                    cell = new RectangleF(back(6), back(5), back(4), back(3));
+                else if (line.EndsWith(" Tm"))
+                    at = new PointF(back(3), back(2));
+                else if (line.EndsWith("TJ") && cell != null)
+                {
+                    string text = String.Concat(Regex.Matches(line, @"\(([^)]*)\)").Cast<Match>().Select(m => m.Groups[1].Value));
+                    cells.Add(Tuple.Create(text, cell.Value, at));
+                    cell = null;
+                }
+            }
+            return cells;
+        }
+
+        [Fact]
+        public void DataGridViewPrinter_PrintsEachCellsTextInItsCell_FromTheMargins()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".ps");
+            using (DataGridView grid = new DataGridView())
+            using (PrintDocument doc = new PrintDocument { PrintController = new StandardPrintController() })
+            {
+                grid.Columns.Add("Object", "Object");
+                grid.Columns.Add("Note", "Note");
+                grid.Columns[1].Width = 300;
+                grid.Rows.Add("Pump1", "checked");
+                doc.PrinterSettings.PrintToFile = true;
+                doc.PrinterSettings.PrintFileName = file;
+                DataGridViewPrinter printer = new DataGridViewPrinter(grid, doc, false, false, "", grid.Font, Color.Red, true);
+                doc.PrintPage += (s, e) => e.HasMorePages = printer.DrawDataGridView(e.Graphics);
+                doc.Print();
+            }
+            List<Tuple<string, RectangleF, PointF>> cells = printedCells(file);
+            File.Delete(file);
+            Assert.Equal(new[] { "Object", "Note", "Pump1", "checked" }, cells.Select(c => c.Item1.Trim()));
+            Assert.All(cells, c => Assert.True(c.Item2.Contains(c.Item3), c.Item1));
+            // the page is drawn in points: the first cell starts at the left and top margin, 1 in
+            Assert.InRange(cells[0].Item2.X, 72, 73);
+            Assert.InRange(cells[0].Item2.Y, 72, 73);
         }
 
         [Fact]
