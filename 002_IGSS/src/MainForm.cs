@@ -624,6 +624,8 @@ namespace IGSS
 		{
 			printDocument.PrinterSettings = m_printSettings;
 			printDocument.DefaultPageSettings = m_pageSettings;
+			// Mono's print dialog and preview wrap the document's controller and leave theirs on it
+			printDocument.PrintController = new StandardPrintController();
 			if (printDialog.ShowDialog() == DialogResult.OK)
 				printDocument.Print();
 		}
@@ -632,6 +634,7 @@ namespace IGSS
 		{
 			printDocument.PrinterSettings = m_printSettings;
 			printDocument.DefaultPageSettings = m_pageSettings;
+			printDocument.PrintController = new StandardPrintController();
 			printPreviewDialog.Document = printDocument;
 			printPreviewDialog.PrintPreviewControl.Zoom = 1;
 			printPreviewDialog.UseAntiAlias = true;

@@ -9,6 +9,7 @@ using AuditTrailLib;
 using AuditTrailLib.AuditDataSetTableAdapters;
 using DevComponents.DotNetBar;
 using IGSS.Tests.P003;
+using IGSS.Tests.P008;
 using Xunit;
 
 namespace IGSS.Tests.P002
@@ -276,6 +277,21 @@ namespace IGSS.Tests.P002
 			Assert.Contains(" " + AuditTrailDefns.GetTypeText(AuditTrailDefns.AUDITTRAILTYPE.ATT_ALARM) + " ", cells);
 			Assert.Contains(" " + m_station + " ", cells);
 			Assert.Contains(" csv row ", cells);
+		}
+
+		[AuditDbFact]
+		public void PrintAndPreview_InAnyOrder_EachDrawsTheListOnce()
+		{
+			insert(0, AuditTrailDefns.AUDITTRAILTYPE.ATT_NOTE, "admin", "Pump1", "printed note");
+			open();
+			combo("filterStationCombo").ComboBoxEx.Text = m_station;
+			using (PrintUser user = new PrintUser(get<System.Drawing.Printing.PrintDocument>("printDocument")))
+			{
+				call("doPrintPreview");
+				call("doPrint");
+				call("doPrintPreview");
+				Assert.Equal(new[] { true, false, true }, user.previewPages);
+			}
 		}
 
 		[AuditDbFact]

@@ -217,6 +217,20 @@ namespace IGSS.Tests.P004
         }
 
         [Fact]
+        public void PrintAndPreview_InAnyOrder_EachDrawsTheWidgetsOnce()
+        {
+            newDashboard("Printed", null);
+            app.click("butMemoWidget");
+            using (IGSS.Tests.P008.PrintUser user = new IGSS.Tests.P008.PrintUser(app.get<System.Drawing.Printing.PrintDocument>("printDocument")))
+            {
+                app.click("butPreviewAllWidgets");
+                app.click("butPrintAllWidgets");
+                app.click("butPreviewAllWidgets");
+                Assert.Equal(new[] { true, false, true }, user.previewPages);
+            }
+        }
+
+        [Fact]
         public void AlarmTrends_PriorityFilterKeepsTheAlarmsAboveTheLimit()
         {
             newDashboard("Alarms", null);

@@ -229,4 +229,58 @@ namespace IGSS.Tests.P008
             Assert.Equal(1, ends);
         }
     }
+
+    /// <summary>
+    /// Stands at a program's print and preview commands as a user does: confirms the print dialog
+    /// (the default printer) and closes the print preview once it shows its pages. Records for each
+    /// page drawn whether the document drew it for the preview.
+    /// </summary>
+    public sealed class PrintUser : IDisposable
+    {
+        public readonly List<bool> previewPages = new List<bool>();
+        private readonly PrintDocument m_doc;
+        private readonly System.Windows.Forms.Timer m_timer = new System.Windows.Forms.Timer { Interval = 50 };
+        private int m_previewTicks, m_pagesBefore;
+
+        public PrintUser(PrintDocument doc)
+        {
+            m_doc = doc;
+            m_doc.PrintPage += page;
+            m_timer.Tick += answer;
+            m_timer.Start();
+        }
+
+        private void page(object sender, PrintPageEventArgs e)
+        {
+            previewPages.Add(m_doc.PrintController.IsPreview);
+        }
+
+        private void answer(object sender, EventArgs e)
+        {
+            // the dialog opened last, on top
+            Form f = Application.OpenForms.Cast<Form>().LastOrDefault(o => o.Visible);
+            if (f is PrintPreviewDialog)
+            {
+                // closed when it has drawn its pages (or after a second, when it draws none)
+                if (m_previewTicks++ == 0)
+                    m_pagesBefore = previewPages.Count;
+                else if (previewPages.Count > m_pagesBefore || m_previewTicks > 20)
+                {
+                    m_previewTicks = 0;
+                    f.Close();
+                }
+            }
+            else if (f != null && f.Text == "Print" && f.AcceptButton != null)
+                f.AcceptButton.PerformClick();
+            // an empty preview says so in a message box
+            else if (f != null && f.GetType().Name == "MessageBoxForm")
+                f.Close();
+        }
+
+        public void Dispose()
+        {
+            m_timer.Dispose();
+            m_doc.PrintPage -= page;
+        }
+    }
 }

@@ -183,6 +183,8 @@ namespace IGSS
             printDocument.PrinterSettings = m_printSettings;
             printDocument.DefaultPageSettings = m_pageSettings;
             printDialog.Document = printDocument;
+            // Mono's print dialog and preview wrap the document's controller and leave theirs on it
+            printDocument.PrintController = new StandardPrintController();
 
             if (printDialog.ShowDialog() == DialogResult.OK)
             {
@@ -194,6 +196,7 @@ namespace IGSS
         {
             printDocument.PrinterSettings = m_printSettings;
             printDocument.DefaultPageSettings = m_pageSettings;
+            printDocument.PrintController = new StandardPrintController();
             printPreviewDialog.Document = printDocument;
             // Preview opens at 100% zoom, maximised.
             printPreviewDialog.PrintPreviewControl.Zoom = 1.0;
