@@ -231,6 +231,8 @@ namespace IGSS.Tests.P003
             filter.m_auditPeriod.periodStartUTC = new DateTime(2024, 5, 6, 7, 8, 9);
             filter.m_auditPeriod.periodTimeSpan = TimeSpan.FromMinutes(90);
             filter.m_auditPeriod.endUpdate();
+            // a view needs a name: the dialog stays open after OK on a blank one
+            answerDialog<AuditFilterNameDlg>("nameTextBox", " ", null);
             answerDialog<AuditFilterNameDlg>("nameTextBox", "Alarms", "defaultCheckBox");
             Assert.True(file.queryNameAndSaveAsNewFilter(owner, "", filter));
             filter.m_auditType = AuditTrailDefns.AUDITTRAILTYPE.ATT_UNDEFINED;

@@ -36,6 +36,11 @@ namespace AuditTrailLib
         {
             m_filterName = nameTextBox.Text.Trim();
             m_defaultFilter = defaultCheckBox.Checked;
+            // a view needs a name: the dialog stays open until it has one
+            if (m_filterName.Length > 0)
+                DialogResult = DialogResult.OK;
+            else
+                nameTextBox.Focus();
         }
 
         private void AuditFilterNameDlg_HelpRequested(object sender, HelpEventArgs hlpevent)
