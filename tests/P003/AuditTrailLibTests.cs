@@ -219,6 +219,18 @@ namespace IGSS.Tests.P003
         }
 
         [Fact]
+        public void SubTypeTexts_NameTheMaintenanceJobNotesAndTheMastersRestartAndDesignEntries()
+        {
+            List<string> texts = new[] { AuditTrailDefns.AUDITTRAILSUBTYPE_NOTE.AUDITTRAILSUBTYPE_JOB_ACK, AuditTrailDefns.AUDITTRAILSUBTYPE_NOTE.AUDITTRAILSUBTYPE_JOB_COMPLETED,
+                AuditTrailDefns.AUDITTRAILSUBTYPE_NOTE.AUDITTRAILSUBTYPE_JOB_RESTART, AuditTrailDefns.AUDITTRAILSUBTYPE_NOTE.AUDITTRAILSUBTYPE_JOB_DELETED }
+                .Select(t => AuditTrailDefns.GetSubTypeText(AuditTrailDefns.AUDITTRAILTYPE.ATT_NOTE, (int)t))
+                .Concat(new[] { AuditTrailDefns.AUDITTRAILSUBTYPE_SYSTEM.RESTART, AuditTrailDefns.AUDITTRAILSUBTYPE_SYSTEM.DESIGN }
+                .Select(t => AuditTrailDefns.GetSubTypeText(AuditTrailDefns.AUDITTRAILTYPE.ATT_SYSTEM, (int)t))).ToList();
+            Assert.DoesNotContain("", texts);
+            Assert.Equal(6, texts.Distinct().Count());
+        }
+
+        [Fact]
         public void FilterFile_AddsUpdatesDeletesAndKeepsViewsAndDefaultAcrossSaveAndLoad()
         {
             string path = Path.Combine(Path.GetTempPath(), m_station + "." + AuditTrailFilterFile.DEFAULT_FILE);

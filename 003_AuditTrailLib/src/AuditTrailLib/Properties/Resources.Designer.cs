@@ -257,6 +257,42 @@ namespace AuditTrailLib.Properties {
         }
 
         /// <summary>
+        ///   Looks up a localized string similar to acknowledged the job.
+        /// </summary>
+        internal static string IDS_AUDIT_NOTE_JOB_ACK {
+            get {
+                return ResourceManager.GetString("IDS_AUDIT_NOTE_JOB_ACK", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to completed the job.
+        /// </summary>
+        internal static string IDS_AUDIT_NOTE_JOB_COMPLETED {
+            get {
+                return ResourceManager.GetString("IDS_AUDIT_NOTE_JOB_COMPLETED", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to deleted the job.
+        /// </summary>
+        internal static string IDS_AUDIT_NOTE_JOB_DELETED {
+            get {
+                return ResourceManager.GetString("IDS_AUDIT_NOTE_JOB_DELETED", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to restarted the job.
+        /// </summary>
+        internal static string IDS_AUDIT_NOTE_JOB_RESTART {
+            get {
+                return ResourceManager.GetString("IDS_AUDIT_NOTE_JOB_RESTART", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to Object:.
         /// </summary>
         internal static string IDS_AUDIT_NOTE_OBJECT {
@@ -320,6 +356,15 @@ namespace AuditTrailLib.Properties {
         }
 
         /// <summary>
+        ///   Looks up a localized string similar to switched to design mode.
+        /// </summary>
+        internal static string IDS_AUDIT_SYSTEM_DESIGN_MODE {
+            get {
+                return ResourceManager.GetString("IDS_AUDIT_SYSTEM_DESIGN_MODE", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to has been issued by the system..
         /// </summary>
         internal static string IDS_AUDIT_SYSTEM_EVENT {
@@ -352,6 +397,15 @@ namespace AuditTrailLib.Properties {
         internal static string IDS_AUDIT_SYSTEM_REPORT_FMT {
             get {
                 return ResourceManager.GetString("IDS_AUDIT_SYSTEM_REPORT_FMT", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to restarted.
+        /// </summary>
+        internal static string IDS_AUDIT_SYSTEM_RESTART {
+            get {
+                return ResourceManager.GetString("IDS_AUDIT_SYSTEM_RESTART", resourceCulture);
             }
         }
 
