@@ -329,11 +329,33 @@ namespace IGSS.Tests.P002
 		[Fact]
 		public void OanArgument_OnAnUnconfiguredSystem_IsIgnored()
 		{
-			typeof(MainForm).Assembly.GetType("IGSS.Program").GetField("argumentStrings").SetValue(null, new[] { "/OAN:102" });
-			F = new MainForm();
-			m_forms.Add(F);
-			call("processArguments", true);
-			Assert.Null(F.m_conf);
+			// a data folder whose system is not configured: the state word lacks 0x2
+			string saved = Environment.GetEnvironmentVariable("IGSS_DATA");
+			string dir = Path.Combine(Path.GetTempPath(), "p002-" + Guid.NewGuid().ToString("N"));
+			IGSS.Tests.P011.DataFolder.copy(saved, dir);
+			File.WriteAllText(Path.Combine(dir, "system.txt"), File.ReadAllText(Path.Combine(dir, "system.txt")).Replace("state=0x3F", "state=0x3D"));
+			Environment.SetEnvironmentVariable("IGSS_DATA", dir);
+			try
+			{
+				typeof(MainForm).Assembly.GetType("IGSS.Program").GetField("argumentStrings").SetValue(null, new[] { "/OAN:102" });
+				F = new MainForm();
+				m_forms.Add(F);
+				// Mono hands an exception of Load to the application's handler
+				Exception thrown = null;
+				System.Threading.ThreadExceptionEventHandler handler = (s, e) => thrown = e.Exception;
+				Application.ThreadException += handler;
+				F.Show();
+				Application.ThreadException -= handler;
+				Assert.Null(thrown);
+				AuditTrailDataGrid grid = get<AuditTrailDataGrid>("auditDataGrid");
+				Assert.False(grid.Enabled);
+				Assert.Equal(0, grid.getDataGridView().Rows.Count);
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("IGSS_DATA", saved);
+				Directory.Delete(dir, true);
+			}
 		}
 
 		[Fact]
