@@ -210,5 +210,19 @@ namespace IGSS.Tests.P004
             app.form.previewKey(new KeyEventArgs(Keys.Delete));
             Assert.Equal(new[] { "WidgetLog" }, app.container.Controls.Cast<Control>().Select(c => c.GetType().Name).ToArray());
         }
+
+        [Fact]
+        public void PrintAndPreview_InAnyOrder_EachDrawsTheWidgetsOnce()
+        {
+            newDashboard("Printed", null);
+            app.click("butMemoWidget");
+            using (IGSS.Tests.P008.PrintUser user = new IGSS.Tests.P008.PrintUser(app.get<System.Drawing.Printing.PrintDocument>("printDocument")))
+            {
+                app.click("butPreviewAllWidgets");
+                app.click("butPrintAllWidgets");
+                app.click("butPreviewAllWidgets");
+                Assert.Equal(new[] { true, false, true }, user.previewPages);
+            }
+        }
     }
 }

@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using IGSS;
@@ -152,6 +156,60 @@ namespace IGSS.Tests.P008
             }
         }
 
+        /// <summary>
+        /// The cells of a printed PostScript file (cairo's: "x y w h re S" draws a cell, "a 0 0 -a x y
+        /// Tm" places the text that follows it), each with its text and where that text starts;
+        /// text drawn outside a cell (the page number) is left out.
+        /// </summary>
+        private static List<Tuple<string, RectangleF, PointF>> printedCells(string file)
+        {
+            List<Tuple<string, RectangleF, PointF>> cells = new List<Tuple<string, RectangleF, PointF>>();
+            RectangleF? cell = null;
+            PointF at = PointF.Empty;
+            foreach (string line in File.ReadAllLines(file))
+            {
+                string[] w = line.Split(' ');
+                Func<int, float> back = i => float.Parse(w[w.Length - i], CultureInfo.InvariantCulture);
+                if (line.EndsWith(" re S"))
+                    cell = new RectangleF(back(6), back(5), back(4), back(3));
+                else if (line.EndsWith(" Tm"))
+                    at = new PointF(back(3), back(2));
+                else if (line.EndsWith("TJ") && cell != null)
+                {
+                    string text = String.Concat(Regex.Matches(line, @"\(([^)]*)\)").Cast<Match>().Select(m => m.Groups[1].Value));
+                    cells.Add(Tuple.Create(text, cell.Value, at));
+                    cell = null;
+                }
+            }
+            return cells;
+        }
+
+        [Fact]
+        public void DataGridViewPrinter_PrintsEachCellsTextInItsCell_FromTheMargins()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".ps");
+            using (DataGridView grid = new DataGridView())
+            using (PrintDocument doc = new PrintDocument { PrintController = new StandardPrintController() })
+            {
+                grid.Columns.Add("Object", "Object");
+                grid.Columns.Add("Note", "Note");
+                grid.Columns[1].Width = 300;
+                grid.Rows.Add("Pump1", "checked");
+                doc.PrinterSettings.PrintToFile = true;
+                doc.PrinterSettings.PrintFileName = file;
+                DataGridViewPrinter printer = new DataGridViewPrinter(grid, doc, false, false, "", grid.Font, Color.Red, true);
+                doc.PrintPage += (s, e) => e.HasMorePages = printer.DrawDataGridView(e.Graphics);
+                doc.Print();
+            }
+            List<Tuple<string, RectangleF, PointF>> cells = printedCells(file);
+            File.Delete(file);
+            Assert.Equal(new[] { "Object", "Note", "Pump1", "checked" }, cells.Select(c => c.Item1.Trim()));
+            Assert.All(cells, c => Assert.True(c.Item2.Contains(c.Item3), c.Item1));
+            // the page is drawn in points: the first cell starts at the left and top margin, 1 in
+            Assert.InRange(cells[0].Item2.X, 72, 73);
+            Assert.InRange(cells[0].Item2.Y, 72, 73);
+        }
+
         [Fact]
         public void ProgressManager_NestsAndRaisesEventsOnce()
         {
@@ -169,6 +227,60 @@ namespace IGSS.Tests.P008
             Assert.Equal(1, ends);
             Assert.True(manager.endProgress());
             Assert.Equal(1, ends);
+        }
+    }
+
+    /// <summary>
+    /// Stands at a program's print and preview commands as a user does: confirms the print dialog
+    /// (the default printer) and closes the print preview once it shows its pages. Records for each
+    /// page drawn whether the document drew it for the preview.
+    /// </summary>
+    public sealed class PrintUser : IDisposable
+    {
+        public readonly List<bool> previewPages = new List<bool>();
+        private readonly PrintDocument m_doc;
+        private readonly System.Windows.Forms.Timer m_timer = new System.Windows.Forms.Timer { Interval = 50 };
+        private int m_previewTicks, m_pagesBefore;
+
+        public PrintUser(PrintDocument doc)
+        {
+            m_doc = doc;
+            m_doc.PrintPage += page;
+            m_timer.Tick += answer;
+            m_timer.Start();
+        }
+
+        private void page(object sender, PrintPageEventArgs e)
+        {
+            previewPages.Add(m_doc.PrintController.IsPreview);
+        }
+
+        private void answer(object sender, EventArgs e)
+        {
+            // the dialog opened last, on top
+            Form f = Application.OpenForms.Cast<Form>().LastOrDefault(o => o.Visible);
+            if (f is PrintPreviewDialog)
+            {
+                // closed when it has drawn its pages (or after a second, when it draws none)
+                if (m_previewTicks++ == 0)
+                    m_pagesBefore = previewPages.Count;
+                else if (previewPages.Count > m_pagesBefore || m_previewTicks > 20)
+                {
+                    m_previewTicks = 0;
+                    f.Close();
+                }
+            }
+            else if (f != null && f.Text == "Print" && f.AcceptButton != null)
+                f.AcceptButton.PerformClick();
+            // an empty preview says so in a message box
+            else if (f != null && f.GetType().Name == "MessageBoxForm")
+                f.Close();
+        }
+
+        public void Dispose()
+        {
+            m_timer.Dispose();
+            m_doc.PrintPage -= page;
         }
     }
 }
