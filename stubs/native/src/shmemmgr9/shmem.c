@@ -208,9 +208,10 @@ EXPORT void detachSharedMem(void) {}
 EXPORT BOOL32 doesSharedMemExist(void)
 {
 	char v[16];
+	unsigned char *b;
 	if (access(dpath("system.txt"), R_OK) != 0) return 0;
 	sysval("single_user_backup", v, sizeof v);
-	if (shm()) *(int32_t *)(shm() + SHM_SINGLEBACKUP) = num(v) != 0;
+	if ((b = shm()) != NULL) *(int32_t *)(b + SHM_SINGLEBACKUP) = num(v) != 0;
 	return 1;
 }
 EXPORT int getCurrentUserIDEx(void) { return shm() ? *(int32_t *)(shm() + SHM_USERID) : 0; }
