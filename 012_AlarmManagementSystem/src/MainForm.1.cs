@@ -723,6 +723,7 @@ namespace AlarmManagementSystem
             this.ribbonCalendar.Controls.Add(this.ribbonPanel2);
             this.ribbonCalendar.Controls.Add(this.ribbonPanel3);
             this.ribbonCalendar.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] { this.buttonItem1, this.ribbonTabPlaner, this.ribbonTabAlarms, this.ribbonTabStatus, this.buttonHelp });
+            this.ribbonCalendar.SelectedRibbonTabChanged += new System.EventHandler(this.ribbonCalendar_SelectedRibbonTabChanged);
             this.ribbonPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
             // ribbonPanel1: the planner's bars (the first added is docked rightmost)
             this.buttonCut.Text = "Cut"; this.buttonCopy.Text = "Copy"; this.buttonPaste.Text = "Paste";
