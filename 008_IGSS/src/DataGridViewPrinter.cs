@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 
@@ -63,7 +64,7 @@ namespace IGSS {
 
             List<DataGridViewColumn> columns = m_grid.getVisibleColumns();
             // Screen pixels (96 to the inch) become page units; a grid wider than the page is
-            // shrunk to fit.
+            // shrunk to fit, its text with it.
             float pixel = 100f / 96f * unit;
             float totalWidth = 0;
             foreach (DataGridViewColumn c in columns) {
@@ -87,7 +88,7 @@ namespace IGSS {
 
             using (StringFormat format = new StringFormat(StringFormatFlags.NoWrap) { Trimming = StringTrimming.EllipsisCharacter, LineAlignment = StringAlignment.Center })
             using (Font headerFont = new Font(font, FontStyle.Bold)) {
-                drawLine(g, columns, scale * pixel, left, y, lineHeight, headerFont, format, Brushes.LightGray, c => c.HeaderText);
+                drawLine(g, columns, scale * pixel, scale, left, y, lineHeight, headerFont, format, Brushes.LightGray, c => c.HeaderText);
                 y += lineHeight;
 
                 while (m_nextRow < m_grid.Rows.Count && y + lineHeight <= bottom) {
@@ -95,7 +96,7 @@ namespace IGSS {
                     if (row.IsNewRow || !row.Visible) {
                         continue;
                     }
-                    drawLine(g, columns, scale * pixel, left, y, lineHeight, font, format, null, c => Convert.ToString(row.Cells[c.Index].FormattedValue));
+                    drawLine(g, columns, scale * pixel, scale, left, y, lineHeight, font, format, null, c => Convert.ToString(row.Cells[c.Index].FormattedValue));
                     y += lineHeight;
                 }
             }
@@ -112,7 +113,7 @@ namespace IGSS {
             return false;
         }
 
-        private static void drawLine(Graphics g, List<DataGridViewColumn> columns, float scale, float x, float y, float height,
+        private static void drawLine(Graphics g, List<DataGridViewColumn> columns, float scale, float shrink, float x, float y, float height,
             Font font, StringFormat format, Brush background, Func<DataGridViewColumn, string> textOf) {
             foreach (DataGridViewColumn c in columns) {
                 RectangleF cell = new RectangleF(x, y, c.Width * scale, height);
@@ -120,7 +121,13 @@ namespace IGSS {
                     g.FillRectangle(background, cell);
                 }
                 g.DrawRectangle(Pens.Gray, cell.X, cell.Y, cell.Width, cell.Height);
-                g.DrawString(textOf(c), font, Brushes.Black, new RectangleF(cell.X + 2, cell.Y, cell.Width - 4, cell.Height), format);
+                // The text is laid out in the unshrunk cell and shrunk with it: libgdiplus would lay
+                // out a smaller font on rounded glyph positions, wider than its cell.
+                GraphicsState state = g.Save();
+                g.TranslateTransform(cell.X, cell.Y);
+                g.ScaleTransform(shrink, shrink);
+                g.DrawString(textOf(c), font, Brushes.Black, new RectangleF(2, 0, cell.Width / shrink - 4, cell.Height / shrink), format);
+                g.Restore(state);
                 x += cell.Width;
             }
         }

@@ -158,14 +158,15 @@ namespace IGSS.Tests.P008
 
         /// <summary>
         /// The cells of a printed PostScript file (cairo's: "x y w h re S" draws a cell, "a 0 0 -a x y
-        /// Tm" places the text that follows it), each with its text and where that text starts;
-        /// text drawn outside a cell (the page number) is left out.
+        /// Tm" places the text that follows it at size a), each with its text, where that text starts
+        /// and its size; text drawn outside a cell (the page number) is left out.
         /// </summary>
-        private static List<Tuple<string, RectangleF, PointF>> printedCells(string file)
+        internal static List<Tuple<string, RectangleF, PointF, float>> printedCells(string file)
         {
-            List<Tuple<string, RectangleF, PointF>> cells = new List<Tuple<string, RectangleF, PointF>>();
+            List<Tuple<string, RectangleF, PointF, float>> cells = new List<Tuple<string, RectangleF, PointF, float>>();
             RectangleF? cell = null;
             PointF at = PointF.Empty;
+            float size = 0;
             foreach (string line in File.ReadAllLines(file))
             {
                 string[] w = line.Split(' ');
@@ -173,11 +174,14 @@ namespace IGSS.Tests.P008
                 if (line.EndsWith(" re S"))
                     cell = new RectangleF(back(6), back(5), back(4), back(3));
                 else if (line.EndsWith(" Tm"))
+                {
                     at = new PointF(back(3), back(2));
+                    size = back(7);
+                }
                 else if (line.EndsWith("TJ") && cell != null)
                 {
                     string text = String.Concat(Regex.Matches(line, @"\(([^)]*)\)").Cast<Match>().Select(m => m.Groups[1].Value));
-                    cells.Add(Tuple.Create(text, cell.Value, at));
+                    cells.Add(Tuple.Create(text, cell.Value, at, size));
                     cell = null;
                 }
             }
@@ -201,7 +205,7 @@ namespace IGSS.Tests.P008
                 doc.PrintPage += (s, e) => e.HasMorePages = printer.DrawDataGridView(e.Graphics);
                 doc.Print();
             }
-            List<Tuple<string, RectangleF, PointF>> cells = printedCells(file);
+            List<Tuple<string, RectangleF, PointF, float>> cells = printedCells(file);
             File.Delete(file);
             Assert.Equal(new[] { "Object", "Note", "Pump1", "checked" }, cells.Select(c => c.Item1.Trim()));
             Assert.All(cells, c => Assert.True(c.Item2.Contains(c.Item3), c.Item1));

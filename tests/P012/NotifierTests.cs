@@ -31,7 +31,7 @@ namespace IGSS.Tests.P012
     /// arguments "-master -design" set, MainForm shown); the jobs go through the form's own
     /// handlers. The configuration files are written into a temporary folder.
     /// </summary>
-    public class NotifierTests : IDisposable
+    public partial class NotifierTests : IDisposable
     {
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
         private readonly string dir = Path.Combine(Path.GetTempPath(), "p012-" + Guid.NewGuid().ToString("N"));
