@@ -223,13 +223,12 @@ namespace IGSS.Tests.P013
         }
     
         [Fact]
-        public void DropLogObject_PlacesATagOnTheChosenAtomThatFetchesItsLoggedValues()
+        public void DropLogObject_PlacesATagOnItsDefaultAtomThatFetchesItsLoggedValues()
         {
             List<double> raw = new List<double>();
             List<Exception> errors = whenShown<AddDataReportTag>(dlg =>
             {
                 setStart(dlg, new DateTime(2026, 12, 1));
-                ((ComboBox)find(dlg, "comboAtomReduction")).SelectedIndex = 0;
                 click(dlg, "butFetchRaw");
                 foreach (RMSdataRecord r in field<RMSdataSet>(dlg, "m_rawData").data)
                     raw.Add(r.val);
@@ -242,7 +241,7 @@ namespace IGSS.Tests.P013
             Assert.Equal(new List<double> { 50.0, 51.31, 52.61, 53.9 }, raw);
             reportTag tag = tagAt(3, 2);
             Assert.Equal(RMS.DATASOURCE.LOG, tag.dataSource);
-            Assert.Equal(IGSS_ATOMIX.VALUE, tag.atom);
+            Assert.Equal(IGSS_ATOMIX.ATIX_ANA_ACT, tag.atom);   // the atom combo's default for an analog
         }
 
         [Fact]

@@ -183,11 +183,26 @@ static int obj_type(int oan)
 	return x.val;
 }
 
-static void log_rec(unsigned char *r, char **f, int n)
+/* whether the object lists one atom in objects.txt (an analog's value, a counter's count) */
+static int one_line(int n, char **f, void *c)
+{
+	struct findctx *x = c;
+	if (num(f[0]) != x->key) return 1;
+	x->val = n <= 5 || !strchr(f[5], ',');
+	return 0;
+}
+static int one_atom(int oan)
+{
+	struct findctx x = { NULL, oan, 0 };
+	readlines("objects.txt", one_line, &x);
+	return x.val;
+}
+
+static void log_rec(unsigned char *r, char **f, int n, int atom)
 {
 	int oan = (int)num(f[1]), type = obj_type(oan);
 	W32(r, 0, oan);
-	W32(r, 4, num(f[2]));
+	W32(r, 4, atom);
 	W32(r, 8, type);
 	W32(r, 12, 1);
 	W64(r, 16, parse_time(f[0]));
@@ -196,12 +211,14 @@ static void log_rec(unsigned char *r, char **f, int n)
 	copystr((char *)r + 112, 256, n > 5 ? f[5] : "");
 }
 
-/* the request a line answers: -1 none */
-static int log_match(struct logq *q, int oan, int atom)
+/* the next request from i on that a line answers: -1 none. An object that lists one atom logs
+   that atom alone and answers a request on any atom; a digital's atoms and a table's entries
+   answer their own index only. */
+static int log_match(struct logq *q, int i, int oan, int atom)
 {
-	int i;
-	for (i = 0; i < q->n; i++)
-		if ((q->r[i].oan == 0 && (q->r[i].flags & RQ_ALLLOGVALS)) || (q->r[i].oan == oan && q->r[i].atom == atom))
+	for (; i < q->n; i++)
+		if ((q->r[i].oan == 0 && (q->r[i].flags & RQ_ALLLOGVALS)) ||
+		    (q->r[i].oan == oan && (q->r[i].atom == atom || one_atom(oan))))
 			return i;
 	return -1;
 }
@@ -209,23 +226,25 @@ static int log_match(struct logq *q, int oan, int atom)
 static int log_line(int n, char **f, void *c)
 {
 	struct logctx *x = c;
-	int oan = (int)num(f[1]), atom = (int)num(f[2]), i = log_match(x->q, oan, atom), k;
+	int oan = (int)num(f[1]), atom, i = -1, k;
 	int64_t t = parse_time(f[0]);
-	if (i < 0) return 1;
-	if (t < x->q->t0) {
-		/* keeps the latest value before the interval of each object and atom */
-		if (!(x->q->r[i].flags & (RQ_PREVVALUE | RQ_ALLLOGVALS))) return 1;
-		for (k = 0; k < x->nprev && !(x->prev[k].oan == oan && x->prev[k].atom == atom); k++) ;
-		if (k == x->nprev) {
-			if (x->nprev >= 1000) return 1;
-			x->nprev++;
+	while ((i = log_match(x->q, i + 1, oan, (int)num(f[2]))) >= 0) {
+		atom = x->q->r[i].oan ? x->q->r[i].atom : (int)num(f[2]);	/* the atom asked, or the line's */
+		if (t < x->q->t0) {
+			/* keeps the latest value before the interval of each object and atom */
+			if (!(x->q->r[i].flags & (RQ_PREVVALUE | RQ_ALLLOGVALS))) continue;
+			for (k = 0; k < x->nprev && !(x->prev[k].oan == oan && x->prev[k].atom == atom); k++) ;
+			if (k == x->nprev) {
+				if (x->nprev >= 1000) continue;
+				x->nprev++;
+			}
+			x->prev[k].oan = oan; x->prev[k].atom = atom; x->prev[k].has = x->q->r[i].flags & RQ_ALLLOGVALS ? 2 : 1;
+			log_rec(x->prev[k].rec, f, n, atom);
+			continue;
 		}
-		x->prev[k].oan = oan; x->prev[k].atom = atom; x->prev[k].has = x->q->r[i].flags & RQ_ALLLOGVALS ? 2 : 1;
-		log_rec(x->prev[k].rec, f, n);
-		return 1;
+		if (x->q->t1 && t >= x->q->t1) return 1;	/* an interval holds its start, not its end */
+		log_rec(hnd_add(x->h), f, n, atom);
 	}
-	if (x->q->t1 && t >= x->q->t1) return 1;	/* an interval holds its start, not its end */
-	log_rec(hnd_add(x->h), f, n);
 	return 1;
 }
 
