@@ -157,7 +157,7 @@ EXPORT void closeGetElmData(uint32_t h) { hnd_free(h); }
 /* ---------- logged values: 368-byte records ---------- */
 #define LOGREC 368
 enum { RQ_VALUE = 1, RQ_PREVVALUE = 2, RQ_ALLLOGVALS = 4 };
-struct logreq { int oan, atom, flags; };
+struct logreq { int oan, atom, flags, anyatom; };	/* anyatom: the object lists one atom */
 struct logq {
 	int (*run)(uint32_t h, void *q);
 	int n;
@@ -218,7 +218,7 @@ static int log_match(struct logq *q, int i, int oan, int atom)
 {
 	for (; i < q->n; i++)
 		if ((q->r[i].oan == 0 && (q->r[i].flags & RQ_ALLLOGVALS)) ||
-		    (q->r[i].oan == oan && (q->r[i].atom == atom || one_atom(oan))))
+		    (q->r[i].oan == oan && (q->r[i].atom == atom || q->r[i].anyatom)))
 			return i;
 	return -1;
 }
@@ -280,7 +280,7 @@ EXPORT char AddLogRequest(uint32_t h, int oan, int atom, int require, int *rc)
 {
 	struct logq *q = hnd_ctx(h, sizeof(struct logq));
 	if (!q || q->n >= 200) { if (rc) *rc = -1; return 0; }
-	q->r[q->n].oan = oan; q->r[q->n].atom = atom; q->r[q->n++].flags = require;
+	q->r[q->n].oan = oan; q->r[q->n].atom = atom; q->r[q->n].anyatom = one_atom(oan); q->r[q->n++].flags = require;
 	hnd_reset(h);
 	if (rc) *rc = 0;
 	return 1;
