@@ -1218,6 +1218,7 @@ namespace Maintenance
                 printJobPageNumber = 0;
                 printMode = PrintMode.NextSheet;
                 moreTextToPrint = "";
+                printDocument1.PrintController = new StandardPrintController();
                 if (this.printPreviewDialog1.ShowDialog() == DialogResult.OK)
                 {
                     printJobPageNumber = 0;
@@ -1302,6 +1303,8 @@ namespace Maintenance
                         printJobPageNumber = 0;
                         printMode = PrintMode.NextSheet;
                         moreTextToPrint = "";
+                        // Mono's print dialog and preview wrap the document's controller and leave theirs on it
+                        printDocument1.PrintController = new StandardPrintController();
                         if (printDialog1.ShowDialog() == DialogResult.OK)
                         {
                             printJobPageNumber = 0;

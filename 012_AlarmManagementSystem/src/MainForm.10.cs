@@ -628,6 +628,8 @@ namespace AlarmManagementSystem
                         printDialog1.Document.PrinterSettings.ToPage = nPages;
                 }
 
+                // Mono's print dialog and preview wrap the document's controller and leave theirs on it
+                printDocument1.PrintController = new StandardPrintController();
                 if (printDialog1.ShowDialog() == DialogResult.OK)
                 {
                     printDocument1.Print();
@@ -870,6 +872,7 @@ namespace AlarmManagementSystem
             try
             {
                 printPreviewDialog1.Document.DocumentName = this.AMSConfig.CurrentFile;
+                printDocument1.PrintController = new StandardPrintController();
                 if (printPreviewDialog1.ShowDialog() == DialogResult.OK)
                 {
                     printDocument1.Print();

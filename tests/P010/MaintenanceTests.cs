@@ -291,6 +291,22 @@ namespace IGSS.Tests.P010
             }
         }
 
+        [Fact]
+        public void PrintThenPreview_ThePreviewDrawsTheJobSheet()
+        {
+            using (MaintenanceApp app = new MaintenanceApp())
+            {
+                newJob(app, "btnAddCounterJob", "Energy", "Water filter", 5);
+                select(app, "Water filter");
+                using (IGSS.Tests.P008.PrintUser user = new IGSS.Tests.P008.PrintUser(app.field<System.Drawing.Printing.PrintDocument>("printDocument1")))
+                {
+                    MaintenanceApp.withDialogs(() => app.call("buttonPrintMenu_Click", null, EventArgs.Empty), MaintenanceApp.ok);
+                    app.call("buttonPrintPreview_Click", null, EventArgs.Empty);
+                    Assert.Equal(new[] { false, true }, user.previewPages);
+                }
+            }
+        }
+
         [P003.AuditDbFact]
         public void AcknowledgeCompleteRestartDelete_MoveTheRecordThroughItsStates()
         {

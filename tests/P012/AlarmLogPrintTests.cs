@@ -9,7 +9,7 @@ using Xunit;
 
 namespace IGSS.Tests.P012
 {
-    /// <summary>The alarm log printed as the user prints it (File → Print…, OK).</summary>
+    /// <summary>The alarm log printed as the user prints it (File → Print…, OK), and a preview after a print.</summary>
     public partial class NotifierTests
     {
         [Fact]
@@ -52,6 +52,17 @@ namespace IGSS.Tests.P012
                         Assert.True(cell.Item2.Contains(cell.Item3), text.Item1);
                         Assert.True(cell.Item3.X + width <= cell.Item2.Right, text.Item1 + " " + width + " wide in " + cell.Item2);
                     }
+        }
+
+        [Fact]
+        public void PrintThenPreview_ThePreviewDrawsThePage()
+        {
+            using (IGSS.Tests.P008.PrintUser user = new IGSS.Tests.P008.PrintUser(get<PrintDocument>(form, "printDocument1")))
+            {
+                call("buttonPrint_Click", null, EventArgs.Empty);
+                call("buttonPrintPreview_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { false, true }, user.previewPages);
+            }
         }
     }
 }
