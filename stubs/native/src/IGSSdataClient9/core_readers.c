@@ -226,10 +226,10 @@ static int log_match(struct logq *q, int i, int oan, int atom)
 static int log_line(int n, char **f, void *c)
 {
 	struct logctx *x = c;
-	int oan = (int)num(f[1]), atom, i = -1, k;
+	int oan = (int)num(f[1]), lineatom = (int)num(f[2]), atom, i = -1, k;
 	int64_t t = parse_time(f[0]);
-	while ((i = log_match(x->q, i + 1, oan, (int)num(f[2]))) >= 0) {
-		atom = x->q->r[i].oan ? x->q->r[i].atom : (int)num(f[2]);	/* the atom asked, or the line's */
+	while ((i = log_match(x->q, i + 1, oan, lineatom)) >= 0) {
+		atom = x->q->r[i].oan ? x->q->r[i].atom : lineatom;	/* the atom asked, or the line's */
 		if (t < x->q->t0) {
 			/* keeps the latest value before the interval of each object and atom */
 			if (!(x->q->r[i].flags & (RQ_PREVVALUE | RQ_ALLLOGVALS))) continue;
