@@ -680,6 +680,8 @@ namespace Analyzer
                 if (!m_loaded)
                 {
                     toolStripStatusLabel1.Text = Properties.Resources.IDS_STATUS_LOADCONF;
+                    // The timer is held while loading so ticks cannot run during DoEvents.
+                    timer1.Stop();
                     // Lets the status text repaint before the blocking load.
                     Application.DoEvents();
 
@@ -712,6 +714,11 @@ namespace Analyzer
                         // After a failure, polling slows to SLOWTIMER until a load succeeds.
                         timer1.Interval = SLOWTIMER;
                     }
+                    finally
+                    {
+                        if (!m_closing)
+                            timer1.Start();
+                    }
                 }
                 else
                 {
@@ -719,7 +726,7 @@ namespace Analyzer
                 }
 
                 // If analysis is already on, go straight to INITIALIZING so a cache is created.
-                if (isConnectedToDocx)
+                if (isConnectedToDocx && m_loaded)
                 {
                     m_playState = PLAYSTATE.INITIALIZING;
                 }
