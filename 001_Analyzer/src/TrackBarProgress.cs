@@ -100,7 +100,7 @@ namespace Analyzer
         public struct NMHDR
         {
             public IntPtr hwndFrom;
-            public int idFrom;
+            public IntPtr idFrom;
             public int code;
         }
 
