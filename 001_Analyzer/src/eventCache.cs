@@ -116,11 +116,19 @@ namespace Analyzer {
 
     public int recordCount() {
       int count = 0;
-      foreach(eventHourList evl in m_cachedHours.Values) {
-        count += evl.recordCount();
+      lock(m_cachedHours) {
+        foreach(eventHourList evl in m_cachedHours.Values) {
+          count += evl.recordCount();
+        }
       }
 
       return count;
+    }
+
+    private bool tryGetHour(DateTime hour,out eventHourList hourList) {
+      lock(m_cachedHours) {
+        return m_cachedHours.TryGetValue(hour,out hourList);
+      }
     }
 
     private void findAndSendState(DateTime time,bool forward) {
@@ -143,7 +151,7 @@ namespace Analyzer {
 
       if(forward) {
         for(DateTime curHour = startTime;curHour <= time; curHour = curHour.AddHours(1) ) {
-          if (m_cachedHours.TryGetValue(curHour, out hourList)) {
+          if (tryGetHour(curHour, out hourList)) {
             hourList.accumulate(time, m_accumulator, forward);
           }
         }
@@ -151,7 +159,7 @@ namespace Analyzer {
          // Goes one hour past the target's hour so a target near an hour start still reaches the
          // list whose events must be undone.
          for (DateTime curHour = startTime; curHour >= time.AddHours(-1); curHour = curHour.AddHours(-1)) {
-          if (m_cachedHours.TryGetValue(curHour, out hourList)) {
+          if (tryGetHour(curHour, out hourList)) {
             hourList.accumulate(time,m_accumulator,forward);
           }
         }
@@ -263,7 +271,7 @@ namespace Analyzer {
       start = new DateTime(start.Year,start.Month,start.Day,start.Hour,0,0);
 
       for(DateTime curHour=start;curHour>=reqStartTimeHour;curHour=curHour.AddHours(-1)) {
-        if(m_cachedHours.TryGetValue(curHour,out hourList)) {
+        if(tryGetHour(curHour,out hourList)) {
           // Once an hour finds a change but has no earlier stamp, the earlier hour only supplies
           // its last event time as the new position.
           if(rc == eventHourList.RC_NEXTVALUE.NOTFOUND) {
@@ -287,7 +295,7 @@ namespace Analyzer {
       // Stops at the first hour that applies an event; hours without events pass on and the time
       // stays zero if nothing follows.
       for(DateTime curHour = start;curHour <m_reqEndTime; curHour = curHour.AddHours(1)) {
-        if(m_cachedHours.TryGetValue(curHour,out hourList)) {
+        if(tryGetHour(curHour,out hourList)) {
           if(hourList.nextValue(m_accumulator,true,ref outTime) == eventHourList.RC_NEXTVALUE.FOUND_DONE) {
             break;
           }
@@ -322,19 +330,21 @@ namespace Analyzer {
       DateTime reqStartTimeHour = new DateTime(m_reqStartTime.Year,m_reqStartTime.Month,m_reqStartTime.Day,m_reqStartTime.Hour,0,0);
       DateTime reqEndTimeHour = new DateTime(m_reqEndTime.Year,m_reqEndTime.Month,m_reqEndTime.Day,m_reqEndTime.Hour,0,0);
 
-      foreach(DateTime time in m_cachedHours.Keys) {
-        // Hours outside the requested interval, compared by their hour start, are dropped to bound
-        // memory.
-        if((time < reqStartTimeHour) || (time > reqEndTimeHour)) {
-          removeList.Add(time);
+      lock(m_cachedHours) {
+        foreach(DateTime time in m_cachedHours.Keys) {
+          // Hours outside the requested interval, compared by their hour start, are dropped to bound
+          // memory.
+          if((time < reqStartTimeHour) || (time > reqEndTimeHour)) {
+            removeList.Add(time);
+          }
         }
-      }
 
-      foreach(DateTime time in removeList) {
-        eventHourList hourList;
-        if(m_cachedHours.TryGetValue(time,out hourList)) {
-          hourList.commit();
-          m_cachedHours.Remove(time);
+        foreach(DateTime time in removeList) {
+          eventHourList hourList;
+          if(m_cachedHours.TryGetValue(time,out hourList)) {
+            hourList.commit();
+            m_cachedHours.Remove(time);
+          }
         }
       }
       removeList = null;
@@ -355,9 +365,11 @@ namespace Analyzer {
         eventHourList hourList;
         m_loadedTime = curHour;
 
-        if(!m_cachedHours.TryGetValue(curHour,out hourList)) {
-          hourList = new eventHourList(curHour,m_conf,m_dbg);
-          m_cachedHours.Add(curHour,hourList);
+        lock(m_cachedHours) {
+          if(!m_cachedHours.TryGetValue(curHour,out hourList)) {
+            hourList = new eventHourList(curHour,m_conf,m_dbg);
+            m_cachedHours.Add(curHour,hourList);
+          }
         }
         // A failed hour is retried every two seconds until it loads or the thread is stopped;
         // hours are never skipped.
@@ -378,9 +390,11 @@ namespace Analyzer {
       DateTime hour = new DateTime(time.Year,time.Month,time.Day,time.Hour,0,0);
 
       
-      if(!m_cachedHours.TryGetValue(hour,out hourList)) {
-        hourList = new eventHourList(hour,m_conf,m_dbg);
-        m_cachedHours.Add(hour,hourList);
+      lock(m_cachedHours) {
+        if(!m_cachedHours.TryGetValue(hour,out hourList)) {
+          hourList = new eventHourList(hour,m_conf,m_dbg);
+          m_cachedHours.Add(hour,hourList);
+        }
       }
       hourList.addAlarmEvent((IGSSTIME)time,alrec,oan,alno,type);
     }
