@@ -1191,7 +1191,7 @@ namespace IGSS
 		private void filterObjectBrowse_Click(object sender, EventArgs e)
 		{
 			// The refresh timer is paused while the browse dialog is open and restarted after it
-			// closes.
+			// closes, unless the list is frozen.
 			refreshTimer.Stop();
 			ObjBrowseDlg objBrowseDlg = new ObjBrowseDlg(m_conf, m_dbg,
 				BROWSEPANE.DETAILS, helpfile);
@@ -1208,7 +1208,8 @@ namespace IGSS
 					filterObjectCombo.Text = sel.name;
 				}
 			}
-			refreshTimer.Start();
+			if (!m_frozen)
+				refreshTimer.Start();
 		}
 
 		private void filterStationCombo_ComboBoxTextChanged(object sender, EventArgs e)
