@@ -91,10 +91,10 @@ namespace AuditTrailLib
             if ((server != "") && (database != ""))
             {
                 connectString = "Data Source=" + server + ";" + "Initial Catalog=" + database + ";";
-                // Only the exact value SSPI selects Windows authentication. Any other value,
+                // The values SSPI and true, in any case, select Windows authentication. Any other value,
                 // including an empty one, builds a User ID and Password login from the parsed
                 // fields.
-                if (integratedSecurity == "SSPI")
+                if ((String.Compare(integratedSecurity, "SSPI", true) == 0) || (String.Compare(integratedSecurity, "true", true) == 0))
                 {
                     connectString += "Integrated Security=True;";
                 }
