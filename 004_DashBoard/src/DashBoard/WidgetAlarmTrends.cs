@@ -1049,22 +1049,34 @@ namespace DashBoard
                 {
                     beforeHour += 24;
                 }
+                if (afterHour > 23)
+                {
+                    afterHour -= 24;
+                }
+                if (beforeHour > 23)
+                {
+                    beforeHour -= 24;
+                }
             }
+            // After conversion, the window may cross midnight (after later than before).
+            bool wrappedWindow = (afterHour * 60 + afterMin) > (beforeHour * 60 + beforeMin);
             foreach (DataRow item in table.Rows)
             {
                 date = DateTime.Parse(item["BEG_TIME"].ToString());
                 // This should only be used in case of doubleFilter presence
                 if (doubleFilter)
                 {
-                    add = true;
+                    bool beforeOk = true;
+                    bool afterOk = true;
                     if (date.Hour > beforeHour || (date.Hour == beforeHour && date.Minute >= beforeMin))
                     {
-                        add = false;
+                        beforeOk = false;
                     }
                     if (date.Hour < afterHour || (date.Hour == afterHour && date.Minute < afterMin))
                     {
-                        add = false;
+                        afterOk = false;
                     }
+                    add = wrappedWindow ? (beforeOk || afterOk) : (beforeOk && afterOk);
                 }
                 else
                 {
@@ -2759,9 +2771,15 @@ namespace DashBoard
             this.timerRefreshActiveAlarms.Stop();
             this.m_inRequest = true;
             
-            m_activeAlarmTable = m_conf.getActiveAlarmData();
-            this.m_inRequest = false;
-            this.timerRefreshActiveAlarms.Start();
+            try
+            {
+                m_activeAlarmTable = m_conf.getActiveAlarmData();
+            }
+            finally
+            {
+                this.m_inRequest = false;
+                this.timerRefreshActiveAlarms.Start();
+            }
             if (m_viewMode == viewModes.AlarmsActive)
             {
                 updateGridPanel(null, false);
