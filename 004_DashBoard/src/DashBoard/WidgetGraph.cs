@@ -1416,7 +1416,7 @@ namespace DashBoard
                 }
 
                 // get the redundant value, should be only one red element here
-                if (m_conf.Felms.Count > 0)
+                if (m_conf.Felms.Count > 0 && ci.elm.src != IGSS.DATASOURCE.log)
                 {
                     if (ci.elm.src == IGSS.DATASOURCE.bcl)
                     {
@@ -2646,6 +2646,7 @@ namespace DashBoard
                 else
                 {
                     ((PlotXYAxisReferenceBase)this.plot1.Channels[curve.id.ToString()]).YAxisName = plot1.YAxes[0].Name;
+                    ((PlotXYAxisReferenceBase)this.plotSlide.Channels[curve.id.ToString()]).YAxisName = plotSlide.YAxes[0].Name;
                     removeYAxis(curve);
                     MainForm.app.numericMinY.Value = (decimal)m_yMinimum;
                     MainForm.app.numericMaxY.Value = (decimal)m_yMaximum;
