@@ -318,18 +318,18 @@ namespace DashBoard
                     CGetGenFileData.FILEINFO fInfo = null; ;
                     using (CGetGenFileData dataSource = m_conf.getGenFileDataSource())
                     {
-                        fInfo = dataSource.getGenFileInfo(m_noteFile);
+                        fInfo = dataSource.getGenFileInfo(Path.GetFileName(filePath));
                     }
                     if (fInfo != null)
                     {
-                        String otherFile = Path.Combine(DashFiles.getDashTempPath(), m_noteFile);
+                        String otherFile = filePath;
                         DateTime localWriteTime = File.GetLastWriteTimeUtc(otherFile);
                         // A newer server copy is fetched only when there are no unsaved local
                         // edits, so typing is never overwritten.
                         if (fInfo.latestWriteTime > localWriteTime && !m_noteDirty)
                             using (CGetGenFileData dataSource = m_conf.getGenFileDataSource())
                             {
-                                dataSource.getGenFile(Path.GetFileName(m_noteFile), DashFiles.getDashTempPath());
+                                dataSource.getGenFile(Path.GetFileName(filePath), DashFiles.getDashTempPath());
                             }
                     }
                 }
@@ -368,11 +368,16 @@ namespace DashBoard
                             dataSource.saveGenFile(filePath);
                         }
                     }
+                    m_noteDirty = false;
                 }
-                catch { }
-                // Cleared even when the write failed, so a failed save is not retried until the
-                // next edit.
-                m_noteDirty = false;
+                catch (Exception e)
+                {
+                    m_dbg.logException(SEVERITY.ERROR, e,
+                        "WidgetNote: Failed to save memo");
+                    // Kept dirty when the write failed, so the save is tried again later.
+                    m_noteDirty = true;
+                    timerUpdate.Start();
+                }
             }
         }
 
