@@ -75,7 +75,7 @@ namespace DashBoard
                     List<REDVAL> ehdm = null;
                     if (newStart > currentStart)
                     {
-                        // The indexes are collected in ascending order, so removing them from the
+                        // The indexes are sorted ascending before removal, so removing them from the
                         // last one backwards keeps the remaining indexes valid. The two scans
                         // cannot both select the same record, because a time cannot be both below
                         // newStart and above newEnd when newStart <= newEnd.
@@ -94,6 +94,7 @@ namespace DashBoard
                         }
                     }
                     // Delete from the end.
+                    del.Sort();
                     for (int i = del.Count - 1; i >= 0; i--)
                         m_recs.RemoveAt(del[i]);
 
@@ -101,18 +102,19 @@ namespace DashBoard
                     // Prepend data
                     if (newStart < currentStart)
                     {
-                        // The prepend range ends at currentStart and the append range starts at
-                        // currentEnd. Whether a record lying exactly on a boundary can come back
-                        // twice depends on how the fetch functions treat their range ends.
-                        nbcl = m_conf.getBclData(m_conf.Felms, m_curElms, (IGSSTIME)newStart, (IGSSTIME)currentStart, m_caption);
-                        nhdm = m_conf.getHdmData(m_conf.Felms, m_curElms, (IGSSTIME)newStart, (IGSSTIME)currentStart, m_caption);
+                        // The prepend range ends at currentStart (or newEnd, if earlier) and the
+                        // append range starts at currentEnd (or newStart, if later). Whether a
+                        // record lying exactly on a boundary can come back twice depends on how
+                        // the fetch functions treat their range ends.
+                        nbcl = m_conf.getBclData(m_conf.Felms, m_curElms, (IGSSTIME)newStart, (IGSSTIME)(newEnd < currentStart ? newEnd : currentStart), m_caption);
+                        nhdm = m_conf.getHdmData(m_conf.Felms, m_curElms, (IGSSTIME)newStart, (IGSSTIME)(newEnd < currentStart ? newEnd : currentStart), m_caption);
                     }
 
                     // Append data.
                     if (newEnd > currentEnd)
                     {
-                        ebcl = m_conf.getBclData(m_conf.Felms, m_curElms, (IGSSTIME)currentEnd, (IGSSTIME)newEnd, m_caption);
-                        ehdm = m_conf.getHdmData(m_conf.Felms, m_curElms, (IGSSTIME)currentEnd, (IGSSTIME)newEnd, m_caption);
+                        ebcl = m_conf.getBclData(m_conf.Felms, m_curElms, (IGSSTIME)(newStart > currentEnd ? newStart : currentEnd), (IGSSTIME)newEnd, m_caption);
+                        ehdm = m_conf.getHdmData(m_conf.Felms, m_curElms, (IGSSTIME)(newStart > currentEnd ? newStart : currentEnd), (IGSSTIME)newEnd, m_caption);
                     }
                   
 
@@ -130,10 +132,12 @@ namespace DashBoard
                         m_recs.AddRange(ehdm);
                 }
 
-                // Sorting runs only when at least one object is selected. With no objects the list
-                // is left untouched, including any records from an earlier selection.
+                // Sorting runs only when at least one object is selected. With no objects the
+                // records of an earlier selection are cleared.
                 m_recs.Sort(new Comparison<REDVAL>(hist_cmp));
             }
+            else
+                m_recs.Clear();
         }
         protected override void sortItems()
         {
