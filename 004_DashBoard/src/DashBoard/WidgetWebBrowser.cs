@@ -373,10 +373,12 @@ namespace DashBoard
 
         private void comboWebBrowserRefresh1_ComboBoxTextChanged(Object sender, System.EventArgs e)
         {
-            // An empty text means 0 (no refresh). Text that is not numeric makes Convert.ToInt32
-            // throw. The value is stored as minutes times 60, for example "15" becomes 900
+            // An empty text means 0 (no refresh). Text that is not numeric is ignored. The value
+            // is stored as minutes times 60, for example "15" becomes 900
             // seconds.
-            int value = (MainForm.app.comboWebBrowserRefresh1.Text == "" ? 0 : Convert.ToInt32(MainForm.app.comboWebBrowserRefresh1.Text));
+            int value;
+            if (!Int32.TryParse(MainForm.app.comboWebBrowserRefresh1.Text == "" ? "0" : MainForm.app.comboWebBrowserRefresh1.Text, out value))
+                return;
             if (value * 60 != m_RefreshInterval1)
             {
                 m_RefreshInterval1 = value * 60;
@@ -427,7 +429,9 @@ namespace DashBoard
 
         private void comboWebBrowserRefresh2_ComboBoxTextChanged(Object sender, System.EventArgs e)
         {
-            int value = (MainForm.app.comboWebBrowserRefresh2.Text == "" ? 0 : Convert.ToInt32(MainForm.app.comboWebBrowserRefresh2.Text));
+            int value;
+            if (!Int32.TryParse(MainForm.app.comboWebBrowserRefresh2.Text == "" ? "0" : MainForm.app.comboWebBrowserRefresh2.Text, out value))
+                return;
             if (value * 60 != m_RefreshInterval2)
             {
                 m_RefreshInterval2 = value * 60;
