@@ -78,6 +78,7 @@ namespace IGSS
 
             m_timer = new System.Timers.Timer(30000);
             m_timer.Elapsed += new System.Timers.ElapsedEventHandler(timer_Elapsed);
+            m_timer.SynchronizingObject = MainForm.app;
             m_timer.Enabled = true;
         }
         #endregion
