@@ -614,7 +614,7 @@ namespace IGSS
             String name = (String)comboDashDesign_DontTranslate.SelectedItem;
             if (m_widgetContainer == null || name != m_widgetContainer.Name)
             {
-                if (!doOpenDashboardFile(name, true))
+                if (!doOpenDashboardFile(name, true) && m_widgetContainer != null)
                 {
                     // When the open fails, the combo goes back to the dashboard that is still
                     // shown.
@@ -628,7 +628,7 @@ namespace IGSS
             String name = (String)comboDashView_DontTranslate.SelectedItem;
             if (m_widgetContainer == null || name != m_widgetContainer.Name)
             {
-                if (!doOpenDashboardFile(name, true))
+                if (!doOpenDashboardFile(name, true) && m_widgetContainer != null)
                 {
                     comboDashView_DontTranslate.SelectedItem = m_widgetContainer.Name;
                 }
@@ -655,17 +655,21 @@ namespace IGSS
             {
                 return;
             }
+            // Close the current dashboard first (which may prompt to save); keep everything as it
+            // is if that does not succeed.
+            if (!doCloseDashboardFile())
+            {
+                return;
+            }
             // Save as default
             if (comboServerView_DontTranslate.SelectedItem != null)
             {
-                // Order matters: store the default server, close the current dashboard (which may
-                // prompt to save), then load the new server's config.
+                // Order matters: close the current dashboard, store the default server, then load
+                // the new server's config.
                 reg.myWritePrivateProfileString(helpfile, "DefaultServer", 
                     ((ServerListItem)comboServerView_DontTranslate.SelectedItem).Server, 
                     reg.REGDEST.REGFILE);
             }
-            // Unload current dashboard
-            doCloseDashboardFile();
             // Load config from selected server
             loadConfig();
         }
