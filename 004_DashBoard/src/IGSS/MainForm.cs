@@ -256,7 +256,8 @@ namespace IGSS
                 // open when the connection dropped is reopened, or else the default one.
                 if (m_conf == null)
                 {
-                    loadConfig();
+                    if (!loadConfig())
+                    { return; }
                     WidgetContainer container = null;
                     if (m_prevDashFile != null)
                     { container = m_dashFiles.load(m_prevDashFile, true); }
@@ -314,6 +315,9 @@ namespace IGSS
             if (!programStarting)
             { FormUtils.makeFormVisibleAndTopmost(this); }
 
+            if (m_dashFiles == null)
+            { return; }
+
             // Selection of file to open/rename (or new file) have precedence over "auto" or "default" selection
             string fileToOpen = m_appArguments.getFileParameter(".DASH");
             if (fileToOpen != null)
@@ -350,8 +354,8 @@ namespace IGSS
                 if (m_appArguments.renameParameterFound())
                 {
                     switchToDesignMode(false);
-                    // Rename is only attempted when the open step returned true.
-                    if (doOpenDashboardFile(fileToOpen, true))
+                    // Rename is only attempted when the open step returned true and a dashboard is open.
+                    if (doOpenDashboardFile(fileToOpen, true) && m_widgetContainer != null)
                     { doRenameDashboardFile(); }
                 }
                 else
