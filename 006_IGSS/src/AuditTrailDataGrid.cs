@@ -62,9 +62,9 @@ namespace IGSS
             {
                 connectString = "Data Source=" + dataSource + ";Initial Catalog=" + catalogue + ";";
 
-                // Only the exact value SSPI selects Windows authentication. Any other value,
+                // The value SSPI or True, in any case, selects Windows authentication. Any other value,
                 // including none, builds SQL login settings.
-                if (intSecurity == "SSPI")
+                if ((String.Compare(intSecurity, "SSPI", true) == 0) || (String.Compare(intSecurity, "True", true) == 0))
                 {
                     connectString += "Integrated Security=True;";
                 }
