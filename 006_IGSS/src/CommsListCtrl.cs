@@ -136,6 +136,7 @@ namespace IGSS
             // Unhook events to the data model
             ThePackets.BulkUpdateEvent -= new PacketListBulkUpdateEventHandler(BulkUpdateEvent);
             ThePackets.PacketResetEvent -= new PacketListResetEventHandler(PacketResetEvent);
+            PacketMgr.Options.OptionsChangedEvent -= new OptionsChangedEventHandler(OptionsChangedEvent);
             }
 
         #endregion
