@@ -168,7 +168,8 @@ namespace IGSS
             this.radioPrevious.Checked = logSource == DISPLAYSOURCE.DRIVER_PREVIOUS;
             this.radioFile.Checked = logSource == DISPLAYSOURCE.FILE;
             this.textFile.Enabled = this.radioFile.Checked;
-            this.textFile.Text = filePath;
+            if (this.textFile.Text.Trim() != filePath)
+                this.textFile.Text = filePath;
             this.buttonBrowse.Enabled = this.radioFile.Checked;
 
             // The driver combo only applies to the driver sources and the header only to the file
