@@ -230,7 +230,9 @@ namespace IGSS {
 			radioPrevious.Checked = logSource == DISPLAYSOURCE.EVENT_PREVIOUS;
 			radioFile.Checked = logSource == DISPLAYSOURCE.FILE;
 			textFile.Enabled = radioFile.Checked;
-			textFile.Text = filePath;
+			if(textFile.Text.Trim() != filePath) {
+				textFile.Text = filePath;
+			}
 			buttonBrowse.Enabled = radioFile.Checked;
 			checkAuto.Checked = autoUpdate;
 			autoTimer.Enabled = autoUpdate;
