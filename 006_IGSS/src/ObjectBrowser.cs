@@ -552,10 +552,14 @@ namespace IGSS
 
         private void listView1_ColumnClick(object sender, ColumnClickEventArgs e)
         {
-            // Sort keys are the column index plus one, read as BROWSEFIELD values, and the sign
-            // gives the direction. Keys start at 1 because zero cannot be negated. Clicking the
-            // column that already holds the top key only flips its sign.
-            if (e.Column + 1 == Math.Abs(m_sortOrder[0]))
+            // Sort keys are the column index plus one in the five-column layout, read as BROWSEFIELD
+            // values, and the sign gives the direction. Keys start at 1 because zero cannot be
+            // negated. Clicking the column that already holds the top key only flips its sign.
+            int key = e.Column + 1;
+            // Without the atom/reduction column, area and type sit one column further left.
+            if (!checkSelAtom.Checked && key >= 3)
+                key++;
+            if (key == Math.Abs(m_sortOrder[0]))
                 // toggle sorting order in the top position
                 m_sortOrder[0] = -m_sortOrder[0];
             else
@@ -565,9 +569,9 @@ namespace IGSS
                 // The clicked key moves to the front and the other four keep their order and
                 // signs. For example, {1,2,3,4,5} with column index 2 clicked becomes {3,1,2,4,5}.
                 int[] s = new int[5];
-                s[i++] = e.Column + 1;
+                s[i++] = key;
                 for (int n = 0; n < 5; n++)
-                    if (Math.Abs(m_sortOrder[n]) != (e.Column + 1))
+                    if (Math.Abs(m_sortOrder[n]) != key)
                         s[i++] = m_sortOrder[n];
                 m_sortOrder = s;
             }
