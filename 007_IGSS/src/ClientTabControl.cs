@@ -118,13 +118,13 @@ namespace IGSS
 
         private void tabControl_TabItemClose( object sender, DevComponents.DotNetBar.TabStripActionEventArgs e )
         {
-            ClientBaseControl clientBaseControl = getControlFromTabItem( tabControl.SelectedTab );
+            ClientBaseControl clientBaseControl = getControlFromTabItem( e.TabItem );
             if( clientBaseControl != null )
             {
                 if( TabClosingEvent != null )
                 {
                     TabClosingEventArgs args = new TabClosingEventArgs();
-                    args.tabItem = tabControl.SelectedTab;
+                    args.tabItem = e.TabItem;
                     args.clientControl = clientBaseControl;
                     // Listeners are called before Dispose, so they still get a live control.
                     TabClosingEvent( this, args );
