@@ -520,8 +520,8 @@ namespace IGSS
             }
 
             // Auto-start is armed only for a connect with a requested station; a failed connect
-            // has unloaded the project, so this relies on currentProject still being valid here.
-            if (wantTobeStation!=null && (Master.currentProject.shouldAutoStart() || startMode==STARTMODE.SERVERSELBUT))
+            // has unloaded the project, so a loaded project is required here.
+            if (wantTobeStation!=null && Master.anyProjectLoaded() && (Master.currentProject.shouldAutoStart() || startMode==STARTMODE.SERVERSELBUT))
             {
                 autoStartTimer.Enabled = true;
             }
@@ -554,7 +554,10 @@ namespace IGSS
                     {
                         return false;
                     }
-                    doStop(MainManualMode.AUTO, userID, false);
+                    if (!doStop(MainManualMode.AUTO, userID, false))
+                    {
+                        return false;
+                    }
                 }
             }
 
