@@ -108,6 +108,11 @@ namespace IGSS
             Master.ProjectLoadedEvent    -= masterProjectLoadedEvent;
             Master.ProjectUnloadingEvent -= masterProjectUnloadingEvent;
 
+            if (Master.anyProjectLoaded())
+            {
+                masterProjectUnloadingEvent(this, EventArgs.Empty);
+            }
+
             // Unhooking relies on the "*" Tag marker, so only controls hooked by this class are
             // touched.
             uninstallEventHandlers(this);
@@ -844,6 +849,7 @@ namespace IGSS
                 {
                     requiredPixels =   48;
                 }
+                statusWarningOuterPanel.Height = requiredPixels;
                 statusWarningOuterPanel.Visible = true;
             }
             // Runs on both branches, because the warning panel's visibility may have changed
