@@ -40,14 +40,17 @@ namespace IGSS
                 Stream    resStream  = pageResponse.GetResponseStream();
                 int       count      = 0;
                 string    tempString = null;
+                Decoder   decoder    = Encoding.UTF8.GetDecoder();
+                char[]    chars      = new char[Encoding.UTF8.GetMaxCharCount(buf.Length)];
                 do
                 {
                     count = resStream.Read(buf,0,buf.Length);
                     if (count != 0)
                     {
-                        // Each 8192-byte chunk is decoded on its own, so a multi-byte UTF-8
-                        // character split across two reads is decoded incorrectly.
-                        tempString = Encoding.UTF8.GetString(buf,0,count);
+                        // The decoder keeps state between chunks, so a multi-byte UTF-8
+                        // character split across two reads is decoded correctly.
+                        int charCount = decoder.GetChars(buf,0,count,chars,0);
+                        tempString = new string(chars,0,charCount);
                         sb.Append(tempString);
                     }
                 } while (count > 0); // any more data to read?
