@@ -54,7 +54,9 @@ namespace IGSS {
 
         public static void selectAll(this ListView listView) {
             // Selects from the first item through the last item.
-            setSelectedIndexRange(listView, 0, listView.Items.Count - 1);
+            if (listView.Items.Count > 0) {
+                setSelectedIndexRange(listView, 0, listView.Items.Count - 1);
+            }
         }
 
         /// <summary>
