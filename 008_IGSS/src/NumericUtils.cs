@@ -45,9 +45,9 @@ namespace IGSS
 
         public static System.Windows.Point getMousePoint(this uint number)
         {
-            // The high word becomes X and the low word becomes Y; the short casts keep negative
+            // The low word becomes X and the high word becomes Y; the short casts keep negative
             // coordinates negative.
-            return new System.Windows.Point((short)getHighWord(number), (short)getLowWord(number));
+            return new System.Windows.Point((short)getLowWord(number), (short)getHighWord(number));
         }
         public static System.Windows.Point getMousePoint(this IntPtr number)
         {
