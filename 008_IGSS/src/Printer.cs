@@ -47,15 +47,15 @@ namespace IGSS
         }
 
         /// <summary>
-        /// Returns the locked pointer, not the handle from GlobalAlloc, and the block is never
-        /// unlocked here.
+        /// Returns the handle from GlobalAlloc; the block stays locked, and the caller unlocks and
+        /// frees it.
         /// </summary>
         public static IntPtr GetHdevIntPtr(byte[] ba)
         {
             IntPtr hdev = GlobalAlloc(GMEM_MOVEABLE | GMEM_ZEROINIT, ba.Length);        
             IntPtr lockedHdev = GlobalLock(hdev);
             Marshal.Copy(ba, 0, lockedHdev, ba.Length);
-            return lockedHdev;
+            return hdev;
         }
     }
 }
