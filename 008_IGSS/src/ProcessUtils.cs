@@ -73,8 +73,8 @@ namespace IGSS
                 startupInfo.cbReserved2 = 0;
                 startupInfo.lpReserved2 = IntPtr.Zero;
 
-                // FileName is not quoted, so a path with spaces is split by CreateProcess.
-                string cmdLine = string.Format("{0} {1}",si.FileName,si.Arguments);
+                // FileName is quoted so that a path with spaces is not split by CreateProcess.
+                string cmdLine = string.Format("\"{0}\" {1}",si.FileName,si.Arguments);
                 ok = Win32.CreateProcess(null,cmdLine,ref processAttributes,ref threadAttributes,
                                          false,0x00000008 /* DETACHED_PROCESS */,IntPtr.Zero,si.WorkingDirectory,
                                          ref startupInfo,out processInformation);
@@ -84,8 +84,15 @@ namespace IGSS
 
             if (ok)
             {
-                // GetProcessById throws if the process has already exited by this point.
-                p = Process.GetProcessById(processId);
+                // GetProcessById throws if the process has already exited by this point; null is returned then.
+                try
+                {
+                    p = Process.GetProcessById(processId);
+                }
+                catch (ArgumentException)
+                {
+                    p = null;
+                }
             }
             else
             {
@@ -132,6 +139,8 @@ namespace IGSS
                 {
                     // start the application
                     p = startProcess(si);
+                    // null means the process started and has already ended
+                    result = (p == null);
                     if (p != null)
                     {
                         using(ModalMessageLoop ml = new ModalMessageLoop(true))
