@@ -69,6 +69,9 @@ namespace IGSS {
                                         normalSize,
                                         ellipsePosition |
                                         TextFormatFlags.ModifyString);
+            int terminator = strCompacted.IndexOf('\0');
+            if (terminator >= 0)
+                strCompacted = strCompacted.Substring(0, terminator);
             return strCompacted;
         }
         #endregion     
