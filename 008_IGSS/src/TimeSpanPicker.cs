@@ -57,7 +57,7 @@ namespace IGSS
 			}
 			set
 			{
-				// Out-of-range values are dropped without raising ValueChanged. While the text is
+				// Out-of-range values are dropped without raising ValueChanged. Unless the text is
 				// being changed, the text is redrawn so the rejected entry is replaced by the kept
 				// value.
 				if (IsValidNewValue(value))
@@ -71,7 +71,7 @@ namespace IGSS
 				}
 				else
 				{
-					if (ChangingText)
+					if (!ChangingText)
 					{
 						UpdateEditText();
 					}
@@ -192,8 +192,9 @@ namespace IGSS
 				if (parts.Length == 3)
 				{
 					int hours = Convert.ToInt32(parts[0]);
-					int minutes = Convert.ToInt32(parts[1]);
-					int seconds = Convert.ToInt32(parts[2]);
+					int sign = parts[0].Trim().StartsWith("-", StringComparison.Ordinal) ? -1 : 1;
+					int minutes = sign * Convert.ToInt32(parts[1]);
+					int seconds = sign * Convert.ToInt32(parts[2]);
 					return new TimeSpan(0, hours, minutes, seconds);
 				}
 				MessageBeep(0);
