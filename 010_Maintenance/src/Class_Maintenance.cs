@@ -1200,8 +1200,8 @@ namespace Maintenance
         }
 
         /// <summary>
-        /// Parses the "%d//%d//%d %d/:%d/:%d /%d" text written by saveFilter. The result is not
-        /// converted back from UTC, and its Kind is Unspecified.
+        /// Parses the "%d//%d//%d %d/:%d/:%d /%d" text written by saveFilter. The result is
+        /// converted back from UTC to local time.
         /// </summary>
         DateTime RegDateToDate(String regDate)
         {
@@ -1220,7 +1220,7 @@ namespace Maintenance
                 int min = Int32.Parse(time[1]);
                 int sec = Int32.Parse(time[2]);
 
-                DateTime date = new DateTime(iYear, month, day, hour, min, sec);
+                DateTime date = new DateTime(iYear, month, day, hour, min, sec, DateTimeKind.Utc).ToLocalTime();
 
                 return date;
             }
