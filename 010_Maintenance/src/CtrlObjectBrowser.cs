@@ -609,7 +609,15 @@ namespace Maintenance
                 }
             exp = exp.Replace('?', '.');
             exp = exp.Replace("*", ".*");
-            return new Regex(exp);
+            try
+                {
+                return new Regex(exp);
+                }
+            catch (ArgumentException)
+                {
+                // An incomplete pattern keeps the last valid one.
+                return (Regex)cb.Tag;
+                }
             }
         //
         //=================================================
@@ -978,6 +986,10 @@ namespace Maintenance
             else if (this.selectedJobType == JobTypes.UsedTime)
                 {
                 this.radioUsed.Checked = true;
+                }
+            else if (this.selectedJobType == JobTypes.Periodical)
+                {
+                this.radioPeriodical.Checked = true;
                 }
             }
         }
