@@ -115,6 +115,7 @@ namespace Maintenance
         private Font percentFont = new Font("Verdana", 9, FontStyle.Bold);
         private Font percentFontSmall = new Font("Verdana", 8, FontStyle.Regular);
         private Font percentFontSmaller = new Font("Verdana", 6, FontStyle.Regular);
+        private Image lastProgressImage;
         private Filter applyFilter;
         private bool initializing;
 
@@ -907,7 +908,12 @@ namespace Maintenance
         {
             // A new bitmap is made on every format call. It is sized to the current column width
             // and is 20 pixels high.
+            // The grid paints each cell right after formatting it, so the bitmap from the
+            // previous call is no longer needed and is released here.
+            if (lastProgressImage != null)
+                lastProgressImage.Dispose();
             Bitmap bm = new Bitmap(width, height);
+            lastProgressImage = bm;
             Graphics g = Graphics.FromImage(bm);
             // Only negative values are clamped. The percent must not exceed 100: at 110, R comes
             // out as 340, outside the 0..255 range that Color.FromArgb accepts.
