@@ -199,35 +199,49 @@ namespace Maintenance
       // save the description
       if ((textInputState)this.tbDescription.Tag == changed)
       {
-        // The job takes the new file name before the write, so it keeps that name even if the
-        // write fails and the error is ignored.
-        this.m_job.jobDesc = this.tbFilenameDescription.Text.Trim();
-        file = System.IO.Path.Combine(reportPath, m_job.jobDesc);
+        // The job takes the new file name only after the write succeeds; a failed write is reported.
+        string descName = this.tbFilenameDescription.Text.Trim();
+        file = System.IO.Path.Combine(reportPath, descName);
 
         try
         {
           // StreamWriter writes UTF-8 here, so a file saved with accented text loads back through
           // the "Ã" check in DetectEncoding.
-          System.IO.TextWriter output = new System.IO.StreamWriter(file);
-          output.Write(tbDescription.Text);
-          output.Close();
+          // An empty name unlinks the description; there is nothing to write.
+          if (descName.Length > 0)
+          {
+            System.IO.TextWriter output = new System.IO.StreamWriter(file);
+            output.Write(tbDescription.Text);
+            output.Close();
+          }
+          this.m_job.jobDesc = descName;
         }
-        catch { }
+        catch (Exception ex)
+        {
+          MessageBox.Show(ex.Message);
+        }
       }
 
       // save the note
       if ((textInputState)this.tbNote.Tag == changed)
       {
-        this.m_job.jobNote = this.tbFilenameNote.Text.Trim();
-        file = System.IO.Path.Combine(reportPath, m_job.jobNote);
+        string noteName = this.tbFilenameNote.Text.Trim();
+        file = System.IO.Path.Combine(reportPath, noteName);
         try
         {
-          System.IO.TextWriter output = new
-          System.IO.StreamWriter(file);
-          output.Write(tbNote.Text);
-          output.Close();
+          if (noteName.Length > 0)
+          {
+            System.IO.TextWriter output = new
+            System.IO.StreamWriter(file);
+            output.Write(tbNote.Text);
+            output.Close();
+          }
+          this.m_job.jobNote = noteName;
         }
-        catch { }
+        catch (Exception ex)
+        {
+          MessageBox.Show(ex.Message);
+        }
       }
 
       // save the help 
