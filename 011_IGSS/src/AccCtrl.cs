@@ -224,9 +224,7 @@ namespace IGSS
             // ANSI string up to its first zero byte.
             IntPtr name = Marshal.AllocHGlobal(256);
 
-            getCurrentUserName(name);
-
-            string username = Marshal.PtrToStringAnsi(name);
+            string username = getCurrentUserName(name) ? Marshal.PtrToStringAnsi(name) : "";
 
             Marshal.FreeHGlobal(name);
 
