@@ -122,7 +122,7 @@ namespace IGSS
             //	IGSSUSER		user;
             //} ANALYZE_ATOMVAL_STR;
 
-            const int analyzeAtomvalStrSize = 4 + 254 + sizeof(Int64) + 4 + 4;
+            const int analyzeAtomvalStrSize = 4 + 255 + 1 + sizeof(Int64) + 4 + 4;
 
             if (atomvals.Length > getMaxAnalyseStrVals())
                 return false;
@@ -138,9 +138,9 @@ namespace IGSS
                 IntPtr sP = Marshal.StringToHGlobalAnsi(v.val);
                 IntPtr s1P = sP;
 
-                // Copies the string plus its terminator and zero-fills the rest, so text of 254 or
+                // Copies the string plus its terminator and zero-fills the rest, so text of 255 or
                 // more bytes leaves no terminator in the field.
-                for (int j = 0; j < 254; j++)
+                for (int j = 0; j < 255; j++)
                 {
                     sbyte* valP = (sbyte*)valsP;
                     if (j < v.val.Length + 1)
@@ -154,6 +154,8 @@ namespace IGSS
                     }
                     valsP = IntPtr.Add(valsP, 1);  // inc by byte
                 }
+
+                valsP = IntPtr.Add(valsP, 1);  // alignment padding before FILETIME
 
                 // The temporary ANSI copy is freed once its bytes are in the packed buffer.
                 Marshal.FreeHGlobal(sP);
@@ -189,12 +191,12 @@ namespace IGSS
             }
 
 
-            // The native result is discarded; this method always returns false.
-            ap_op_analyseCtrl_alrec(aledata, (short)rawAlrecs.Length);
+            // The native result is returned to the caller.
+            bool result = ap_op_analyseCtrl_alrec(aledata, (short)rawAlrecs.Length);
 
             Marshal.FreeHGlobal(aledata);
 
-            return false;
+            return result;
         }
 
 
