@@ -146,6 +146,7 @@ namespace IGSS {
                     string filenameText2 = StringUtils.SubStringToCharacter(textLine, textIndex3 + threadidText.Length + filenameText.Length, '(');
                     while (filenameText2.Length > 0) {
                         filenameText += filenameText2;
+                        filenameText2 = StringUtils.SubStringToCharacter(textLine, textIndex3 + threadidText.Length + filenameText.Length, '(');
                     }
                     filename = filenameText.Trim();
                     int textIndex4 = textIndex3 + threadidText.Length + filenameText.Length;
