@@ -117,9 +117,10 @@ namespace IGSS
 		public static int myGetPrivateProfileBinarySize(String lpSection, String lpItem, REGDEST regDest)
 		{
 			int size = 0;
-			// This returns the native function's return value. The size it writes back through the
-			// ref parameter is discarded.
-			return myGetPrivateProfileBinarySize(lpSection, lpItem, ref size, regDest);
+			// The native function's return value is discarded. The size it writes back through the
+			// ref parameter is returned.
+			myGetPrivateProfileBinarySize(lpSection, lpItem, ref size, regDest);
+			return size;
 		}
 
 		// Get registry data
