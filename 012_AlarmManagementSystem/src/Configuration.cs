@@ -3051,11 +3051,11 @@ namespace AlarmManagementSystem
                 if (now.DayOfWeek == DayOfWeek.Saturday ||
                     now.DayOfWeek == DayOfWeek.Sunday)
                 {
-                    // The order of the two stored DateTime values picks the window shape. If start
+                    // The order of the two stored times of day picks the window shape. If start
                     // is before end, the window lies within one day. If start is after end, the
                     // window runs overnight. The defaults are start 16:00 and end 06:00 of the
                     // same day, so they give an overnight window.
-                    if (SupervisorWeekendStartTime < SupervisorWeekendEndTime)
+                    if (SupervisorWeekendStartTime.TimeOfDay < SupervisorWeekendEndTime.TimeOfDay)
                     {
                         // Both bounds are inclusive. With a window of 08:00 to 16:00, 16:00 itself
                         // still matches.
@@ -3067,7 +3067,7 @@ namespace AlarmManagementSystem
                             }
                         }
                     }
-                    else if (SupervisorWeekendStartTime > SupervisorWeekendEndTime)
+                    else if (SupervisorWeekendStartTime.TimeOfDay > SupervisorWeekendEndTime.TimeOfDay)
                     {
                         // In an overnight window only one side has to hold. With start 16:00 and
                         // end 06:00, 22:00 and 03:00 both match, but 10:00 does not.
@@ -3091,7 +3091,7 @@ namespace AlarmManagementSystem
                 {
                     // Same window rules as the weekend block above, applied to Monday through
                     // Friday.
-                    if (SupervisorWeekdayStartTime < SupervisorWeekdayEndTime)
+                    if (SupervisorWeekdayStartTime.TimeOfDay < SupervisorWeekdayEndTime.TimeOfDay)
                     {
                         if (now.TimeOfDay >= SupervisorWeekdayStartTime.TimeOfDay)
                         {
@@ -3101,7 +3101,7 @@ namespace AlarmManagementSystem
                             }
                         }
                     }
-                    else if (SupervisorWeekdayStartTime > SupervisorWeekdayEndTime)
+                    else if (SupervisorWeekdayStartTime.TimeOfDay > SupervisorWeekdayEndTime.TimeOfDay)
                     {
                         if (now.TimeOfDay >= SupervisorWeekdayStartTime.TimeOfDay ||
                              now.TimeOfDay <= SupervisorWeekdayEndTime.TimeOfDay)
