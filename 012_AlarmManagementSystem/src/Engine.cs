@@ -207,6 +207,7 @@ namespace AlarmManagementSystem
                 // This thread gets only priority and name. The language culture and MTA apartment
                 // set in the constructor are not applied here.
                 AMSThread = new Thread(TheEngine);
+                started = false;
                 AMSThread.Priority = System.Threading.ThreadPriority.BelowNormal;
                 AMSThread.Name = "AMS Engine";
                 TheForm.addLogEntry(Resources.AlarmMonitorRestarted_ + secInterval + Resources._sec, null);
