@@ -83,10 +83,10 @@ namespace AlarmManagementSystem
                         this.lBSelectedFilters.Items.Add(f.Name);
                     }
                 }
+                this.checkActiveFalse.Checked = this.theGroup.ActiveFalse;
+                this.rBAnd.Checked = this.theGroup.AndCombine;
+                this.rBOr.Checked = !this.theGroup.AndCombine;
             }
-            this.checkActiveFalse.Checked = this.theGroup.ActiveFalse;
-            this.rBAnd.Checked = this.theGroup.AndCombine;
-            this.rBOr.Checked = !this.theGroup.AndCombine;
         }
 
         private void buttonAddFilter_Click(object sender, EventArgs e)
@@ -397,6 +397,10 @@ namespace AlarmManagementSystem
                 return;
             }
             if (previousGroupName == cBGroups.Text)
+            {
+                return;
+            }
+            if (cBGroups.Text == AlarmManagementSystem.Properties.Resources.EnterNewFilterGroup)
             {
                 return;
             }
