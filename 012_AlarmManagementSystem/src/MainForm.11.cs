@@ -805,7 +805,8 @@ namespace AlarmManagementSystem
                 {
                     APP2.InCalendar = getCurrentPeriod();
                     APP2.StartDate = APP2.StartDate.AddTicks(selectedDay.Ticks - APP2.StartDate.Date.Ticks);
-                    APP2.EndDate = APP2.EndDate.AddTicks(selectedDay.Ticks - APP2.EndDate.Date.Ticks);
+                    APP2.EndDate = APP2.EndDate.AddTicks(selectedDay.Ticks - APP2.EndDate.Date.Ticks).
+                        AddDays((orgApp.EndDate.Date - orgApp.StartDate.Date).Days);
                     APP2.m_Recurrence.RangeEndDate = (APP2.StartDate.Date).AddTicks(APP2.m_Recurrence.RangeEndDate.Ticks - APP2.m_Recurrence.RangeStartDate.Ticks);
                     APP2.m_Recurrence.RangeStartDate = APP2.StartDate.Date;
                     AMSAppointments.Add(APP2);
