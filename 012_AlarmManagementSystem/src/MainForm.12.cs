@@ -288,7 +288,8 @@ namespace AlarmManagementSystem
                             Calendar.Appointment appAdded1 = new Calendar.Appointment(appAdded);
                             Calendar.Appointment appAdded2 = new Calendar.Appointment(appAdded);
                             appAdded1.EndDate = appAdded1.StartDate.Date.AddMinutes(1439);
-                            appAdded2.StartDate = appAdded.EndDate.Date;
+                            appAdded2.StartDate = appAdded.StartDate.Date.AddDays(1);
+                            appAdded2.EndDate = appAdded.EndDate.AddDays(1);
                             // The special-day check looks only at the start day; both halves are
                             // dropped together when that day is special.
                             if (!IsDateSpecialInCalendar(appAdded.StartDate, appAdded.InCalendar))
