@@ -157,7 +157,7 @@ namespace AlarmManagementSystem
 							{
 								// The length is capped just under a full day (23 h 59 min), so a
 								// single-day appointment cannot be stretched past it.
-								if ((dayView1.SelectedAppointment.EndDate - dayView1.SelectedAppointment.StartDate) < TimeSpan.FromMinutes(23 * 60 + 59))
+								if ((dayView1.SelectedAppointment.EndDate - dayView1.SelectedAppointment.StartDate) < TimeSpan.FromMinutes(23 * 60 + 59) && !(dayView1.SelectedAppointment.EndDate.Hour == 23 && dayView1.SelectedAppointment.EndDate.Minute == 59))
 								{
 									// An end at 23:30 steps to 23:59, not to 00:00 of the next
 									// day.
@@ -198,7 +198,7 @@ namespace AlarmManagementSystem
 								}
 								dayView1.Invalidate();
 							}
-							else
+							else if (!(dayView1.SelectedAppointment.EndDate.Hour == 23 && dayView1.SelectedAppointment.EndDate.Minute == 59))
 							{
 								dayView1.SelectedAppointment.StartDate = dayView1.SelectedAppointment.StartDate.AddMinutes(30);
 								// The end stops at 23:59 by the same 29-minute rule, so moving
@@ -547,6 +547,7 @@ namespace AlarmManagementSystem
                     }
 
                     MessageBox.Show(Properties.Resources.FileOpenError + ": " + path + "\n\n" + e2.Message.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return;
                 }
                    
                 Configuration.IsDirty = false;
