@@ -657,9 +657,9 @@ namespace AlarmManagementSystem
                     == DialogResult.No;
             }
             string rp = Configuration.getRegistryRequiredPassword();
-            // When a password is set, only the password dialog decides e.Cancel here, replacing
-            // the answer to the question above.
-            if (rp.Length > 0)
+            // When a password is set and the close has not already been cancelled, the password
+            // dialog decides e.Cancel here.
+            if (rp.Length > 0 && !e.Cancel)
             {
                 e.Cancel = true;
                 RequirePassForm requirePassForm = new RequirePassForm();
