@@ -94,7 +94,7 @@ namespace AlarmManagementSystem
             }
 
             if (localfiltergroup != null)
-                debugbool = localfiltergroup.isAlarmFiltered(alarm);
+                debugbool |= localfiltergroup.isAlarmFiltered(alarm);
                 
             //Igss server is not filtered regular filter and regular filtergroup are used
             if (debugbool)
