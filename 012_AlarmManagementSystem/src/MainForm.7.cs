@@ -493,9 +493,9 @@ namespace AlarmManagementSystem
             {
                 this.labelAMSActiveSince.Text = Resources.NotActive;
             }
-            // Hours is the hours component of the TimeSpan only, so a span of 1 day 2 hours 5
-            // minutes shows as "2h 5m"; whole days are not included.
-            this.labelAMSActiveTime.Text = AMSConfig.ActiveTime.Hours.ToString() + @"h " + AMSConfig.ActiveTime.Minutes % 60 + @"m";
+            // Whole hours are taken from TotalHours, so a span of 1 day 2 hours 5
+            // minutes shows as "26h 5m"; whole days are included.
+            this.labelAMSActiveTime.Text = ((int)AMSConfig.ActiveTime.TotalHours).ToString() + @"h " + AMSConfig.ActiveTime.Minutes % 60 + @"m";
             this.labelAMSAlarmsAcknowledged.Text = AMSConfig.AlarmsAcknowledgedSession.ToString();
             this.labelAMSAlarmsRecieved.Text = AMSConfig.AlarmsRecievedSession.ToString();
             this.labelAMSMessagesSent.Text = AMSConfig.SmsMessagesSentSession.ToString();
