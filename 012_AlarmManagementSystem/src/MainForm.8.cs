@@ -350,7 +350,7 @@ namespace AlarmManagementSystem
             else if (e.Column.Name == "ColumnStation")
             {
                 // Station ties fall back to the object name.
-                e.SortResult = String.Compare(e.CellValue1.ToString(), e.CellValue2.ToString());
+                e.SortResult = String.Compare(Convert.ToString(e.CellValue1), Convert.ToString(e.CellValue2));
                 if (e.SortResult == 0)
                 {
                     e.SortResult = String.Compare(dataGridAlarms.Rows[e.RowIndex1].Cells["ColumnObjectName"].Value.ToString(), dataGridAlarms.Rows[e.RowIndex2].Cells["ColumnObjectName"].Value.ToString());
