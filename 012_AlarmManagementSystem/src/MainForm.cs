@@ -747,7 +747,7 @@ namespace AlarmManagementSystem
                 {
                     // Moving a recurring duty moves the start of its recurrence range along with
                     // it.
-                    dayView1.SelectedAppointment.m_Recurrence.RangeStartDate = dayView1.SelectedAppointment.StartDate;
+                    dayView1.SelectedAppointment.m_Recurrence.RangeStartDate = dayView1.SelectedAppointment.StartDate.Date;
                 }
 
                 //Start & end cant start or end with a xx:59:xx or xx:29:xx (an end at 23:59 is kept)
