@@ -451,7 +451,7 @@ namespace AlarmManagementSystem
 
             op = tempOperators.FindLast(predi);
 
-            if (op != null)
+            if (op != null && cBOperators.Text != Resources.EnterNewOperator)
             {
                 // The name is taken from the combo, so typing in tBName alone never renames an
                 // operator; line 424 then overwrites tBName with the combo text.
@@ -516,11 +516,15 @@ namespace AlarmManagementSystem
                     this.cBFilters.Items.Add(filter.Name);
                 }
 
-                // A null TheFilter after the dialog means "none", and the selection change then
-                // clears the operator's filter.
+                // A null TheFilter after the dialog keeps the operator's group if it has one;
+                // otherwise it means "none", and the selection change then clears the filter.
                 if (window.TheFilter != null)
                 {
                     cBFilters.Text = window.TheFilter.Name;
+                }
+                else if (op.FilterGroup != null)
+                {
+                    cBFilters.Text = op.FilterGroup.Name + " " + Resources._group_;
                 }
                 else
                 {
