@@ -379,18 +379,21 @@ namespace AlarmManagementSystem
                 cBOperators.Text = op.SelectedOperatorName;
             }
 
-            int selected = cBFilters.SelectedIndex;
+            string selected = cBFilters.Text;
             cBFilters.Items.Clear();
+            cBFilters.Items.Add(Properties.Resources._none_);
+            foreach (FilterGroup g in Groups)
+                cBFilters.Items.Add(g.Name + Properties.Resources._group_);
             if (Filters.Count > 0)
             {
                 foreach (Filter f in Filters)
                 {
                     cBFilters.Items.Add(f.Name);
                 }
-                // The old selection is restored by index. If the list has shrunk so that index is
-                // out of range, the last filter is shown instead.
-                if (selected < Filters.Count)
-                    cBFilters.SelectedIndex = selected;
+                // The old selection is restored by its text. If that entry no longer exists, the
+                // last filter is shown instead.
+                if (cBFilters.Items.Contains(selected))
+                    cBFilters.Text = selected;
                 else
                     cBFilters.Text = cBFilters.Items[cBFilters.Items.Count - 1].ToString();
             }
@@ -752,8 +755,9 @@ namespace AlarmManagementSystem
                 }
 
                 // The restart time must be strictly greater than the backup time. Backup 5 and
-                // restart 10 pass, while equal values are flagged. Non-numeric text throws here.
-                if (int.Parse(tBRestartAlarmAfter.Text.ToString()) <= int.Parse(tBMessageToBackupAfter.Text.ToString()))
+                // restart 10 pass, while equal values are flagged. Non-numeric text is flagged too.
+                int restart, backup;
+                if (!int.TryParse(tBRestartAlarmAfter.Text, out restart) || !int.TryParse(tBMessageToBackupAfter.Text, out backup) || restart <= backup)
                 {
                     errorProvider1.SetError(tBMessageToBackupAfter, Properties.Resources.ErrorBackupSmaller);
                 }
@@ -771,7 +775,8 @@ namespace AlarmManagementSystem
                     return;
                 }
 
-                if (int.Parse(tBRestartAlarmAfter.Text.ToString()) <= int.Parse(tBMessageToBackupAfter.Text.ToString()))
+                int restart, backup;
+                if (!int.TryParse(tBRestartAlarmAfter.Text, out restart) || !int.TryParse(tBMessageToBackupAfter.Text, out backup) || restart <= backup)
                 {
                     errorProvider1.SetError(tBRestartAlarmAfter, Properties.Resources.ErrorRestartLarger);
                 }
