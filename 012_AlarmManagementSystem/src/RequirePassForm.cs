@@ -40,6 +40,7 @@ namespace AlarmManagementSystem
         private void RequirePassForm_Shown(object sender, EventArgs e)
         {
             // Focus is set on Shown, when the text box is visible and can accept it.
+            textBoxPassword_TextChanged(this, EventArgs.Empty);
             textBoxPassword.Focus();
         }
 
