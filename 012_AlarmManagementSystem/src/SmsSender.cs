@@ -794,6 +794,11 @@ namespace AlarmManagementSystem
                     return false;
                   }
                 }
+                else
+                {
+                  theForm.addLogEntry(AlarmManagementSystem.Properties.Resources.ErrorPUKNotAccepted);
+                  return false;
+                }
               }
               else
               {
@@ -985,6 +990,7 @@ namespace AlarmManagementSystem
 
           if (ar.IsCompleted && receivedText.Length > 3)
           {
+            bool replyError = receivedText.Contains("ERROR") && receivedText.EndsWith("\r\n");
             if (receivedText.Contains("+CMTI"))
             {
               receivedText = receivedText == null ? "" : receivedText;
@@ -1012,7 +1018,7 @@ namespace AlarmManagementSystem
               receiveDone.Set();
             }
 
-            if (receivedText.Contains("ERROR") && receivedText.EndsWith("\r\n"))
+            if (replyError)
             {
               modemError = true;
               handleModemError();
