@@ -153,6 +153,7 @@ namespace RMS
             checkTimeStamps.Checked = m_tag.layout.timeStamps;
             checkQuality.Checked = m_tag.layout.qual_grp;
             checkLimitOutput.Checked = m_tag.layout.limitOutput;
+            numCellCount.Value = (decimal)m_tag.layout.cellCount;
 
             // Only the copy shown in the pickers is converted back; m_startTime stays as stored.
             IGSS.IGSSTIME dispTime = m_startTime;
@@ -493,8 +494,8 @@ namespace RMS
             if(filter.checkSyntax())
             {
                 // colNum 0 means no event restriction. -1 with more than one interval reduces over
-                // the first interval. A positive n reduces over interval n-1 only when n is less
-                // than Count. Any other combination leaves m_redData as it was.
+                // the first interval. A positive n reduces over interval n-1 only when n is at most
+                // Count. Any other combination leaves m_redData as it was.
                 if (evt != null && colNum != 0)
                 {
                     List<EVENTINTERVAL> list = fetchEventData(evt);
@@ -502,7 +503,7 @@ namespace RMS
                     {
                         m_redData = m_rawData.reduce(opt1, opt2, grp, filter, ivlVal, ivlUnit, list[0].startTime, list[0].endTime, m_utc, true);
                     }
-                    else if (colNum > 0 && colNum < list.Count)
+                    else if (colNum > 0 && colNum <= list.Count)
                     {           
                             m_redData = m_rawData.reduce(opt1, opt2, grp, filter, ivlVal, ivlUnit, list[colNum - 1].startTime, list[colNum - 1].endTime, m_utc, true);
                         
