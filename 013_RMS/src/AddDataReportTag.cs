@@ -303,6 +303,14 @@ namespace RMS
                 return;
             }
 
+            int row;
+            if (!int.TryParse(textGridRow.Text, out row))
+            {
+                DialogResult = System.Windows.Forms.DialogResult.None;
+                textGridRow.Focus();
+                return;
+            }
+
             getAtomRed(ref m_tag);
 
             // Cleared first so that choosing no event removes an event stored earlier.
@@ -323,8 +331,8 @@ namespace RMS
             m_tag.condition = comboCondition.Text;
             m_tag.reduction2 = getReduction2();
             m_targetCell.col = Utilities.getColNoBycolStr(textGridCol.Text);
-            // int.Parse throws on an empty or non-numeric row.
-            m_targetCell.row = int.Parse(textGridRow.Text);
+            // The row was validated above.
+            m_targetCell.row = row;
             m_tag.layout = readLayout();
 
             // The old workbook name is deleted before the new one is stored, so a renamed tag
@@ -370,7 +378,12 @@ namespace RMS
                 TAGLAYOUT layout = readLayout();
                 TARGETCELL cell = new TARGETCELL();
                 cell.col = Utilities.getColNoBycolStr(textGridCol.Text);
-                cell.row = int.Parse(textGridRow.Text);
+                int row;
+                if (!int.TryParse(textGridRow.Text, out row))
+                {
+                    return;
+                }
+                cell.row = row;
 
                 m_redData.outPutToGrid(dataGridView1, layout, cell, m_utc);
             }
@@ -383,7 +396,12 @@ namespace RMS
                 TAGLAYOUT layout = readLayout();
                 TARGETCELL cell = new TARGETCELL();
                 cell.col = Utilities.getColNoBycolStr(textGridCol.Text);
-                cell.row = int.Parse(textGridRow.Text);
+                int row;
+                if (!int.TryParse(textGridRow.Text, out row))
+                {
+                    return;
+                }
+                cell.row = row;
                 // Sheet and range name matter only for sheet output, not for the grid preview.
                 cell.sheet = m_targetCell.sheet;
                 cell.rangeName = textRangeName.Text;
@@ -632,7 +650,7 @@ namespace RMS
                             }
                         }
                     }
-                    else if (evtNo > 0 && evtNo < data.Count)    //specific event number
+                    else if (evtNo > 0 && evtNo <= data.Count)    //specific event number
                     {
                         // Event numbers are one-based, so event 3 reduces over data[2].
                         m_redData = m_rawData.reduce(red1, red2, filter, val, ivl, data[evtNo-1].startTime, data[evtNo-1].endTime, m_utc, true);
@@ -667,6 +685,8 @@ namespace RMS
         private void getStartEndTime()
         {
             if (m_inInit) return;	//default value has not been assigned yet
+            m_rawData = null;
+            m_redData = null;
             DateTime date = this.dateStart.Value;
             DateTime time = this.timeStart.Value;
             IGSSTIME stimeIGSS = new DateTime(date.Year, date.Month, date.Day, time.Hour, time.Minute, time.Second);
