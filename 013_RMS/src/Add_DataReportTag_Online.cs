@@ -72,6 +72,7 @@ namespace RMS
             {
                 m_tag.layout.direction = m_prevTag.layout.direction;
                 m_tag.layout.limitOutput = m_prevTag.layout.limitOutput;
+                m_tag.layout.cellCount = m_prevTag.layout.cellCount;
                 m_tag.layout.skipCell = m_prevTag.layout.skipCell;
                 m_tag.layout.text = m_prevTag.layout.text;
                 m_tag.layout.timeStamps = m_prevTag.layout.timeStamps;
@@ -211,12 +212,16 @@ namespace RMS
         }
 
         /// <summary>
-        /// Builds a fresh layout, so fields not set here keep their defaults. Anything but top-down
-        /// counts as left-to-right.
+        /// Builds a fresh layout; limit-output, cell-count and skip-cell settings are kept from the
+        /// tag. Anything but top-down counts as left-to-right.
         /// </summary>
         TAGLAYOUT readLayout()
         {
             TAGLAYOUT tagLayout = new TAGLAYOUT();
+
+            tagLayout.limitOutput = m_tag.layout.limitOutput;
+            tagLayout.skipCell = m_tag.layout.skipCell;
+            tagLayout.cellCount = m_tag.layout.cellCount;
 
             tagLayout.text = editReportObjText1.text;
             tagLayout.timeStamps = checkTimeStamps.Checked;
