@@ -322,10 +322,9 @@ namespace RMS
                 args += String.Format("ET={0} ", strct.endTimeStr);
             if (strct.evtNo > 0)
                 args += String.Format("EVTNO={0} ", strct.evtNo);
-            // Written without quotes, so a subject containing spaces splits into extra tokens when
-            // parsed again.
+            // Quoted so a subject containing spaces survives splitArgs.
             if (strct.mailSubject.Length > 0)
-                args += String.Format("SUBJECT={0} ", strct.mailSubject);
+                args += String.Format("SUBJECT='{0}' ", strct.mailSubject);
             if (strct.zone == TIMEZONE.LOCAL)
                 args += "-LOCAL ";
             if (strct.zone == TIMEZONE.UTC)
@@ -340,6 +339,10 @@ namespace RMS
                 args += "-EXCEL ";
             if (strct.mail)
                 args += "-MAIL ";
+            if (strct.readOnly)
+                args += "-READONLY ";
+            if (strct.exportPath != null && strct.exportPath.Length > 0)
+                args += String.Format("DESTPATH='{0}' ", strct.exportPath);
             // Each ARG value is quoted so that spaces survive. A value containing a quote
             // character does not round-trip.
             foreach(string s in strct.args)
@@ -688,13 +691,12 @@ namespace RMS
                     args += "-RMSEXPORT ";
                     break;
                 case DBCMDTYPE.CLEARSTDRMS:
-                    // No trailing space is written here, so a following FMT= is joined onto the
-                    // flag. Parsing still reads it as -CLEARSTDRMS by prefix, but the FMT value is
-                    // then lost.
-                    args += "-CLEARSTDRMS";
+                    // A trailing space is written here, so a following FMT= stays a separate
+                    // token.
+                    args += "-CLEARSTDRMS ";
                     break;
                 case DBCMDTYPE.REGISTER:
-                    args += "-REGISTER";
+                    args += "-REGISTER ";
                     break;
             }
             if (strct.repFmtName.Length > 0)
