@@ -144,6 +144,8 @@ namespace RMS
 
         private void butCopy_Click(object sender, EventArgs e)
         {
+            if (Source_listView.SelectedItems.Count != 1)
+                return;
             ListViewItem item = Source_listView.SelectedItems[0];
             ForeignDataSource ds = new ForeignDataSource(m_dbg);
             ds.copy((ForeignDataSource)item.Tag);
