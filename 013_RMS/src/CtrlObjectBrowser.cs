@@ -650,15 +650,18 @@ namespace RMS
 
                     // Same condition as the reduction column in setListColumns; the two must stay
                     // in step.
-                    if (checkSelAtom.Checked && (dataSource != DATASOURCE.ELM_ALARM))
+                    if (dataSource != DATASOURCE.FOREIGN)
                     {
+                        if (checkSelAtom.Checked && (dataSource != DATASOURCE.ELM_ALARM))
+                        {
+                            lvs = new ListViewItem.ListViewSubItem();
+                            lvs.Text = bi.atomRed;
+                            lvi.SubItems.Add(lvs);
+                        }
                         lvs = new ListViewItem.ListViewSubItem();
-                        lvs.Text = bi.atomRed;
+                        lvs.Text = bi.areaName;
                         lvi.SubItems.Add(lvs);
                     }
-                    lvs = new ListViewItem.ListViewSubItem();
-                    lvs.Text = bi.areaName;
-                    lvi.SubItems.Add(lvs);
 
                     lvs = new ListViewItem.ListViewSubItem();
                     lvs.Text = bi.type;
@@ -813,7 +816,7 @@ namespace RMS
             // released elsewhere leaves the cell untouched and opens no dialog.
             if(targetCell.Text.ToString() == "<" + m_items[listView1.SelectedIndices[0]].showName+">" || !dragDrop)
             {
-                targetCell.Clear();     // remove <object.Alarm> text if was dropped
+                if (dragDrop) targetCell.Clear();     // remove <object.Alarm> text if was dropped
                 string txt = targetCell.Text.ToString();
 
                 // Create report item and call create report tag to update that with user defined settings:
