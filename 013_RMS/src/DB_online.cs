@@ -96,9 +96,9 @@ namespace RMS {
                         while (orec != null) {
                             RMSdataSet ds = null;
                             // Server ID 0 maps to the local server type. The server ID in the key
-                            // is set to 0, so the lookup matches only requests that were stored
-                            // with server ID 0.
-                            RMSOBJOAN qoan = new RMSOBJOAN(coll.Key == 0 ? RMSSERVERTYPE.IGSS_LOCAL : RMSSERVERTYPE.IGSS_FOREIGN, 0, orec.oan);
+                            // is the collector's server ID, so the lookup matches the requests
+                            // stored for that server.
+                            RMSOBJOAN qoan = new RMSOBJOAN(coll.Key == 0 ? RMSSERVERTYPE.IGSS_LOCAL : RMSSERVERTYPE.IGSS_FOREIGN, coll.Key, orec.oan);
                             RMSdataSet[] datarows;
                             // Values that come back for objects that were not requested are
                             // skipped.
