@@ -51,9 +51,9 @@ namespace RMS
         valueArray[0, idx++] = addr1;
         valueArray[0, idx++] = addr2;
 
-        // The range spans five columns (c to c+4) for a four-element array.
+        // The range spans four columns (c to c+3) for a four-element array.
         sheet.get_Range(sheet.Cells[r, c],
-          sheet.Cells[r, c + 4]).Value2 = valueArray;
+          sheet.Cells[r, c + 3]).Value2 = valueArray;
 
         bRet = true;
       }
