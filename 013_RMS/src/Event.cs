@@ -125,8 +125,8 @@ namespace RMS
                 data[0, ix++] = excludeT1;
                 data[0, ix++] = excludeT2;
 
-                // ix is 25 here, so the target range spans columns c to c+25.
-                sheet.get_Range(sheet.Cells[r,c], sheet.Cells[r,c+ix]).Value2 = data;
+                // ix is 25 here, so the target range spans columns c to c+24.
+                sheet.get_Range(sheet.Cells[r,c], sheet.Cells[r,c+ix-1]).Value2 = data;
 
                 ret = true;
             }
@@ -312,13 +312,13 @@ namespace RMS
         /// <param name="ds">data set</param>
         private static void checkPrevious(IGSSTIME startTime, RMSdataSet ds)
         {
-            // A single record is left untouched because there is no following record to compare
-            // with the query start.
-            if (ds.data.Count > 1 && (IGSSTIME.CompareIGSSTime(ds.data[0].time, startTime) < 0))
+            // Only a first record dated before the query start is considered, even when it is the
+            // only record.
+            if (ds.data.Count > 0 && (IGSSTIME.CompareIGSSTime(ds.data[0].time, startTime) < 0))
             {
                 // When the second record already sits on the query start, the earlier record is
                 // redundant and is removed.
-                if (IGSSTIME.CompareIGSSTime(ds.data[1].time, startTime) == 0)
+                if (ds.data.Count > 1 && IGSSTIME.CompareIGSSTime(ds.data[1].time, startTime) == 0)
                 {
                     ds.data.Remove(ds.data[0]);
                 }
