@@ -261,9 +261,17 @@ namespace RMS
             // An unchecked limit is saved as 0, the value Load reads back as "no limit".
             m_evt.duration = checkLimitDuration.Checked ? (int)numDuration.Value : 0;
             m_evt.startOan = m_startOan;
-            m_evt.startObj = m_conf.Felms[m_startOan].name;
-            // The area name is looked up through the object's aix on the same server type and id.
-            m_evt.startArea = m_conf.Felms[new RMSOBJOAN(m_startOan.serverType, m_startOan.serverID, m_conf.Felms[m_startOan].aix)].name; 
+            if (m_startOan.serverType == RMSSERVERTYPE.SQL_FOREIGN)
+                {
+                m_evt.startObj = EditStartObject.Text;
+                m_evt.startArea = "";
+                }
+            else
+                {
+                m_evt.startObj = m_conf.Felms[m_startOan].name;
+                // The area name is looked up through the object's aix on the same server type and id.
+                m_evt.startArea = m_conf.Felms[new RMSOBJOAN(m_startOan.serverType, m_startOan.serverID, m_conf.Felms[m_startOan].aix)].name; 
+                }
             m_evt.startDataSrc = m_startDataSrc;
             m_evt.startAtom = m_startObjAtom;
             m_evt.startReduction = m_startObjReduction;
@@ -272,8 +280,16 @@ namespace RMS
             m_evt.useStartCond = RadioStartCondition.Checked;
             m_evt.endDataSrc = m_endDataSrc;
             m_evt.endOan = m_endOan;
-            m_evt.endObj = m_conf.Felms[m_endOan].name;
-            m_evt.endArea = m_conf.Felms[new RMSOBJOAN(m_endOan.serverType, m_endOan.serverID, m_conf.Felms[m_endOan].aix)].name;
+            if (m_endOan.serverType == RMSSERVERTYPE.SQL_FOREIGN)
+                {
+                m_evt.endObj = EditEndObject.Text;
+                m_evt.endArea = "";
+                }
+            else
+                {
+                m_evt.endObj = m_conf.Felms[m_endOan].name;
+                m_evt.endArea = m_conf.Felms[new RMSOBJOAN(m_endOan.serverType, m_endOan.serverID, m_conf.Felms[m_endOan].aix)].name;
+                }
             m_evt.endAtom = m_endObjAtom;
             m_evt.endReduction = m_endObjReduction;
             m_evt.endCond = ComboEndCondition.SelectedIndex;
