@@ -49,8 +49,8 @@ namespace RMS
                 values[0, lc++] = ((int)ivlUnit);
                 values[0, lc++] = ((int)reduction1);
                 values[0, lc++] = ((int)reduction2);
-                // The range from c to c+7 covers eight cells, while the array fills seven.
-                sheet.get_Range(sheet.Cells[r, c], sheet.Cells[r, c + 7]).Value2 = values;
+                // The range from c to c+6 covers seven cells, matching the array.
+                sheet.get_Range(sheet.Cells[r, c], sheet.Cells[r, c + 6]).Value2 = values;
                 ret = true;
             }
             catch (Exception ex)
