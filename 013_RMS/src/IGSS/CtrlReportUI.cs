@@ -69,6 +69,7 @@ namespace IGSS
 				out m_com, out m_sc, out m_dbg)) {
 				throw new Exception("CtrlReportUI() failed to attachSharedMemory");
 			}
+			Disposed += (s, e) => { GC.SuppressFinalize(this); destroy(); };
 
 			m_preReqInst = RMS.Utilities.checkPrerequisites();
 			m_inTimer = false;
@@ -85,7 +86,6 @@ namespace IGSS
  			// Suppressing the finalizer keeps destroy from running a second time from
  			// ~CtrlReportUI.
  			GC.SuppressFinalize(this);
-			destroy();
 			base.Dispose();
 		}
 
@@ -690,12 +690,12 @@ namespace IGSS
 				{
 					listViewReport.EnsureVisible(ensureVisibleIndex);
 				}
-				// Enabled is set only when the list is rebuilt. After a failed load, the list
-				// holds whatever was collected before the exception and stays disabled until a
-				// later load produces a different set of items.
-				listViewReport.Enabled = success;
 				listViewReport.ResumeLayout();
 			}
+			// Enabled follows the result of every load. After a failed load, the list
+			// holds whatever was collected before the exception and stays disabled until a
+			// later load succeeds.
+			listViewReport.Enabled = success;
 			// Felms is reloaded only after a successful load. Errors are swallowed so that a
 			// failed reload never fails the refresh.
 			if (success && (m_conf[0].Felms == null))
