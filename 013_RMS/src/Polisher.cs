@@ -23,6 +23,7 @@ namespace RMS
         public static double mul(double l, double r) { return l * r; }
         public static double div(double l, double r) { return l / r; }
         public static double sin(double u) { return Math.Sin(u); }
+        private static double neg(double u) { return -u; }
         /// <summary>
         /// The table is static and shared by all instances, and each constructor replaces it, so
         /// creating a new Polisher drops any names added through an earlier one.
@@ -187,6 +188,12 @@ namespace RMS
                     //  of tokens
                     if (tok.type != TokenType.Invalid)
                     {
+                        //  A minus with no left operand is a negation
+                        if (tok.token == "-" && (lTok.Count == 0 ||
+                            lTok[lTok.Count - 1].type == TokenType.LeftParen ||
+                            lTok[lTok.Count - 1].type == TokenType.Binary ||
+                            lTok[lTok.Count - 1].type == TokenType.Unary))
+                            tok = new Token("-", TokenType.Unary, Tokens.MaxPriority, new unary(neg), this.variableLookup);
                         lTok.Add(tok);
                         p += qtLen;
                         qtLen = 1;
@@ -202,7 +209,7 @@ namespace RMS
                             tokens.AnalyzeToken(expr.Substring(p + qtLen, 1)).type != TokenType.Invalid)
                         {
 
-                            lTok.Add(new Token(sTok, TokenType.Operand, 0, new binary(invalid), this.variableLookup));
+                            lTok.Add(new Token(sTok.Trim(), TokenType.Operand, 0, new binary(invalid), this.variableLookup));
                             sTok = "";
                             p += qtLen;
                             qtLen = 1;
