@@ -27,11 +27,13 @@ namespace RMS
 
     public static bool operator !=(RMSALMNO x, RMSALMNO y)
     {
-      return x.m_val != y.m_val;
+      return !(x == y);
     }
 
     public static bool operator ==(RMSALMNO x, RMSALMNO y)
     {
+      if (ReferenceEquals(x, null) || ReferenceEquals(y, null))
+        return ReferenceEquals(x, y);
       return x.m_val == y.m_val;
     }
 
