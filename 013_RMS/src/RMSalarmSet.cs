@@ -371,6 +371,10 @@ namespace RMS
         private double getUnackDurationFromAlrec(RMSALREC alrec, IGSS.IGSSTIME startTime, IGSS.IGSSTIME endTime)
         {
             IGSS.IGSSTIME ackTim = IGSS.IGSSTIME.isZeroIGSSTime(alrec.ack_time) ? alrec.end_time : alrec.ack_time;
+            if (IGSS.IGSSTIME.isZeroIGSSTime(ackTim))
+            {
+                ackTim = endTime;
+            }
             DateTime realEndTime = (DateTime)(((DateTime)ackTim > (DateTime)endTime) ? endTime : ackTim);
             DateTime realStartTime = (DateTime)(((DateTime)alrec.beg_time < (DateTime)startTime) ?
                 startTime : alrec.beg_time);
