@@ -182,9 +182,8 @@ namespace RMS
 
       object System.Collections.IEnumerator.Current
       {
-        // The non-generic Current returns the whole key/value pair, while the generic Current
-        // returns only the element.
-        get { return m_dicEnum.Current; }
+        // The non-generic Current returns the element, the same as the generic Current.
+        get { return m_dicEnum.Current.Value; }
       }
 
       public bool MoveNext()
