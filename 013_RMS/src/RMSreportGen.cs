@@ -1193,7 +1193,7 @@ namespace RMS
                     // check number of events
 
                     Event evt = m_events.getEvent(s.evtID);
-                    int evtIvlCnt = evt.evaluateIntervals(m_dbManager, m_startTime, m_endTime).Count;
+                    int evtIvlCnt = evt != null ? evt.evaluateIntervals(m_dbManager, m_startTime, m_endTime).Count : 0;
 
                     if (evtIvlCnt > 1)
                     {
@@ -1245,14 +1245,14 @@ namespace RMS
                     for (int rep = 0; rep < replicatedSheetList.Count; rep++)
                     {
                         REPSHEET repSheet = replicatedSheetList[rep];
-                        int origEvtNum = ot.eventNumber;
+                        int origEvtNum = ot != null ? ot.eventNumber : 0;
                         TASK tmpTask = new TASK(t);
                         tmpTask.destSheet = repSheet.ws;
 
                         // Only tags bound to the sheet's own event and pinned to interval 1 are
                         // shifted, so copy index rep shows interval rep+2. Tags with other events
                         // or numbers repeat the same value on every copy.
-                        if (ot.eventID == repSheet.origin.evtID && ot.eventNumber == 1)
+                        if (ot != null && ot.eventID == repSheet.origin.evtID && ot.eventNumber == 1)
                         {
                             ot.eventNumber = rep + 2;
                         }
@@ -1261,7 +1261,10 @@ namespace RMS
 
                         // The event number is restored after each copy because the same reportTag
                         // object is shared by the original sheet and all its copies.
-                        ot.eventNumber = origEvtNum;
+                        if (ot != null)
+                        {
+                            ot.eventNumber = origEvtNum;
+                        }
                     }
                 }
 
