@@ -140,6 +140,8 @@ namespace RMS{
 
             try
             {
+                string prevWorkBookName = m_curWorkBookName;
+                m_curWorkBookName = null;
                 // Excel and m_rep are created together and reused. The Design handlers set m_xlApp
                 // to null, so the next call builds a fresh pair.
                 if (m_xlApp == null)
@@ -149,12 +151,12 @@ namespace RMS{
                     m_xlApp.Visible = false;
                     m_rep = new RMSreportGen(m_xlApp, m_conf, m_dbg, sc, com);
                 }
-                else
+                else if (prevWorkBookName != null)
                 {
                     // Closes the previously opened template without saving, so only one template
-                    // is open in the hidden instance. This relies on m_curWorkBookName from an
+                    // is open in the hidden instance. This relies on the name stored by an
                     // earlier successful open.
-                    m_xlApp.Workbooks[m_curWorkBookName].Close(false, Type.Missing, Type.Missing);
+                    m_xlApp.Workbooks[prevWorkBookName].Close(false, Type.Missing, Type.Missing);
                 }
 
                 // m_fmt follows the combo selection, so the Design buttons act on the selected
@@ -284,6 +286,7 @@ namespace RMS{
             if (!checkTemplateExists(m_fmt.id, ref overWrite))
             {
                 // There is no finally here, so every early return must restore the culture itself.
+                openReport();
                 Utilities.SetCulture(prevCulture);
                 return;
             }
@@ -297,6 +300,7 @@ namespace RMS{
                     if (!csr.getRMSreportFile(m_fmt.id, ref rml))
                     {
                         MessageBox.Show(string.Format(Properties.Resources.IDS_ERR_RMSEXPORTFAIL, m_fmt.name, rml), Properties.Resources.IDS_CAPTION_RMS, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        openReport();
                         Utilities.SetCulture(prevCulture);
                         return;
                     }
@@ -325,7 +329,7 @@ namespace RMS{
             // including the early returns. An exception from Close or Quit leaves m_xlApp set.
             try
             {
-                m_xlApp.Workbooks[m_curWorkBookName].Close(false, Type.Missing, Type.Missing);
+                if (m_curWorkBookName != null) m_xlApp.Workbooks[m_curWorkBookName].Close(false, Type.Missing, Type.Missing);
                 m_xlApp.Quit();
                 m_xlApp = null;
 
@@ -387,6 +391,7 @@ namespace RMS{
             {
                 // error message...
                 MessageBox.Show(string.Format(Properties.Resources.IDS_ERR_TEMPLMISS), Properties.Resources.IDS_CAPTION_RMS, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                openReport();
             }
 
             Utilities.SetCulture(prevCulture);
