@@ -200,10 +200,10 @@ namespace RMS
                         case STDREPORTTYPE.YEAR:
                             bias = reg.myGetPrivateProfileInt("Report", "BiasMonths", 0, reg.REGDEST.MAIN);
                             start = (DateTime) cmd.startDate;
-                            // BiasMonths shifts the start month of the year. Month + bias must
-                            // stay between 1 and 12, or the DateTime constructor throws; for
-                            // example, a bias of 3 with a start in October fails.
-                            cmd.startDate = (IGSSTIME) new DateTime(start.Year, start.Month + bias, 1, 0, 0, 0);
+                            // BiasMonths shifts the start month of the year: 0 gives January, 3
+                            // gives April. bias + 1 must be a valid month, or the DateTime
+                            // constructor throws.
+                            cmd.startDate = (IGSSTIME) new DateTime((start.Month > bias) ? start.Year : (start.Year - 1), bias + 1, 1, 0, 0, 0);
                             cmd.zone = zone;
                             args.Add((cmd.title != null) ? cmd.title : ((repFmt.formatType == REPFMTTYPE.rftPERIODICAL) ? Resources.IDS_STD_HEADYEAR : Resources.IDS_AST_HEADYEAR));
                             endTime = cmd.startDate;
@@ -1745,12 +1745,12 @@ namespace RMS
                         }
                         else
                         {
-                            str = str + string.Format("          <tr><td nowrap>{0}</td><td nowrap>{1}</td><td nowrap>{2}</td><td nowrap>{3}</td><td nowrap>{4}</td><td nowrap>{5}</td><td nowrap>{6}</td><td nowrap>{7}</td></tr>\n", new object[] { this.htmlNoBreak(re.ename), this.htmlNoBreak(str2), this.htmlNoBreak(str3), this.htmlNoBreak(str4), this.htmlNoBreak(str5), this.htmlNoBreak(str6), this.htmlNoBreak(str7), this.htmlNoBreak(str9) });
-                            str = str + string.Format("          <tr><td nowrap>{0}</td><td> </td><td> </td><td> </td><td> </td><td> </td><td> </td><td>{1}</td></tr>\n", this.htmlNoBreak(str10), this.htmlNoBreak(str8));
+                            str = str + string.Format("          <tr><td nowrap>{0}</td><td nowrap>{1}</td><td nowrap>{2}</td><td nowrap>{3}</td><td nowrap>{4}</td><td nowrap>{5}</td><td nowrap>{6}</td><td nowrap>{7}</td></tr>\n", new object[] { this.htmlNoBreak(re.ename), this.htmlNoBreak(str2), this.htmlNoBreak(str3), this.htmlNoBreak(str4), this.htmlNoBreak(str5), this.htmlNoBreak(str6), this.htmlNoBreak(str7), this.htmlNoBreak(str8) });
+                            str = str + string.Format("          <tr><td nowrap>{0}</td><td> </td><td> </td><td> </td><td> </td><td> </td><td> </td><td>{1}</td></tr>\n", this.htmlNoBreak(str10), this.htmlNoBreak(str9));
                         }
                         index++;
                     }
-                    while (index < rmsoverviewrec.als[0].data.Count);
+                    while ((rmsoverviewrec.als[0] != null) && (index < rmsoverviewrec.als[0].data.Count));
                 }
             }
             while (line < (num3 - (cmd.landscape ? 1 : 2)))
@@ -1864,7 +1864,7 @@ namespace RMS
                     // When a page-break section starts, or the page is full, the rest of the page
                     // is filled with blank columns so that the next element starts a new page.
                     // Only rows 0 to 3 are blanked.
-                    if (((section.pageBreak && (section.sectionID != num7)) || (num5 > prWideMax)) ? true : false)
+                    if (((section.pageBreak && (section.sectionID != num7) && (num7 != -1)) || (num5 > prWideMax)) ? true : false)
                     {
                         for (int k = num5; k <= prWideMax; k++)
                         {
@@ -1938,12 +1938,12 @@ namespace RMS
             int num10 = 1;
             int num11 = 1;
             str = str + this.commonHTMLhead(header);
-            while (num10 <= repItems.Count)
+            while (num10 <= num9)
             {
                 page++;
                 // Advances num11 to at most 9 or 6 columns past num10. Columns num10 to num11 - 1
                 // form this page.
-                while ((num11 <= repItems.Count) && ((num11 - num10) < (cmd.landscape ? 9 : 6)))
+                while ((num11 <= num9) && ((num11 - num10) < (cmd.landscape ? 9 : 6)))
                 {
                     num11++;
                 }
@@ -2010,7 +2010,7 @@ namespace RMS
                     line++;
                 }
                 // Only the final column page omits the page break.
-                str = str + this.htmlReportMainFooter(cmd.zone == TIMEZONE.UTC, page, num11 <= repItems.Count);
+                str = str + this.htmlReportMainFooter(cmd.zone == TIMEZONE.UTC, page, num11 <= num9);
                 num10 = num11;
             }
             str = str + "  </body>\n";
