@@ -159,9 +159,9 @@ namespace RMS
 
             // All three template actions build their paths from this folder, so they stay disabled
             // while it is empty.
-            butCheckOutEdit.Enabled = textExpPath.Text.Length > 0;
-            butCheckOut.Enabled = textExpPath.Text.Length > 0;
-            butCheckIn.Enabled = textExpPath.Text.Length > 0;
+            butCheckOutEdit.Enabled = textExpPath.Text.Length > 0 && null != m_fmt;
+            butCheckOut.Enabled = textExpPath.Text.Length > 0 && null != m_fmt;
+            butCheckIn.Enabled = textExpPath.Text.Length > 0 && null != m_fmt;
 
 
             // Groups are moved only when the format is fixed by the caller. In selection mode they
