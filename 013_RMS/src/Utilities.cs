@@ -1454,9 +1454,9 @@ namespace RMS
         {
             foreach (Excel.Name xlName in app.Names)
             {
-                // The comparison is exact and case-sensitive, while Excel compares names without
-                // regard to case. A name differing only in case is not found.
-                if (xlName.Name == name)
+                // The comparison ignores case, as Excel does, so a name differing only in case is
+                // found.
+                if (string.Equals(xlName.Name, name, StringComparison.OrdinalIgnoreCase))
                 {
                     return true;
                 }
