@@ -335,6 +335,7 @@ namespace RMS
             if (firstFind != null)
             {
                 Excel.Range foundCell = firstFind;
+                Excel.Range firstFailed = null;
                 do
                 {
                     string cellRef;
@@ -371,6 +372,8 @@ namespace RMS
                                    "Failed to convert {0} object at r={1}, c={2} in sheet xml",
                                    type, foundCell.Row, foundCell.Column);
                         m_failedTags++;
+                        if (firstFailed == null)
+                            firstFailed = foundCell;
                     }
 
                     m_pgrs.stepTask();
@@ -381,7 +384,8 @@ namespace RMS
                                               Microsoft.Office.Interop.Excel.XlSearchOrder.xlByColumns,
                                               Microsoft.Office.Interop.Excel.XlSearchDirection.xlNext, true, Type.Missing, Type.Missing);
 
-                } while (foundCell != null && (foundCell.Row != firstFind.Row || foundCell.Column != firstFind.Column));
+                } while (foundCell != null && (foundCell.Row != firstFind.Row || foundCell.Column != firstFind.Column) &&
+                         (firstFailed == null || foundCell.Row != firstFailed.Row || foundCell.Column != firstFailed.Column));
             } // if firstfind 
         }
         private void convertOptions()
@@ -633,6 +637,8 @@ namespace RMS
                 }
                 #endregion
             } // xml
+            if (ro == null)
+                return ro;
             #region atom processing           
             // For tables, INDEX is 1-based and defaults to 1, so a missing INDEX gives atom 0. For
             // every other type, ATOM is used directly and defaults to 0.
