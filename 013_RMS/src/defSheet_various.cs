@@ -79,6 +79,9 @@ namespace RMS {
 		public void deleteAllSheets() {
 			int c = 1;
 			for (int r = 6; r < 6 + maxDataRows; r++) {
+				c = 1;
+				m_sheet.Cells[r, c++].Value2 = "";
+				m_sheet.Cells[r, c++].Value2 = "";
 				m_sheet.Cells[r, c++].Value2 = "";
 			}
 			maxDataRows = 0;
