@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace RMS
 {
     /// <summary>
-    /// Every close request only hides this dialog, so one instance keeps its typed lines between
+    /// A close request by the user only hides this dialog, so one instance keeps its typed lines between
     /// showings.
     /// </summary>
     internal class genArgsDlg : Form
@@ -76,8 +76,11 @@ namespace RMS
 
         private void genArgsDlg_FormClosing(object sender, FormClosingEventArgs e)
         {
-            e.Cancel = true;
-            Hide();
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                Hide();
+            }
         }
 
         protected override void Dispose(bool disposing)
