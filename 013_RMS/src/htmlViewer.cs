@@ -92,9 +92,8 @@ namespace RMS
             if (DialogResult.OK == saveFileDialog1.ShowDialog())
             {
                 String curLang = IGSS.Lang.GetCurrentLanguage();
-                Utilities.charSetFromLang(curLang);
-                // Characters outside ISO-8859-1 are written as question marks.
-                Encoding encod = Encoding.GetEncoding("iso-8859-1");
+                // Characters outside the language's charset are written as question marks.
+                Encoding encod = Encoding.GetEncoding(Utilities.charSetFromLang(curLang));
                 File.WriteAllText(saveFileDialog1.FileName, webBrowser1.DocumentText, encod); 
             }
         }
