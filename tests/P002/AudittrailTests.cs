@@ -200,6 +200,16 @@ namespace IGSS.Tests.P002
 			freeze.Checked = true;
 			freeze.RaiseClick();
 			Assert.EndsWith(" - Frozen", F.Text);
+			// browsing for an object while frozen leaves the list frozen
+			Timer close = new Timer { Interval = 50 };
+			close.Tick += delegate
+			{
+				Form dlg = Application.OpenForms.OfType<IGSS.ObjBrowseDlg>().FirstOrDefault(f => f.Visible);
+				if (dlg != null) { close.Stop(); dlg.Close(); }
+			};
+			close.Start();
+			get<ButtonItem>("filterObjectBrowse").RaiseClick();
+			Assert.False(get<Timer>("refreshTimer").Enabled);
 			insert(0, AuditTrailDefns.AUDITTRAILTYPE.ATT_OUTPUT, "admin", "Pump1", "b");
 			combo("filterUserCombo").ComboBoxEx.Text = "admin";
 			Assert.Equal(new[] { "a" }, notes());
