@@ -260,9 +260,9 @@ namespace DashBoard
                         using (CGetGenFileData dataSource = m_conf.getGenFileDataSource())
                         {
                             Boolean fileChanged = false;
-                            dataSource.reserveFile(newFile, ref fileChanged);
+                            dataSource.reserveFile(Path.GetFileName(filePath), ref fileChanged);
                             if (fileChanged)
-                                dataSource.getGenFile(newFile, DashFiles.getDashTempPath());
+                                dataSource.getGenFile(Path.GetFileName(filePath), DashFiles.getDashTempPath());
                             else
                             {
                                 //Create locally, e.g. local file. No file links to reality
