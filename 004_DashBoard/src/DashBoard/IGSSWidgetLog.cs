@@ -152,13 +152,13 @@ namespace DashBoard
           //Get new data:
           if (newStart < currentStart)
             extraData = m_conf.getLogData(m_curElms, (IGSSTIME)newStart,
-                                          (IGSSTIME)currentStart, m_caption, true);
+                                          (IGSSTIME)(newEnd < currentStart ? newEnd : currentStart), m_caption, true);
 
           // Widening the range fetches only the missing slices, for example old 10:00-12:00 and
           // new 9:00-13:00 gives 9:00-10:00 and 12:00-13:00. The data server's interval holds its
           // start but not its end, so a record on a shared boundary comes from one read only.
           if (newEnd > currentEnd)
-            extraData2 = m_conf.getLogData(m_curElms, (IGSSTIME)currentEnd,
+            extraData2 = m_conf.getLogData(m_curElms, (IGSSTIME)(newStart > currentEnd ? newStart : currentEnd),
                                            (IGSSTIME)newEnd, m_caption, true);
 
           //Append new data:
