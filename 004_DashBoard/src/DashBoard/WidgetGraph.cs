@@ -1263,14 +1263,68 @@ namespace DashBoard
             if (m_GettingData || m_GraphUpdating) return;
             m_GettingData = true;
 
-            Dictionary<IGSS.IGSSOBJOAN, ELMSELITEM> elemsToBeFetched = new Dictionary<IGSS.IGSSOBJOAN, ELMSELITEM>();
-
-
-            foreach (CurveInfo ci in m_curves)
+            try
             {
-                // The dictionary holds just this curve's element and is cleared at the end of each
-                // pass, so every request fetches exactly one element. If two curves shared an oan
-                // in one pass, Add would throw.
+                Dictionary<IGSS.IGSSOBJOAN, ELMSELITEM> elemsToBeFetched = new Dictionary<IGSS.IGSSOBJOAN, ELMSELITEM>();
+
+
+                foreach (CurveInfo ci in m_curves)
+                {
+                    // The dictionary holds just this curve's element and is cleared at the end of each
+                    // pass, so every request fetches exactly one element. If two curves shared an oan
+                    // in one pass, Add would throw.
+                    elemsToBeFetched.Add(ci.elm.e.oan, ci.elm);
+
+                    // m_start end m_end are the same so we just need to look at one
+                    if (ci.elm.src == IGSS.DATASOURCE.log)
+                    {
+                        ci.logrecs.Clear();
+                        ci.recs.Clear();
+                        // Log data is sorted by time. updateThisGraph and updateGraphs skip any record
+                        // that is not later than the one before it.
+                        ci.logrecs.AddRange(m_conf.getLogData(elemsToBeFetched, m_dtPrevStart, m_dtPrevEnd, m_caption, false));
+                        ci.logrecs.Sort(this.log_cmp);
+                    }
+                    else if (ci.elm.src == IGSS.DATASOURCE.bcl)
+                    {
+                        ci.logrecs.Clear();
+                        ci.recs.Clear();
+                        ci.recs.AddRange(m_conf.getBclData(m_conf.Felms, elemsToBeFetched, m_dtPrevStart, m_dtPrevEnd, m_caption));
+                        // NaN readings are dropped before sorting, so they never reach the plot or the
+                        // Y scaling.
+                        ci.recs.RemoveAll(NaNFinder);
+                        ci.recs.Sort(this.hist_cmp);
+                    }
+                    else
+                    {
+                        ci.logrecs.Clear();
+                        ci.recs.Clear();
+                        ci.recs.AddRange(m_conf.getHdmData(m_conf.Felms, elemsToBeFetched, m_dtPrevStart, m_dtPrevEnd, m_caption));
+                        ci.recs.RemoveAll(NaNFinder);
+                        ci.recs.Sort(this.hist_cmp);
+                    }
+                    elemsToBeFetched.Clear();
+                }
+            }
+            finally
+            {
+                m_GettingData = false;
+            }
+        }
+
+        /// <summary>
+        /// Same fetch as getData, but for one curve. It is used right after a curve is added.
+        /// </summary>
+        protected void getThisData(CurveInfo ci)
+        {
+            if (m_GettingData || m_GraphUpdating) return;
+            m_GettingData = true;
+
+            try
+            {
+                Dictionary<IGSS.IGSSOBJOAN, ELMSELITEM> elemsToBeFetched = new Dictionary<IGSS.IGSSOBJOAN, ELMSELITEM>();
+
+
                 elemsToBeFetched.Add(ci.elm.e.oan, ci.elm);
 
                 // m_start end m_end are the same so we just need to look at one
@@ -1278,8 +1332,6 @@ namespace DashBoard
                 {
                     ci.logrecs.Clear();
                     ci.recs.Clear();
-                    // Log data is sorted by time. updateThisGraph and updateGraphs skip any record
-                    // that is not later than the one before it.
                     ci.logrecs.AddRange(m_conf.getLogData(elemsToBeFetched, m_dtPrevStart, m_dtPrevEnd, m_caption, false));
                     ci.logrecs.Sort(this.log_cmp);
                 }
@@ -1288,8 +1340,6 @@ namespace DashBoard
                     ci.logrecs.Clear();
                     ci.recs.Clear();
                     ci.recs.AddRange(m_conf.getBclData(m_conf.Felms, elemsToBeFetched, m_dtPrevStart, m_dtPrevEnd, m_caption));
-                    // NaN readings are dropped before sorting, so they never reach the plot or the
-                    // Y scaling.
                     ci.recs.RemoveAll(NaNFinder);
                     ci.recs.Sort(this.hist_cmp);
                 }
@@ -1303,50 +1353,10 @@ namespace DashBoard
                 }
                 elemsToBeFetched.Clear();
             }
-
-            m_GettingData = false;
-        }
-
-        /// <summary>
-        /// Same fetch as getData, but for one curve. It is used right after a curve is added.
-        /// </summary>
-        protected void getThisData(CurveInfo ci)
-        {
-            if (m_GettingData || m_GraphUpdating) return;
-            m_GettingData = true;
-
-            Dictionary<IGSS.IGSSOBJOAN, ELMSELITEM> elemsToBeFetched = new Dictionary<IGSS.IGSSOBJOAN, ELMSELITEM>();
-
-
-            elemsToBeFetched.Add(ci.elm.e.oan, ci.elm);
-
-            // m_start end m_end are the same so we just need to look at one
-            if (ci.elm.src == IGSS.DATASOURCE.log)
+            finally
             {
-                ci.logrecs.Clear();
-                ci.recs.Clear();
-                ci.logrecs.AddRange(m_conf.getLogData(elemsToBeFetched, m_dtPrevStart, m_dtPrevEnd, m_caption, false));
-                ci.logrecs.Sort(this.log_cmp);
+                m_GettingData = false;
             }
-            else if (ci.elm.src == IGSS.DATASOURCE.bcl)
-            {
-                ci.logrecs.Clear();
-                ci.recs.Clear();
-                ci.recs.AddRange(m_conf.getBclData(m_conf.Felms, elemsToBeFetched, m_dtPrevStart, m_dtPrevEnd, m_caption));
-                ci.recs.RemoveAll(NaNFinder);
-                ci.recs.Sort(this.hist_cmp);
-            }
-            else
-            {
-                ci.logrecs.Clear();
-                ci.recs.Clear();
-                ci.recs.AddRange(m_conf.getHdmData(m_conf.Felms, elemsToBeFetched, m_dtPrevStart, m_dtPrevEnd, m_caption));
-                ci.recs.RemoveAll(NaNFinder);
-                ci.recs.Sort(this.hist_cmp);
-            }
-            elemsToBeFetched.Clear();
-
-            m_GettingData = false;
         }
 
         /// <summary>
@@ -1360,79 +1370,84 @@ namespace DashBoard
             if (m_GettingData || m_GraphUpdating) return;
             m_GettingData = true;
 
-            // Indices are collected in increasing order and removed from the end, so earlier
-            // indices stay valid.
-            List<int> toBeRemoved = new List<int>();
-            Dictionary<IGSS.IGSSOBJOAN, ELMSELITEM> elemsToBeFetched = new Dictionary<IGSS.IGSSOBJOAN, ELMSELITEM>();
-
-
-            foreach (CurveInfo ci in m_curves)
+            try
             {
-                toBeRemoved.Clear();
-                elemsToBeFetched.Clear();
-                elemsToBeFetched.Add(ci.elm.e.oan, ci.elm);
+                // Indices are collected in increasing order and removed from the end, so earlier
+                // indices stay valid.
+                List<int> toBeRemoved = new List<int>();
+                Dictionary<IGSS.IGSSOBJOAN, ELMSELITEM> elemsToBeFetched = new Dictionary<IGSS.IGSSOBJOAN, ELMSELITEM>();
 
 
-                // since new does not always contain all the old data we remove that
-                for (int i = 0; i < ci.logrecs.Count; i++)
+                foreach (CurveInfo ci in m_curves)
                 {
-                    if ((DateTime)ci.logrecs[i].time < newStart)
+                    toBeRemoved.Clear();
+                    elemsToBeFetched.Clear();
+                    elemsToBeFetched.Add(ci.elm.e.oan, ci.elm);
+
+
+                    // since new does not always contain all the old data we remove that
+                    for (int i = 0; i < ci.logrecs.Count; i++)
                     {
-                        toBeRemoved.Add(i);
-                    }
-                }
-
-                // we need to loop backwards to not mess up the indices
-                for (int i = toBeRemoved.Count - 1; i >= 0; i--)
-                {
-                    ci.logrecs.RemoveAt(toBeRemoved[i]);
-                }
-
-                toBeRemoved.Clear();
-                for (int i = 0; i < ci.recs.Count; i++)
-                {
-                    if ((DateTime)ci.recs[i].time < newStart)
-                    {
-                        toBeRemoved.Add(i);
-                    }
-                }
-
-                // we need to loop backwards to not mess up the indices
-                for (int i = toBeRemoved.Count - 1; i >= 0; i--)
-                {
-                    ci.recs.RemoveAt(toBeRemoved[i]);
-                }
-
-                if (elemsToBeFetched.Count > 0)
-                {
-                    if (ci.elm.src == IGSS.DATASOURCE.log)
-                    {
-
-                        // This relies on m_dtPrevEnd still holding the previous end. refreshTime
-                        // only updates it after calling this method.
-                        ci.logrecs.AddRange(m_conf.getLogData(elemsToBeFetched, m_dtPrevEnd.AddMinutes(-4), newEnd, m_caption, false));
-                        ci.logrecs.Sort(this.log_cmp);
-                    }
-                }
-
-                // get the redundant value, should be only one red element here
-                if (m_conf.Felms.Count > 0 && ci.elm.src != IGSS.DATASOURCE.log)
-                {
-                    if (ci.elm.src == IGSS.DATASOURCE.bcl)
-                    {
-                        ci.recs.AddRange(m_conf.getBclData(m_conf.Felms, elemsToBeFetched, m_dtPrevEnd.AddMinutes(-4), newEnd, m_caption));
-                    }
-                    else
-                    {
-                        ci.recs.AddRange(m_conf.getHdmData(m_conf.Felms, elemsToBeFetched, m_dtPrevEnd.AddMinutes(-4), newEnd, m_caption));
+                        if ((DateTime)ci.logrecs[i].time < newStart)
+                        {
+                            toBeRemoved.Add(i);
+                        }
                     }
 
-                    ci.recs.RemoveAll(NaNFinder);
-                    ci.recs.Sort(this.hist_cmp);
+                    // we need to loop backwards to not mess up the indices
+                    for (int i = toBeRemoved.Count - 1; i >= 0; i--)
+                    {
+                        ci.logrecs.RemoveAt(toBeRemoved[i]);
+                    }
+
+                    toBeRemoved.Clear();
+                    for (int i = 0; i < ci.recs.Count; i++)
+                    {
+                        if ((DateTime)ci.recs[i].time < newStart)
+                        {
+                            toBeRemoved.Add(i);
+                        }
+                    }
+
+                    // we need to loop backwards to not mess up the indices
+                    for (int i = toBeRemoved.Count - 1; i >= 0; i--)
+                    {
+                        ci.recs.RemoveAt(toBeRemoved[i]);
+                    }
+
+                    if (elemsToBeFetched.Count > 0)
+                    {
+                        if (ci.elm.src == IGSS.DATASOURCE.log)
+                        {
+
+                            // This relies on m_dtPrevEnd still holding the previous end. refreshTime
+                            // only updates it after calling this method.
+                            ci.logrecs.AddRange(m_conf.getLogData(elemsToBeFetched, m_dtPrevEnd.AddMinutes(-4), newEnd, m_caption, false));
+                            ci.logrecs.Sort(this.log_cmp);
+                        }
+                    }
+
+                    // get the redundant value, should be only one red element here
+                    if (m_conf.Felms.Count > 0 && ci.elm.src != IGSS.DATASOURCE.log)
+                    {
+                        if (ci.elm.src == IGSS.DATASOURCE.bcl)
+                        {
+                            ci.recs.AddRange(m_conf.getBclData(m_conf.Felms, elemsToBeFetched, m_dtPrevEnd.AddMinutes(-4), newEnd, m_caption));
+                        }
+                        else
+                        {
+                            ci.recs.AddRange(m_conf.getHdmData(m_conf.Felms, elemsToBeFetched, m_dtPrevEnd.AddMinutes(-4), newEnd, m_caption));
+                        }
+
+                        ci.recs.RemoveAll(NaNFinder);
+                        ci.recs.Sort(this.hist_cmp);
+                    }
                 }
             }
-
-            m_GettingData = false;
+            finally
+            {
+                m_GettingData = false;
+            }
 
         }
 
