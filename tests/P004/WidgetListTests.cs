@@ -84,6 +84,10 @@ namespace IGSS.Tests.P004
             Assert.Equal(96, values.Length);
             // logvalues.txt: 50.0 at 00:00, 51.31 at 00:15, with the 2 decimals of objects.txt
             Assert.Equal(new[] { "50.00", "51.31" }, values.Take(2).ToArray());
+            // the early morning, then a jump past its end to the evening: only the evening's 24 values
+            app.container.refreshTime(day, day.AddHours(6), true);
+            app.container.refreshTime(day.AddHours(18), day.AddDays(1), true);
+            Assert.Equal(24, column(w, 0).Length);
         }
 
         [Fact]
@@ -98,6 +102,10 @@ namespace IGSS.Tests.P004
             Assert.True(expected > 0);
             Assert.Equal(Enumerable.Repeat(CtrlObjectBrowser.getDataSrcString(DATASOURCE.HDM_HOUR), expected), column(w, headerIndex(w, "Source")));
             Assert.All(column(w, headerIndex(w, "Reduction")), t => Assert.Equal(EnumTexts.reductionText(DR.AVG), t));
+            // the evening, then a jump back before its start to the early morning: only the morning's hours
+            app.container.refreshTime(day.AddHours(18), day.AddDays(1), true);
+            app.container.refreshTime(day, day.AddHours(6), true);
+            Assert.Equal(6, column(w, 0).Length);
         }
 
         [Fact]
