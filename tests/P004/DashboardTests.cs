@@ -128,6 +128,19 @@ namespace IGSS.Tests.P004
         }
 
         [Fact]
+        public void RenameArgument_OfADashboardThatCannotBeOpened_IsReported()
+        {
+            newDashboard("Present", null);
+            app.click("butSave");
+            System.Reflection.BindingFlags priv = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            typeof(MainForm).GetField("m_appArguments", priv).SetValue(app.form, new Arguments(new[] { "Missing.DASH", "-rename" }));
+            DashboardApp.answerMessageBox(DialogResult.OK);
+            typeof(MainForm).GetMethod("processArguments", priv).Invoke(app.form, new object[] { false });
+            Assert.Null(app.container);
+            Assert.True(app.onServer("Present"));
+        }
+
+        [Fact]
         public void Delete_AsksAndRemovesTheFile()
         {
             newDashboard("Doomed", null);

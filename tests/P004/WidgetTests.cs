@@ -95,6 +95,17 @@ namespace IGSS.Tests.P004
             File.SetLastWriteTimeUtc(server, DateTime.UtcNow.AddMinutes(1));
             call(w, typeof(WidgetNote), "timerPollFile_Tick", null, EventArgs.Empty);
             Assert.Equal("tank drained", box.Text);
+
+            // a bare name is the server's <name>.txt: its text is shown, and so is a newer copy
+            string rounds = Path.Combine(app.dir, "genfiles", "Rounds.txt");
+            File.WriteAllText(rounds, "valve 3 open");
+            app.form.textMemoFile_DontTranslate.Text = "Rounds";
+            call(w, typeof(WidgetNote), "textMemoFile_KeyPress", null, new KeyPressEventArgs('\r'));
+            Assert.Equal("valve 3 open", box.Text);
+            File.WriteAllText(rounds, "valve 3 closed");
+            File.SetLastWriteTimeUtc(rounds, DateTime.UtcNow.AddMinutes(1));
+            call(w, typeof(WidgetNote), "timerPollFile_Tick", null, EventArgs.Empty);
+            Assert.Equal("valve 3 closed", box.Text);
         }
 
         [Fact]
