@@ -325,6 +325,24 @@ namespace IGSS.Tests.P006
         }
 
         [Fact]
+        public void EventLog_KeepsTheSpaceTypedIntoTheFilePath()
+        {
+            EventLogControl c = new EventLogControl();
+            Form form = new Form();
+            form.Controls.Add(c);
+            form.Show();
+            c.initializeControl(m_data.com);
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            ((RadioButton)typeof(EventLogControl).GetField("radioFile", flags).GetValue(c)).Checked = true;
+            TextBox textFile = (TextBox)typeof(EventLogControl).GetField("textFile", flags).GetValue(c);
+            string typed = Path.Combine(m_data.dir, "old ");
+            textFile.Text = typed;
+            textFile.Text += "events.log";
+            Assert.Equal(typed + "events.log", textFile.Text);
+            form.Close();
+        }
+
+        [Fact]
         public void ObjectBrowser_ListsTheAtomsOfTheConfiguredObjects()
         {
             CtrlObjectBrowser c = new CtrlObjectBrowser();
@@ -332,6 +350,20 @@ namespace IGSS.Tests.P006
             ListView list = find<ListView>(c);
             Assert.True(list.VirtualListSize > 0);
             Assert.Equal("Batch_Id", list.Items[0].Text);
+        }
+
+        [Fact]
+        public void ObjectBrowser_SortsByTheClickedColumnWithoutTheAtomColumn()
+        {
+            CtrlObjectBrowser c = new CtrlObjectBrowser();
+            c.initialize(m_data.conf, m_data.dbg, BROWSEPANE.ONLINE);
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            ((CheckBox)typeof(CtrlObjectBrowser).GetField("checkSelAtom", flags).GetValue(c)).Checked = false;
+            ListView list = find<ListView>(c);
+            Assert.Equal(4, list.Columns.Count);
+            typeof(ListView).GetMethod("OnColumnClick", flags).Invoke(list, new object[] { new ColumnClickEventArgs(2) });
+            string[] areas = Enumerable.Range(0, list.VirtualListSize).Select(i => list.Items[i].SubItems[2].Text).ToArray();
+            Assert.Equal(areas.OrderBy(a => a).ToArray(), areas);
         }
     }
 }
