@@ -180,6 +180,29 @@ namespace IGSS.Tests.P007
         }
 
         [Fact]
+        public void StatusBoxShowsEveryLineOfSeveralWarnings()
+        {
+            Master.warningStack.deleteAll();
+            using (MasterStatusControl box = new MasterStatusControl())
+            {
+                try
+                {
+                    Master.warningStack.raiseWarning(MasterWarningStack.WarningItem.CALCULATIONS_DISABLED);
+                    Master.warningStack.raiseWarning(MasterWarningStack.WarningItem.DATA_COLLECTION_DISABLED);
+                    Master.warningStack.raiseWarning(MasterWarningStack.WarningItem.DATA_LOGGING_DISABLED);
+                    box.updateWarningStatus();
+                    List<Label> lines = field<List<Label>>(box, "warningLabels");
+                    Assert.Equal(3, lines.Count);
+                    Assert.InRange(lines[2].Bottom, 0, field<Panel>(box, "statusWarningOuterPanel").Height);
+                }
+                finally
+                {
+                    Master.warningStack.deleteAll();
+                }
+            }
+        }
+
+        [Fact]
         public void WarningsShowInTheTrayAndWindowIconWhereTheTaskbarHasNoOverlay()
         {
             Master.warningStack.deleteAll();
