@@ -108,14 +108,12 @@ namespace IGSS
 
         public bool areCalculationsEnabled()
         {
-            bool flag = reg.myGetPrivateProfileBoolean("DC", "CalcOn", true, reg.REGDEST.DEFAULT);
-            return flag;
+            return reg.myGetPrivateProfileBoolean("DC", "CalcOn", true, reg.REGDEST.DEFAULT);
         }
 
         public bool areReportsAvailableToUser()
         {
-            bool flag = reg.myGetPrivateProfileInt("DEFAULT.TXT", "DisableReports", 0, reg.REGDEST.DEFAULT) == 0;
-            return flag;
+            return reg.myGetPrivateProfileInt("DEFAULT.TXT", "DisableReports", 0, reg.REGDEST.DEFAULT) == 0;
         }
 
         /// <summary>
@@ -516,8 +514,7 @@ namespace IGSS
 
         public static string getDefaultConnectReportPath()
         {
-            string str = Path.Combine(getDefaultConnectProjectPath(false), "Connect to New IGSS Server.R");
-            return str;
+            return Path.Combine(getDefaultConnectProjectPath(false), "Connect to New IGSS Server.R");
         }
 
         public static string getDefaultConnectSourcePath(bool includeElmFile)
@@ -532,14 +529,12 @@ namespace IGSS
 
         public static string getDefaultDemoPath(bool includeElmFile)
         {
-            string str = sharedMem.getDefaultDemoPath(includeElmFile);
-            return str;
+            return sharedMem.getDefaultDemoPath(includeElmFile);
         }
 
         public static string getDefaultFree50Path(bool includeElmFile)
         {
-            string str = sharedMem.getDefaultFree50Path(includeElmFile);
-            return str;
+            return sharedMem.getDefaultFree50Path(includeElmFile);
         }
 
         /// <summary>
@@ -636,8 +631,7 @@ namespace IGSS
         {
             // Passes the owner form's center point. For Left 100, Width 800, Top 50, Height 600,
             // the result is "-center:500;350".
-            string str = string.Format("-center:{0};{1}", ownerForm.Left + (ownerForm.Width / 2), ownerForm.Top + (ownerForm.Height / 2));
-            return str;
+            return string.Format("-center:{0};{1}", ownerForm.Left + (ownerForm.Width / 2), ownerForm.Top + (ownerForm.Height / 2));
         }
 
         /// <summary>
@@ -689,8 +683,7 @@ namespace IGSS
 
         public static string getIGSSProgramPath()
         {
-            string str = reg.myGetPrivateProfileString("ENVIRONMENT", "IGSSWORK", "", reg.REGDEST.DEFAULT);
-            return str;
+            return reg.myGetPrivateProfileString("ENVIRONMENT", "IGSSWORK", "", reg.REGDEST.DEFAULT);
         }
 
         public string getElmFilePath()
@@ -724,28 +717,24 @@ namespace IGSS
 
         public bool promptForcedLogon(Form centerIn, string auditComment)
         {
-            bool flag = ConfigDBLoader.promptForcedLogon(this.getElmFilePath(), centerIn, auditComment);
-            return flag;
+            return ConfigDBLoader.promptForcedLogon(this.getElmFilePath(), centerIn, auditComment);
         }
 
         public bool promptUserAccess(Form centerIn, AccCtrl.ACCRIGHT right, bool allowTempLogin)
         {
-            bool flag = ConfigDBLoader.promptUserAccess(this.getElmFilePath(), centerIn, right, allowTempLogin);
-            return flag;
+            return ConfigDBLoader.promptUserAccess(this.getElmFilePath(), centerIn, right, allowTempLogin);
         }
 
         public bool promptUserAccess(Form centerIn, AccCtrl.ACCRIGHT right, bool allowTempLogin, out IGSSUSER userID)
         {
             userID = default(IGSSUSER);
-            bool flag = ConfigDBLoader.promptUserAccess(this.getElmFilePath(), centerIn, right, allowTempLogin, out userID);
-            return flag;
+            return ConfigDBLoader.promptUserAccess(this.getElmFilePath(), centerIn, right, allowTempLogin, out userID);
         }
 
         public bool promptUserAccess(Form centerIn, AccCtrl.ACCRIGHT right, bool allowTempLogin, out string userName)
         {
             userName = "";
-            bool flag = ConfigDBLoader.promptUserAccess(this.getElmFilePath(), centerIn, right, allowTempLogin, out userName);
-            return flag;
+            return ConfigDBLoader.promptUserAccess(this.getElmFilePath(), centerIn, right, allowTempLogin, out userName);
         }
 
         public void getChelmCommandLine(bool online, bool includePath, out string chelmCommand, out string chelmParams)
@@ -830,14 +819,12 @@ namespace IGSS
 
         public string getStationDescriptionSingleLine()
         {
-            string str = sharedMem.getStationDescriptionSingleLine(this.stationNo);
-            return str;
+            return sharedMem.getStationDescriptionSingleLine(this.stationNo);
         }
 
         public string[] getStationDescription()
         {
-            string[] strArray = sharedMem.getStationDescription(this.stationNo);
-            return strArray;
+            return sharedMem.getStationDescription(this.stationNo);
         }
 
         public string getStationName()
@@ -947,8 +934,7 @@ namespace IGSS
 
         public bool isChelmRequired()
         {
-            bool flag = IGSSeut.isConfigChelmRequired(this.getElmFilePath());
-            return flag;
+            return IGSSeut.isConfigChelmRequired(this.getElmFilePath());
         }
 
 
@@ -964,8 +950,7 @@ namespace IGSS
 
         public bool isDataCollectionSimulated()
         {
-            bool flag = reg.myGetPrivateProfileBoolean("DC", "RunSimulated", false, reg.REGDEST.DEFAULT);
-            return flag;
+            return reg.myGetPrivateProfileBoolean("DC", "RunSimulated", false, reg.REGDEST.DEFAULT);
         }
 
         public bool isDataLoggingActive()
@@ -975,8 +960,7 @@ namespace IGSS
 
         public bool isDefaultConnectProject()
         {
-            bool flag = isDefaultConnectProject(this.elmFilePath);
-            return flag;
+            return isDefaultConnectProject(this.elmFilePath);
         }
 
         /// <summary>
@@ -985,8 +969,7 @@ namespace IGSS
         /// </summary>
         public static bool isDefaultConnectProject(string elmFilePath)
         {
-            bool flag = StringUtils.IsEqualTo(elmFilePath, getDefaultConnectProjectPath(true), true);
-            return flag;
+            return StringUtils.IsEqualTo(elmFilePath, getDefaultConnectProjectPath(true), true);
         }
 
         public bool isExtendedLoggingActive()
@@ -1069,8 +1052,7 @@ namespace IGSS
                 if (FormUtils.isValidWindowHandle(hWnd))
                 {
                     this.com.sendCommandLineToPreviousInstance(appID, paramStr);
-                    bool flag = FormUtils.makeExistingWindowVisibleAndTopmost(hWnd);
-                    return flag;
+                    return FormUtils.makeExistingWindowVisibleAndTopmost(hWnd);
                 }
                 return false;
             }
@@ -1162,8 +1144,7 @@ namespace IGSS
         {
             // Quoted because project paths may contain spaces; the arguments are joined without
             // quoting.
-            string str = "\"" + Path.ChangeExtension(this.elmFilePath, "V20") + "\"";
-            return str;
+            return "\"" + Path.ChangeExtension(this.elmFilePath, "V20") + "\"";
         }
 
         /// <summary>
