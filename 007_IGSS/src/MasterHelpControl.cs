@@ -397,42 +397,42 @@ namespace IGSS
 		/// </summary>
 		public void makeHelpAvailableForMasterMode(MASTERMODE masterMode)
 		{
-			bool flag = masterMode == MASTERMODE.RUNTIME;
-			bool flag2 = masterMode == MASTERMODE.DESIGN;
-			bool flag3 = masterMode == MASTERMODE.NO_PROJECT;
+			bool isRuntime = masterMode == MASTERMODE.RUNTIME;
+			bool isDesign = masterMode == MASTERMODE.DESIGN;
+			bool noProject = masterMode == MASTERMODE.NO_PROJECT;
 			// Clearing the selection first means Enter cannot open a node that this mode is about
 			// to hide.
 			this.helpTree.SelectedNode = null;
 			this.helpTree.BeginUpdate();
-			foreach (Node current in this.helpTree.Nodes)
+			foreach (Node category in this.helpTree.Nodes)
 			{
-				bool flag4 = false;
-				foreach (Node node2 in current.Nodes)
+				bool anyChildVisible = false;
+				foreach (Node child in category.Nodes)
 				{
-					string nodeMasterMode = this.getNodeMasterMode(node2);
+					string nodeMasterMode = this.getNodeMasterMode(child);
 					if (nodeMasterMode.Contains("A"))
 					{
-						node2.Visible = true;
+						child.Visible = true;
 					}
-					else if (nodeMasterMode.Contains("D") && flag2)
+					else if (nodeMasterMode.Contains("D") && isDesign)
 					{
-						node2.Visible = true;
+						child.Visible = true;
 					}
-					else if (nodeMasterMode.Contains("R") && flag)
+					else if (nodeMasterMode.Contains("R") && isRuntime)
 					{
-						node2.Visible = true;
+						child.Visible = true;
 					}
-					else if (nodeMasterMode.Contains("N") && flag3)
+					else if (nodeMasterMode.Contains("N") && noProject)
 					{
-						node2.Visible = true;
+						child.Visible = true;
 					}
 					else
 					{
-						node2.Visible = false;
+						child.Visible = false;
 					}
-					flag4 |= node2.Visible;
+					anyChildVisible |= child.Visible;
 				}
-				current.Visible = flag4;
+				category.Visible = anyChildVisible;
 			}
 			this.helpTree.EndUpdate();
 		}
