@@ -128,12 +128,12 @@ namespace IGSS
                 AuditTrailDefns.AUDITTRAILTYPE system = AuditTrailDefns.AUDITTRAILTYPE.SYSTEM;
                 if (AuditTrailDefns.ShouldStoreAuditTrail(system, (int) subType))
                 {
-                    string str = "";
-                    if (doQuery && (AuditTrailDefns.AreAuditTrailCommentsRequired(system, (int) subType) && !AuditTrailDefns.AskForAuditTrailCommentsCtr(this.ownerForm, system, (int) subType, true, out str)))
+                    string comment = "";
+                    if (doQuery && (AuditTrailDefns.AreAuditTrailCommentsRequired(system, (int) subType) && !AuditTrailDefns.AskForAuditTrailCommentsCtr(this.ownerForm, system, (int) subType, true, out comment)))
                     {
                         return false;
                     }
-                    AuditTrailDefns.AddAuditTrailSystemEx(subType, userName, autoNote, str);
+                    AuditTrailDefns.AddAuditTrailSystemEx(subType, userName, autoNote, comment);
                 }
             }
             return true;
@@ -246,34 +246,34 @@ namespace IGSS
 
         public bool browseLogFolder()
         {
-            bool flag = false;
+            bool opened = false;
             string igSSLogPath = sharedMem.getIGSSLogPath();
             try
             {
                 Process.Start(igSSLogPath);
-                flag = true;
+                opened = true;
             }
             catch
             {
                 MessageBoxUtils.showError(this.ownerForm, Resources.IDS_MASTER_TITLE, Resources.IDS_ERROR_UNABLE_TO_BROWSE_FOLDER, new object[] { igSSLogPath });
             }
-            return flag;
+            return opened;
         }
 
         public bool browseReportFolder()
         {
-            bool flag = false;
-            string str = reg.myGetPrivateProfileString("DEFAULT.TXT", "Report directory", "", reg.REGDEST.DEFAULT);
+            bool opened = false;
+            string reportFolder = reg.myGetPrivateProfileString("DEFAULT.TXT", "Report directory", "", reg.REGDEST.DEFAULT);
             try
             {
-                Process.Start(str);
-                flag = true;
+                Process.Start(reportFolder);
+                opened = true;
             }
             catch
             {
-                MessageBoxUtils.showError(this.ownerForm, Resources.IDS_MASTER_TITLE, Resources.IDS_ERROR_UNABLE_TO_BROWSE_FOLDER, new object[] { str });
+                MessageBoxUtils.showError(this.ownerForm, Resources.IDS_MASTER_TITLE, Resources.IDS_ERROR_UNABLE_TO_BROWSE_FOLDER, new object[] { reportFolder });
             }
-            return flag;
+            return opened;
         }
 
         public bool closeAppIfRunning(IGSSAPPID appID, string windowClass, bool extendedClose)
@@ -293,8 +293,8 @@ namespace IGSS
             using (ProgressHelper helper = new ProgressHelper(Master.progressManager))
             {
                 string applicationLongName = sharedMem.getApplicationLongName(appID);
-                string text = string.Format(Resources.IDS_STATUS_CLOSING_APPLICATION, applicationLongName);
-                (this.ownerForm as MainForm).setProgressText(text);
+                string progressText = string.Format(Resources.IDS_STATUS_CLOSING_APPLICATION, applicationLongName);
+                (this.ownerForm as MainForm).setProgressText(progressText);
                 FormUtils.makeExistingWindowVisibleAndTopmost(hWnd);
                 if (extendedClose)
                 {
@@ -389,10 +389,10 @@ namespace IGSS
 
         public void doStartApp(IGSSAPPID appID, Starter.LAUNCHMODE launchMode)
         {
-            IGSSUSER iGSSUSER;
+            IGSSUSER userID;
             // Called with doPrompt false, so no access dialog is shown here; the rights prompt is
             // left to whoever calls userCanStartApp with true.
-            if (this.userCanStartApp(appID, launchMode, false, out iGSSUSER))
+            if (this.userCanStartApp(appID, launchMode, false, out userID))
             {
                 // Runtime tools are only launched while the starter reports the runtime has
                 // started; otherwise the request is silently ignored.
@@ -504,12 +504,12 @@ namespace IGSS
 
         public static string getDefaultConnectProjectPath(bool includeElmFile)
         {
-            string str = Path.Combine(sharedMem.getIGSSLogPath(), "GSSConnect");
+            string path = Path.Combine(sharedMem.getIGSSLogPath(), "GSSConnect");
             if (includeElmFile)
             {
-                str = Path.Combine(str, "Connect to New IGSS Server.elm");
+                path = Path.Combine(path, "Connect to New IGSS Server.elm");
             }
-            return str;
+            return path;
         }
 
         public static string getDefaultConnectReportPath()
@@ -519,12 +519,12 @@ namespace IGSS
 
         public static string getDefaultConnectSourcePath(bool includeElmFile)
         {
-            string str = Path.Combine(optCB.getIGSSWORK(), "GSSConnect");
+            string path = Path.Combine(optCB.getIGSSWORK(), "GSSConnect");
             if (includeElmFile)
             {
-                str = Path.Combine(str, "Connect to New IGSS Server.elm");
+                path = Path.Combine(path, "Connect to New IGSS Server.elm");
             }
-            return str;
+            return path;
         }
 
         public static string getDefaultDemoPath(bool includeElmFile)
@@ -543,9 +543,9 @@ namespace IGSS
         /// </summary>
         public static string getDefaultProjectFilePath()
         {
-            string str = reg.myGetPrivateProfileString("DEFAULT.TXT", "Config Directory", "", reg.REGDEST.DEFAULT);
-            string str2 = reg.myGetPrivateProfileString("DEFAULT.TXT", "Config File", "", reg.REGDEST.DEFAULT);
-            string path = Path.Combine(str, str2);
+            string configDirectory = reg.myGetPrivateProfileString("DEFAULT.TXT", "Config Directory", "", reg.REGDEST.DEFAULT);
+            string configFile = reg.myGetPrivateProfileString("DEFAULT.TXT", "Config File", "", reg.REGDEST.DEFAULT);
+            string path = Path.Combine(configDirectory, configFile);
             return Path.ChangeExtension(path, "elm");
         }
 
@@ -615,16 +615,16 @@ namespace IGSS
         /// </summary>
         public static string addParams(params string[] args)
         {
-            string str = "";
+            string joined = "";
             for (int i = 0; i < args.Length; i++)
             {
                 if (i > 0)
                 {
-                    str = str + " ";
+                    joined = joined + " ";
                 }
-                str = str + args[i];
+                joined = joined + args[i];
             }
-            return str;
+            return joined;
         }
 
         public static string centerParam(Form ownerForm)
@@ -698,7 +698,7 @@ namespace IGSS
         /// </summary>
         public bool performOnlineUpdate()
         {
-            bool flag = false;
+            bool posted = false;
             IntPtr hWnd = Win32.FindWindow("IX32_V9_DCmainWinClass", null);
             if (hWnd != IntPtr.Zero)
             {
@@ -710,9 +710,9 @@ namespace IGSS
                         loop.processMessages(true, true);
                     }
                 }
-                flag = Win32.PostMessage(hWnd, 0x54a, (IntPtr) 1L, IntPtr.Zero);
+                posted = Win32.PostMessage(hWnd, 0x54a, (IntPtr) 1L, IntPtr.Zero);
             }
-            return flag;
+            return posted;
         }
 
         public bool promptForcedLogon(Form centerIn, string auditComment)
@@ -742,9 +742,9 @@ namespace IGSS
             // The command is split at the first space. For "chelm * -o" this gives command "chelm"
             // and params "* -o"; a bare name is then put under the work folder when includePath is
             // set.
-            string str = online ? "chelm * -o" : "chelm *";
-            chelmCommand = StringUtils.SubStringToSpace(str, 0);
-            chelmParams = str.Substring(chelmCommand.Length + 1).Trim();
+            string commandLine = online ? "chelm * -o" : "chelm *";
+            chelmCommand = StringUtils.SubStringToSpace(commandLine, 0);
+            chelmParams = commandLine.Substring(chelmCommand.Length + 1).Trim();
             if (includePath && StringUtils.IsEmpty(Path.GetDirectoryName(chelmCommand)))
             {
                 chelmCommand = Path.Combine(optCB.getIGSSWORK(), chelmCommand);
@@ -809,12 +809,12 @@ namespace IGSS
         /// </summary>
         public string getShortProjectName()
         {
-            string str = Path.GetFileNameWithoutExtension(this.elmFilePath);
-            if (StringUtils.NotEmpty(str))
+            string name = Path.GetFileNameWithoutExtension(this.elmFilePath);
+            if (StringUtils.NotEmpty(name))
             {
-                str = Convert.ToString(char.ToUpper(str[0])) + str.Substring(1);
+                name = Convert.ToString(char.ToUpper(name[0])) + name.Substring(1);
             }
-            return str;
+            return name;
         }
 
         public string getStationDescriptionSingleLine()
@@ -837,15 +837,15 @@ namespace IGSS
         /// </summary>
         public string getUserNameFromUserID(IGSSUSER userID)
         {
-            string str = "?";
+            string userName = "?";
             using (ConfigDBLoader loader = new ConfigDBLoader(this.getElmFilePath()))
             {
                 if (loader.isLoaded)
                 {
-                    str = AccCtrl.getUserByID(userID);
+                    userName = AccCtrl.getUserByID(userID);
                 }
             }
-            return str;
+            return userName;
         }
 
         public bool isAppAvailableToUser(IGSSAPPID appID, Starter.LAUNCHMODE launchMode)
@@ -1110,7 +1110,7 @@ namespace IGSS
 
         public bool startNewApp(IGSSAPPID appID, string commandLine, string paramStr, bool waitForComplete)
         {
-            bool flag = false;
+            bool started = false;
             // A bare executable name is resolved against the work folder, while the process
             // working directory comes from the IGSSWORK setting.
             if (StringUtils.IsEmpty(Path.GetDirectoryName(commandLine)))
@@ -1121,12 +1121,12 @@ namespace IGSS
             {
                 if (waitForComplete)
                 {
-                    flag = ProcessUtils.startProcessAndWait(this.ownerForm, commandLine, paramStr, getIGSSProgramPath(), ProcessWindowStyle.Normal, false, -1, true, false);
+                    started = ProcessUtils.startProcessAndWait(this.ownerForm, commandLine, paramStr, getIGSSProgramPath(), ProcessWindowStyle.Normal, false, -1, true, false);
                 }
                 else
                 {
                     Process process = ProcessUtils.startProcess(commandLine, paramStr, getIGSSProgramPath(), ProcessWindowStyle.Normal, false);
-                    flag = process != null;
+                    started = process != null;
                 }
             }
             catch (Exception exception)
@@ -1135,9 +1135,9 @@ namespace IGSS
                 // throwing just returns false and shows no message.
                 this.dbg.logException(dbglog.LOG_FLAGS.INFO, exception, "Unable to start application", new object[0]);
                 MessageBoxUtils.showError(this.ownerForm, Resources.IDS_MASTER_TITLE, Resources.IDS_ERROR_UNABLE_TO_START_APPLICATION, new object[] { commandLine });
-                flag = false;
+                started = false;
             }
-            return flag;
+            return started;
         }
 
         public string v20PathParam()
@@ -1155,7 +1155,7 @@ namespace IGSS
         /// </summary>
         public bool userCanStartApp(IGSSAPPID appID, Starter.LAUNCHMODE launchMode, bool doPrompt, out IGSSUSER userID)
         {
-            bool flag = false;
+            bool allowed = false;
             userID = default(IGSSUSER);
             if (launchMode == Starter.LAUNCHMODE.RUNTIME)
             {
@@ -1177,7 +1177,7 @@ namespace IGSS
                     // Broadcast is accepted here but doStartApp has no runtime case for it, so
                     // starting it through doStartApp launches nothing.
                     case IGSSAPPID.BROADCAST:
-                        flag = true;
+                        allowed = true;
                         break;
                 }
             }
@@ -1188,49 +1188,49 @@ namespace IGSS
                     case IGSSAPPID.SYSCON:
                         if (!doPrompt)
                         {
-                            flag = true;
+                            allowed = true;
                         }
                         else
                         {
-                            flag = this.promptUserAccess(this.ownerForm, AccCtrl.ACCRIGHT.CONFIGDEF, true, out userID);
+                            allowed = this.promptUserAccess(this.ownerForm, AccCtrl.ACCRIGHT.CONFIGDEF, true, out userID);
                         }
                         break;
 
                     case IGSSAPPID.WEBDEF:
                         if (!doPrompt)
                         {
-                            flag = true;
+                            allowed = true;
                         }
                         else
                         {
-                            flag = this.promptUserAccess(this.ownerForm, AccCtrl.ACCRIGHT.CONFIGDEF, true, out userID);
+                            allowed = this.promptUserAccess(this.ownerForm, AccCtrl.ACCRIGHT.CONFIGDEF, true, out userID);
                         }
                         break;
 
                     case IGSSAPPID.WEBSYM_EDIT:
                         if (!doPrompt)
                         {
-                            flag = true;
+                            allowed = true;
                         }
                         else
                         {
-                            flag = this.promptUserAccess(this.ownerForm, AccCtrl.ACCRIGHT.CONFIGDEF, true, out userID);
+                            allowed = this.promptUserAccess(this.ownerForm, AccCtrl.ACCRIGHT.CONFIGDEF, true, out userID);
                         }
                         break;
 
                     case IGSSAPPID.USER_ADMIN:
                         if (!doPrompt)
                         {
-                            flag = true;
+                            allowed = true;
                         }
                         else
                         {
-                            flag = this.promptUserAccess(this.ownerForm, AccCtrl.ACCRIGHT.CONFIGUSERS, true, out userID);
+                            allowed = this.promptUserAccess(this.ownerForm, AccCtrl.ACCRIGHT.CONFIGUSERS, true, out userID);
                         }
                         break;
 
                     case IGSSAPPID.ODBC_SERVER:
-                        flag = true;
+                        allowed = true;
                         break;
 
                     case IGSSAPPID.DASHBOARD:
@@ -1238,11 +1238,11 @@ namespace IGSS
                     case IGSSAPPID.JOB_SCHEDULE:
                     case IGSSAPPID.MAINTENANCE:
                     case IGSSAPPID.NOTIFIER:
-                        flag = true;
+                        allowed = true;
                         break;
 
                     case IGSSAPPID.WINPAGERX:
-                        flag = true;
+                        allowed = true;
                         break;
                 }
             }
@@ -1250,7 +1250,7 @@ namespace IGSS
             {
                 if (appID != IGSSAPPID.SYSCON)
                 {
-                    return flag;
+                    return allowed;
                 }
                 if (!doPrompt)
                 {
@@ -1258,7 +1258,7 @@ namespace IGSS
                 }
                 return this.promptUserAccess(this.ownerForm, AccCtrl.ACCRIGHT.CONFIGDEF, true, out userID);
             }
-            return flag;
+            return allowed;
         }
 
         public class UserChangeEventArgs : EventArgs
