@@ -69,18 +69,18 @@ namespace IGSS
 
 		private string getNodeHelpFile(Node theNode)
 		{
-			string str;
-			string str2;
-			this.getNodeStrings(theNode, out str2, out str);
-			return str;
+			string helpFile;
+			string masterMode;
+			this.getNodeStrings(theNode, out masterMode, out helpFile);
+			return helpFile;
 		}
 
 		private string getNodeMasterMode(Node theNode)
 		{
-			string str;
-			string str2;
-			this.getNodeStrings(theNode, out str2, out str);
-			return str2;
+			string helpFile;
+			string masterMode;
+			this.getNodeStrings(theNode, out masterMode, out helpFile);
+			return masterMode;
 		}
 
 		/// <summary>

@@ -68,15 +68,15 @@ namespace IGSS
         /// </summary>
         public void raiseWarning(WarningItem warningItem, EventType warningType, string warningText)
         {
-            int num = base.findEvent(warningItem);
-            if (num < 0)
+            int index = base.findEvent(warningItem);
+            if (index < 0)
             {
                 base.addEvent(warningItem, warningType, warningText);
             }
             else
             {
-                base[num].eventType = warningType;
-                base[num].eventTexts = new string[] { warningText };
+                base[index].eventType = warningType;
+                base[index].eventTexts = new string[] { warningText };
             }
         }
 
