@@ -101,6 +101,16 @@ namespace IGSS.Tests.P008
                 picker.Press(Keys.Return);
                 Assert.Equal(new TimeSpan(1, 2, 3), picker.Value);
                 Assert.Equal("1:02:03 0 days", picker.Text);
+                // a value past MaxValue is refused and the kept value is shown again
+                picker.Text = "300:00:00";
+                picker.Press(Keys.Return);
+                Assert.Equal(new TimeSpan(1, 2, 3), picker.Value);
+                Assert.Equal("1:02:03 0 days", picker.Text);
+                // the sign of a negative span goes to the minutes and seconds too
+                picker.MinValue = TimeSpan.FromDays(-10);
+                picker.Text = "-26:30:15";
+                picker.Press(Keys.Return);
+                Assert.Equal(new TimeSpan(-1, -2, -30, -15), picker.Value);
             }
         }
 
@@ -131,6 +141,16 @@ namespace IGSS.Tests.P008
                 list.Items[0].Selected = true;
                 list.Items[2].Selected = true;
                 Assert.Equal("P1,on\r\nP3,on\r\n", list.getCSVTextFromSelectedCells(","));
+            }
+        }
+
+        [Fact]
+        public void ListView_SelectAllOfAnEmptyListDoesNothing()
+        {
+            using (var list = new ListView())
+            {
+                list.selectAll();
+                Assert.Empty(list.SelectedIndices);
             }
         }
 
