@@ -226,9 +226,8 @@ namespace IGSS
                 // WM_ACTIVATEAPP, activated
                 case 0x001C :
                     {
-                        var msg2 = e.msg;
                         // WParam of 1 means the application is being activated.
-                        if ((int)msg2.WParam == 1)
+                        if ((int)msg.WParam == 1)
                         {
                             // refresh main-window of hooked process
                             Process p = ((ModalMessageLoop)sender).userDataRef as Process;
@@ -249,8 +248,7 @@ namespace IGSS
                 // WM_NCACTIVATE, activated
                 case 0x0086 :
                     {
-                        var msg2 = e.msg;
-                        if ((int)msg2.WParam == 1)
+                        if ((int)msg.WParam == 1)
                             e.filter = true;
                     }
                     break;
