@@ -39,7 +39,6 @@ namespace IGSS
 
                 Stream    resStream  = pageResponse.GetResponseStream();
                 int       count      = 0;
-                string    tempString = null;
                 Decoder   decoder    = Encoding.UTF8.GetDecoder();
                 char[]    chars      = new char[Encoding.UTF8.GetMaxCharCount(buf.Length)];
                 do
@@ -50,8 +49,7 @@ namespace IGSS
                         // The decoder keeps state between chunks, so a multi-byte UTF-8
                         // character split across two reads is decoded correctly.
                         int charCount = decoder.GetChars(buf,0,count,chars,0);
-                        tempString = new string(chars,0,charCount);
-                        sb.Append(tempString);
+                        sb.Append(chars,0,charCount);
                     }
                 } while (count > 0); // any more data to read?
             }
