@@ -60,7 +60,7 @@ namespace IGSS
 		{
 			get
 			{
-				return (TimeSpan) TimeSpanPicker.Value;
+				return TimeSpanPicker.Value;
 			}
 			set
 			{
