@@ -292,6 +292,47 @@ namespace IGSS.Tests.P010
         }
 
         [Fact]
+        public void EditNote_WhenTheFileCannotBeWritten_SaysSoAndKeepsTheOldName()
+        {
+            using (MaintenanceApp app = new MaintenanceApp())
+            {
+                newJob(app, "btnAddPeriodicalJob", "Pump1", "Clean filter", 2);
+                select(app, "Clean filter");
+                // the note dialog, then the message that the note could not be written
+                MaintenanceApp.withDialogs(() => app.call("buttonEditJobNote_Click", null, EventArgs.Empty),
+                    dlg =>
+                    {
+                        TabControl tabs = MaintenanceApp.find<TabControl>(dlg);
+                        MaintenanceApp.find<TextBox>(tabs.TabPages[1], "tbFilenameNote").Text = Path.Combine("missing", "note.txt");
+                        MaintenanceApp.find<TextBox>(tabs.TabPages[1], "tbNote").Text = "Use filter type B";
+                        MaintenanceApp.find<Button>(dlg, "buttonOk").PerformClick();
+                        MaintenanceApp.ok(dlg);
+                    },
+                    MaintenanceApp.ok);
+                app.call("buttonRefreshJobList_Click", null, EventArgs.Empty);
+                Assert.Equal("", job("Clean filter").jobNote);
+            }
+        }
+
+        [Fact]
+        public void ObjectBrowser_NameFilterWithAnOpenBracket_KeepsTheLastFilter()
+        {
+            using (MaintenanceApp app = new MaintenanceApp())
+            using (Maintenance.ObjBrowseDlg dlg = new Maintenance.ObjBrowseDlg(app.form.m_conf, app.dbg, Maintenance.BROWSEPANE.ONLINE))
+            {
+                dlg.Show();
+                Application.DoEvents();
+                MaintenanceApp.find<ComboBox>(dlg, "comboCrit1").SelectedIndex = 1;
+                ComboBox text = MaintenanceApp.find<ComboBox>(dlg, "comboText1");
+                text.Text = "Pu";
+                text.Text = "Pu(";
+                ListView list = MaintenanceApp.find<ListView>(dlg);
+                Assert.Equal(1, list.VirtualListSize);
+                Assert.Equal("Pump1", list.Items[0].Text);
+            }
+        }
+
+        [Fact]
         public void PrintThenPreview_ThePreviewDrawsTheJobSheet()
         {
             using (MaintenanceApp app = new MaintenanceApp())
