@@ -1779,15 +1779,15 @@ namespace Maintenance
                     if (job.jobDesc.Length > 0)
                     {
                         tabItemDescription.Visible = true;
-                        string MyStringDesc = Path.Combine(reportPath, job.jobDesc);
-                        if (File.Exists(MyStringDesc))
+                        string descPath = Path.Combine(reportPath, job.jobDesc);
+                        if (File.Exists(descPath))
                         {
                             string debugPrint;
-                            Encoding encoding = DetectEncoding(MyStringDesc, out debugPrint);
-                            StreamReader midifile = new StreamReader(MyStringDesc, encoding);
-                            string midiout = midifile.ReadToEnd();
-                            midifile.Close();
-                            textBoxDescription.Text = midiout;
+                            Encoding encoding = DetectEncoding(descPath, out debugPrint);
+                            StreamReader reader = new StreamReader(descPath, encoding);
+                            string text = reader.ReadToEnd();
+                            reader.Close();
+                            textBoxDescription.Text = text;
                         }
 
                         // adjust size of tab (defualt 75px)
@@ -1816,15 +1816,15 @@ namespace Maintenance
                     // check if notes exists (*.txt)
                     if (job.jobNote.Length > 0)
                     {
-                        string MyStringNote = Path.Combine(reportPath, job.jobNote);
-                        if (File.Exists(MyStringNote))
+                        string notePath = Path.Combine(reportPath, job.jobNote);
+                        if (File.Exists(notePath))
                         {
                             string debugPrint;
-                            Encoding encoding = DetectEncoding(MyStringNote, out debugPrint);
-                            StreamReader midifile = new StreamReader(MyStringNote, encoding);
-                            string midiout = midifile.ReadToEnd();
-                            midifile.Close();
-                            textBoxNote.Text = midiout;
+                            Encoding encoding = DetectEncoding(notePath, out debugPrint);
+                            StreamReader reader = new StreamReader(notePath, encoding);
+                            string text = reader.ReadToEnd();
+                            reader.Close();
+                            textBoxNote.Text = text;
                         }
                     }
 
@@ -2498,14 +2498,14 @@ namespace Maintenance
                 } // end if
 
                 // save changes to note (text area)
-                string MyString = Path.Combine(reportPath, job.jobNote);
+                string notePath = Path.Combine(reportPath, job.jobNote);
                 // Write errors are ignored. An auto-save from the timer must not raise a dialog
                 // while the user is typing.
                 try
                 {
-                    StreamWriter midifile = new StreamWriter(MyString);
-                    midifile.Write(textBoxNote.Text);
-                    midifile.Close();
+                    StreamWriter writer = new StreamWriter(notePath);
+                    writer.Write(textBoxNote.Text);
+                    writer.Close();
                 }
                 catch
                 {
