@@ -942,8 +942,8 @@ namespace Maintenance
                 }
                 B = (int)(Math.Cos(percent / 100) * 255);
                 B2 = (int)(Math.Cos(percent / 100) * 220);
-                B -= (int)(R/5);
-                B2 -= (int)(R/5);
+                B -= R/5;
+                B2 -= R/5;
             }
             else
             {

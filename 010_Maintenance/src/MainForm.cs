@@ -2605,7 +2605,7 @@ namespace Maintenance
 
 
                 // get working area
-                Rectangle workingArea = Screen.GetWorkingArea(new Point((int)left, (int)(top + 12)));
+                Rectangle workingArea = Screen.GetWorkingArea(new Point(left, top + 12));
 
                 // make sure the window is within visible desktop
                 if (top < workingArea.Top && left < workingArea.Left)
