@@ -81,14 +81,14 @@ EXPORT BOOL32 ap_op_analyseCtrl_strVal(const unsigned char *p, short cnt)
 {
 	int i, ok = 1;
 	if (!p || cnt < 0 || cnt > MAXSTR) return 0;
-	for (i = 0; i < cnt; i++, p += 274) {
-		char s[255];
+	for (i = 0; i < cnt; i++, p += 276) {
+		char s[256];
 		struct onl v;
-		memcpy(s, p + 4, 254);
-		s[254] = 0;
+		memcpy(s, p + 4, 255);
+		s[255] = 0;
 		s[strcspn(s, "|\r\n")] = 0;
 		v.oan = r32(p, 0); v.atom = 0; v.val = ""; v.str = s;
-		v.t = r64(p, 258); v.q = (uint32_t)r32(p, 266);
+		v.t = r64(p, 260); v.q = (uint32_t)r32(p, 268);
 		ok &= onl_put(&v);
 	}
 	return ok;
