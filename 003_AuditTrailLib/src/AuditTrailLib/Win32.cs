@@ -375,9 +375,10 @@ namespace AuditTrailLib
             REGISTRY_DESTINATION regDest)
         {
             int size = 0;
-            // The wrapper returns the native function's return value. The size written through the
-            // ref parameter is discarded.
-            return myGetPrivateProfileBinarySize(lpSection, lpItem, ref size, regDest);
+            // The native function's return value is discarded. The size written through the ref
+            // parameter is returned.
+            myGetPrivateProfileBinarySize(lpSection, lpItem, ref size, regDest);
+            return size;
         }
 
         /// <summary>
