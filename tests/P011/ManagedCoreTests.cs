@@ -359,6 +359,21 @@ namespace IGSS.Tests.P011
         }
 
         [Fact]
+        public void Analyzer_StringValuesSentReachTheOnlineValues()
+        {
+            var v = new Apmsgw.ANALYZE_ATOMVAL_STR();
+            v.oan = 203; v.val = "B-2026-120"; v.time = new DateTime(2026, 12, 1, 19, 0, 0); v.quality = IGSSQUALITY.qualGOOD;
+            Assert.True(Apmsgw.ap_op_analyseCtrl_strVal(new[] { v }));
+            using (CGetOnlData q = conf.getOnlDataSource())
+            {
+                q.addRequest((IGSSOBJOAN)203, 0);
+                CGetOnlData.ONLINEVAL o = q.getCurOnlRec();
+                Assert.Equal("B-2026-120", o.sval);
+                Assert.Equal(new DateTime(2026, 12, 1, 19, 0, 0), (DateTime)o.time);
+            }
+        }
+
+        [Fact]
         public void DriverInterface_DeliversPackets()
         {
             Assert.Equal(DLERROR.EIGSSDLRET_OK, DCI2.DCI2DLLCallDLInit(DCA.DCA1));
