@@ -388,6 +388,10 @@ namespace AlarmManagementSystem
             {
                 return;
             }
+            if (cBFilters.Text == AlarmManagementSystem.Properties.Resources.EnterNewFilter)
+            {
+                return;
+            }
             // already processed
             if (lastAcceptedName == cBFilters.Text)
             {
