@@ -378,6 +378,10 @@ namespace AlarmManagementSystem
             {
                 return;
             }
+            if (cBOperators.Text == Resources.EnterNewOperator)
+            {
+                return;
+            }
             if (lastAcceptedInput == cBOperators.Text)
             {
                 return;
