@@ -483,6 +483,8 @@ namespace AlarmManagementSystem
 
             if (filterForm.TheFilter != null)
                 cBFilters.Text = filterForm.TheFilter.Name;
+            else if (AMSServer.FilterGroup != null)
+                cBFilters.Text = AMSServer.FilterGroup.Name + " " + Properties.Resources._group_;
             else
                 cBFilters.Text = Properties.Resources._none_;
         }
