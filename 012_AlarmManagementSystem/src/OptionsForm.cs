@@ -421,6 +421,7 @@ namespace AlarmManagementSystem
             ff.Cfg = this.tempConfig;
 
             ff.ShowDialog();
+            string selected = cBFilters.Text;
             cBFilters.Items.Clear();
 
             // The list order is: the none entry, then groups with the suffix, then plain filters.
@@ -431,7 +432,8 @@ namespace AlarmManagementSystem
             {
                 cBFilters.Items.Add(g.Name + Properties.Resources._group_);
             }
-            // The list starts on none and moves only to the filter the dialog ends with, if any.
+            // The list starts on none and moves to the filter the dialog ends with, if any; without
+            // one, a group selected before the dialog stays selected.
             cBFilters.Text = Properties.Resources._none_;
 
             if (Filters.Count > 0)
@@ -443,6 +445,8 @@ namespace AlarmManagementSystem
                 if (ff.TheFilter != null)
                     cBFilters.Text = ff.TheFilter.Name;
             }
+            if (ff.TheFilter == null && selected.EndsWith(Properties.Resources._group_) && cBFilters.Items.Contains(selected))
+                cBFilters.Text = selected;
         }
         private void cBFilters_SelectedIndexChanged(object sender, EventArgs e)
         {
