@@ -378,5 +378,56 @@ namespace IGSS.Tests.P012
             Application.DoEvents();
             Assert.Equal(new[] { 100, 104 }, get<IEnumerable<ALREC_AMS>>(form, "AMSAlarms").Select(a => a.alno).OrderBy(n => n).ToArray());
         }
+
+        [Fact]
+        public void AServerFilterHoldsBackItsAlarmsAlsoWhenTheServerGroupPassesThem()
+        {
+            Filter utilities = new Filter { Name = "Utilities" };
+            utilities.conditions.Add(new Condition { Property = Condition.Properties.Area, Token = Condition.Tokens.Equals, ValueText = "Utilities" });
+            Filter boilers = new Filter { Name = "Boilers" };
+            boilers.conditions.Add(new Condition { Property = Condition.Properties.Area, Token = Condition.Tokens.Equals, ValueText = "Boilers" });
+            Config.AMSFilters.Add(utilities);
+            Config.AMSFilters.Add(boilers);
+            FilterGroup group = new FilterGroup { Name = "BoilerRoom" };
+            group.addFilter(boilers);
+            Config.AMSFilterGroups.Add(group);
+            IGSSServer server = new IGSSServer { ServerName = "PlantA" };
+            server.setFilter(utilities);
+            server.setFilterGroup(group);
+            Config.IgssServers.Add(server);
+            form.addAlarmEntry(alarm("PlantA", 103, "Utilities", 185));
+            form.addAlarmEntry(alarm("PlantA", 105, "Boilers", 90));
+            form.addAlarmEntry(alarm("PlantA", 100, "Plant", 70.4));
+            Application.DoEvents();
+            Assert.Equal(new[] { 100 }, get<IEnumerable<ALREC_AMS>>(form, "AMSAlarms").Select(a => a.alno).ToArray());
+        }
+
+        [Fact]
+        public void OptionsMarkARestartTimeThatIsNoNumber()
+        {
+            Configuration c = new Configuration(Config);
+            c.RestartAlarmActive = true;
+            using (OptionsForm o = new OptionsForm(ref c, Config.AMSFilters, Config.AMSOperators, Config.IgssServers, Config.AMSFilterGroups, form))
+            {
+                TextBox restart = get<TextBox>(o, "tBRestartAlarmAfter");
+                restart.Text = "1x";
+                Assert.NotEqual("", get<ErrorProvider>(o, "errorProvider1").GetError(restart));
+            }
+        }
+
+        [Fact]
+        public void PasswordDialogKeepsOkDisabledUntilThePasswordIsTyped()
+        {
+            AlarmManagementSystem.RequirePassForm.password = "secret";
+            using (AlarmManagementSystem.RequirePassForm f = new AlarmManagementSystem.RequirePassForm())
+            {
+                f.Show();
+                Application.DoEvents();
+                Button ok = get<Button>(f, "buttonOK");
+                Assert.False(ok.Enabled);
+                get<TextBox>(f, "textBoxPassword").Text = "secret";
+                Assert.True(ok.Enabled);
+            }
+        }
     }
 }
