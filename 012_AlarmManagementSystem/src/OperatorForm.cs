@@ -458,7 +458,7 @@ namespace AlarmManagementSystem
             if (op != null && cBOperators.Text != Resources.EnterNewOperator)
             {
                 // The name is taken from the combo, so typing in tBName alone never renames an
-                // operator; line 424 then overwrites tBName with the combo text.
+                // operator; tBName is then overwritten with the combo text below.
                 op.Name = cBOperators.Text;
                 op.Description = tBDescription.Text;
                 op.EmailAddress = tBEmail.Text;
