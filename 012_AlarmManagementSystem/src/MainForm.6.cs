@@ -44,7 +44,7 @@ namespace AlarmManagementSystem
             Calendar.Filter.CurrentAlarms = AMSAlarms;
 
             int insertIndex = -1;
-            bool debugbool = false;
+            bool filtered = false;
 
             if (AMSConfig.LogLevel == LOGLEVEL.VERBOSE)
                 addLogEntry(Properties.Resources.AlarmReceived + ": " + Properties.Resources.Number_ + alarm.alno + " " + Properties.Resources.ObjectName_ + ": " + alarm.objectname, null);
@@ -89,15 +89,15 @@ namespace AlarmManagementSystem
                 localfilter = getFilterByName(localfilter.Name);
                 if (localfilter != null)
                 {
-                    debugbool = localfilter.isAlarmFiltered(alarm);
+                    filtered = localfilter.isAlarmFiltered(alarm);
                 }
             }
 
             if (localfiltergroup != null)
-                debugbool |= localfiltergroup.isAlarmFiltered(alarm);
+                filtered |= localfiltergroup.isAlarmFiltered(alarm);
                 
             //Igss server is not filtered regular filter and regular filtergroup are used
-            if (debugbool)
+            if (filtered)
             {
                 addLogEntry(Properties.Resources.Station_ + alarm.stationname + Properties.Resources._filtersAlarm_ + alarm.alno + " - " + alarm.objectname + Properties.Resources._in_ + alarm.areaname, null);
                 AMSLog.logEvent(SEVERITY.INFO, 0, "Station: " + alarm.stationname + " filters alarm: " + alarm.alno + " - " + alarm.objectname + " in " + alarm.areaname);
