@@ -284,6 +284,14 @@ namespace RMS
                 return;
             }
 
+            int row;
+            if (!int.TryParse(textGridRow.Text, out row))
+            {
+                DialogResult = DialogResult.None;
+                textGridRow.Focus();
+                return;
+            }
+
             // The old Excel name is deleted before the tag takes the new one, so it is not left
             // behind in the workbook.
             if (m_tag.rangeName != textRangeName.Text)
@@ -317,7 +325,7 @@ namespace RMS
             m_tag.ivlUnit = getIvlUnit();
             m_tag.ivlVal = (int)numIvl.Value;
             m_targetCell.col = Utilities.getColNoBycolStr(textGridCol.Text);
-            m_targetCell.row = int.Parse(textGridRow.Text);
+            m_targetCell.row = row;
             m_tag.layout = readLayout();
             numCellCount.Value = (decimal)m_tag.layout.cellCount;
             m_prevTag = m_tag;
@@ -648,7 +656,12 @@ namespace RMS
                 // The target is read from the text boxes rather than m_targetCell, so the preview
                 // reflects edits not yet confirmed with OK.
                 target.col = Utilities.getColNoBycolStr(textGridCol.Text);
-                target.row = int.Parse(textGridRow.Text);
+                int row;
+                if (!int.TryParse(textGridRow.Text, out row))
+                {
+                    return;
+                }
+                target.row = row;
 
                 m_redData.outPutToGrid(dataGridView1,
                                        layout,
@@ -666,7 +679,12 @@ namespace RMS
                 TAGLAYOUT layout = readLayout();
                 TARGETCELL target = default(TARGETCELL);
                 target.col = Utilities.getColNoBycolStr(textGridCol.Text);
-                target.row = int.Parse(textGridRow.Text);
+                int row;
+                if (!int.TryParse(textGridRow.Text, out row))
+                {
+                    return;
+                }
+                target.row = row;
                 // The sheet comes from m_targetCell, while column, row and range name come from
                 // the current inputs.
                 target.sheet = m_targetCell.sheet;
