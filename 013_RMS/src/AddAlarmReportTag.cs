@@ -384,6 +384,8 @@ namespace RMS
 
         private void getStartEndTime()
         {
+            m_rawData = null;
+            m_redData = null;
 
             DateTime datePart = dateStart.Value;
             DateTime timePart = timeStart.Value;
