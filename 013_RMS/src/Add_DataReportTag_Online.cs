@@ -175,6 +175,14 @@ namespace RMS
                 return;
             }
 
+            int row;
+            if (!int.TryParse(textGridRow.Text, out row))
+            {
+                DialogResult = DialogResult.None;
+                textGridRow.Focus();
+                return;
+            }
+
             readTag(m_tag);
 
             // Delete the old workbook name before it is overwritten, because afterwards it can no
@@ -243,6 +251,11 @@ namespace RMS
         /// </summary>
         private void butPreview_Click(object sender, EventArgs e)
         {
+            int row;
+            if (!int.TryParse(textGridRow.Text, out row))
+            {
+                return;
+            }
             reportTag tag = new reportTag(m_tag);
             DB_manager dbManager = new DB_manager(m_conf, m_dbg, m_utc);
 
@@ -263,7 +276,7 @@ namespace RMS
                 // grid.
                 TARGETCELL tcell = new TARGETCELL();
                 tcell.col = Utilities.getColNoBycolStr(textGridCol.Text);
-                tcell.row = int.Parse(textGridRow.Text);
+                tcell.row = row;
 
                 m_redData.outPutToGrid(dataGridView1, tagLayout, tcell, m_utc);
             }
@@ -278,12 +291,13 @@ namespace RMS
         {
             if (checkRangeName())
             {
-                if (m_redData != null)
+                int row;
+                if (m_redData != null && int.TryParse(textGridRow.Text, out row))
                 {
                     TAGLAYOUT tagLayout = readLayout();
                     TARGETCELL tcell = new TARGETCELL();
                     tcell.col = Utilities.getColNoBycolStr(textGridCol.Text);
-                    tcell.row = int.Parse(textGridRow.Text);
+                    tcell.row = row;
                     tcell.sheet = m_targetCell.sheet;
 
                     tcell.rangeName = textRangeName.Text;
