@@ -221,6 +221,7 @@ namespace IGSS.Tests.P013
                 wb.reportObjects.insertReportObject(eventTag(TAGTYPE.IGSSDATA, evt, Event.EVENTNO_LAST), (Excel.Range)sheet1.Cells[2, 3]);
                 wb.reportObjects.insertReportObject(eventTag(TAGTYPE.IGSSDATA, evt, 3), (Excel.Range)sheet1.Cells[2, 4]);
                 ((Excel.Range)sheet1.Cells[2, 5]).AddComment("pasted <DAT000000999>");
+                ((Excel.Range)pump.Cells[2, 5]).AddComment("pasted <DAT000000998>");
             }, null, out reader);
             try
             {
@@ -230,6 +231,9 @@ namespace IGSS.Tests.P013
                 Assert.Equal(43.99625, (double)cell(book, "Sheet1", 2, 3), 6);
                 Assert.Null(cell(book, "Sheet1", 2, 4));
                 Assert.Equal(RMS.Properties.Resources.IDS_ERR_TAGERR, cell(book, "Sheet1", 2, 5));
+                // on a sheet copied per event interval too
+                Assert.Equal(RMS.Properties.Resources.IDS_ERR_TAGERR, cell(book, "Pump", 2, 5));
+                Assert.Equal(RMS.Properties.Resources.IDS_ERR_TAGERR, cell(book, "Pump_2", 2, 5));
             }
             finally
             {
@@ -355,6 +359,31 @@ namespace IGSS.Tests.P013
                 Assert.Equal(string.Format(RMS.Properties.Resources.IDS_ERR_FRG_DATETYPE, "Lab"),
                              Assert.ThrowsAny<Exception>(() => DB_foreign.checkFields(src, rdr, out withQuality, out valType)).Message);
             }
+        }
+
+        [Fact]
+        public void UnackDuration_OfAnAlarmStillActiveAndUnacknowledgedRunsToTheWindowEnd()
+        {
+            DB_manager db = new DB_manager(conf, dbg, true);
+            RMSOBJOAN tank = new RMSOBJOAN(RMSSERVERTYPE.IGSS_LOCAL, 0, 101);
+            IGSSTIME end = ((DateTime)day).AddDays(1);
+            db.addObjectToQuery(SRC.ELM_ALARM, tank, 0, DR.NONE, REDUCTION1.UNKNOWN);
+            Assert.True(db.execute(day, end, null));
+            Filter all = new Filter("");
+            all.checkSyntax();
+            RMSalarmSet red = db.getData(SRC.ELM_ALARM, tank, RMSALMNO.GetEmpty()).reduce(ALMREDUCTION1.UNACKDURATION, ALMREDUCTION2.NONE,
+                ALMREDGROUP.NONE, all, 0, IVLUNIT.ALL, day, end, true, false);
+            // alarms.txt: acknowledged after 5 and 15 minutes, and one begun at 23:45 that is neither acknowledged nor ended
+            Assert.Equal(new double[] { 300, 900, 900 }, red.data.Select(r => (double)r.redAlrec.val));
+        }
+
+        [Fact]
+        public void Expression_NegativeOperandsAndNamedConstantsEvaluate()
+        {
+            Polisher p = new Polisher();
+            Assert.Equal(-6.0, p.EvalPostfix(p.Infix2Postfix("2 * -3")));
+            Assert.Equal(3.0, p.EvalPostfix(p.Infix2Postfix("1 - (-2)")));
+            Assert.Equal(2 * Math.PI, p.EvalPostfix(p.Infix2Postfix("pi * 2")), 9);
         }
     }
 }
