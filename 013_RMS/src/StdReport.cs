@@ -1822,19 +1822,19 @@ namespace RMS
             string str = "";
             int page = 0;
             int line = 1;
-            int num3 = cmd.landscape ? 0x2d : 0x41;
+            int maxLines = cmd.landscape ? 0x2d : 0x41;
             // Number of summary rows: total, reduced, variance.
-            int num4 = 3;
-            bool flag = 0 != reg.myGetPrivateProfileInt("Report", "Substitute Area With Description", 0, reg.REGDEST.MAIN);
+            int summaryRows = 3;
+            bool areaAsDescr = 0 != reg.myGetPrivateProfileInt("Report", "Substitute Area With Description", 0, reg.REGDEST.MAIN);
             // The grid layout is: row 0 section, rows 1 to 4 element labels, rows 5 onward one row
             // per detail interval, then the three summary rows. 110 rows allow at most 102 detail
             // intervals (5 + 102 + 3 = 110).
             string[][] fmt = new string[110][];
-            int num5 = 1;
+            int pageCols = 1;
             int prWideMax = cmd.landscape ? 9 : 6;
-            int num7 = -1;
-            int num8 = 0;
-            int num9 = 0;
+            int prevSectionID = -1;
+            int ivlCount = 0;
+            int lastCol = 0;
             int j;
             for (j = 0; j < 110; j++)
             {
@@ -1849,48 +1849,48 @@ namespace RMS
                 {
                     // The interval labels come from the first element that has detail data. All
                     // elements are assumed to share the same intervals.
-                    if ((num8 == 0) && (rmsoverviewrec.ds[4] != null))
+                    if ((ivlCount == 0) && (rmsoverviewrec.ds[4] != null))
                     {
-                        num8 = rmsoverviewrec.ds[4].data.Count;
-                        for (j = 0; j < num8; j++)
+                        ivlCount = rmsoverviewrec.ds[4].data.Count;
+                        for (j = 0; j < ivlCount; j++)
                         {
                             fmt[j + 5][0] = this.colHeadTimeFormat(rmsoverviewrec.ds[4].data[j].time, cmd.repType, cmd.zone == TIMEZONE.UTC);
                         }
-                        fmt[num8 + 5][0] = Resources.IDS_STD_COLHEADTOTAL;
-                        fmt[num8 + 1 + 5][0] = Resources.IDS_STD_COLHEADREDUCED;
-                        fmt[num8 + 2 + 5][0] = Resources.IDS_STD_COLHEADVAR;
+                        fmt[ivlCount + 5][0] = Resources.IDS_STD_COLHEADTOTAL;
+                        fmt[ivlCount + 1 + 5][0] = Resources.IDS_STD_COLHEADREDUCED;
+                        fmt[ivlCount + 2 + 5][0] = Resources.IDS_STD_COLHEADVAR;
                     }
-                    num9++;
+                    lastCol++;
                     // When a page-break section starts, or the page is full, the rest of the page
                     // is filled with blank columns so that the next element starts a new page.
                     // Only rows 0 to 3 are blanked.
-                    if (((section.pageBreak && (section.sectionID != num7) && (num7 != -1)) || (num5 > prWideMax)) ? true : false)
+                    if (((section.pageBreak && (section.sectionID != prevSectionID) && (prevSectionID != -1)) || (pageCols > prWideMax)) ? true : false)
                     {
-                        for (int k = num5; k <= prWideMax; k++)
+                        for (int k = pageCols; k <= prWideMax; k++)
                         {
                             for (int m = 0; m < 4; m++)
                             {
-                                fmt[m][num9] = "";
+                                fmt[m][lastCol] = "";
                             }
-                            num9++;
+                            lastCol++;
                         }
 
-                        num5 = 1;
+                        pageCols = 1;
                     }
                     ReportElem re = null;
                     if (this.m_repElms.TryGetValue(rmsoverviewrec.elmID, out re))
                     {
-                        fmt[0][num9] = section.description;
+                        fmt[0][lastCol] = section.description;
                         // Table elements show their one-based index, such as "Tank[3]".
-                        fmt[1][num9] = re.ename + ((re.tabIx > 0) ? string.Format("[{0}]", re.tabIx) : "");
-                        fmt[2][num9] = flag ? re.description : re.area;
-                        fmt[3][num9] = Utilities.reductionText(re.reduction);
-                        fmt[4][num9] = re.unit;
-                        for (j = 0; j < num8; j++)
+                        fmt[1][lastCol] = re.ename + ((re.tabIx > 0) ? string.Format("[{0}]", re.tabIx) : "");
+                        fmt[2][lastCol] = areaAsDescr ? re.description : re.area;
+                        fmt[3][lastCol] = Utilities.reductionText(re.reduction);
+                        fmt[4][lastCol] = re.unit;
+                        for (j = 0; j < ivlCount; j++)
                         {
                             if (rmsoverviewrec.ds[4] != null)
                             {
-                                fmt[j + 5][num9] = this.valueFormat(rmsoverviewrec.ds[4].data[j].val, re.decimals);
+                                fmt[j + 5][lastCol] = this.valueFormat(rmsoverviewrec.ds[4].data[j].val, re.decimals);
                             }
                         }
                         if (((rmsoverviewrec.ds[1] != null) && re.totalInReport) && !double.IsNaN((double) rmsoverviewrec.ds[1].data[0].val))
@@ -1908,59 +1908,59 @@ namespace RMS
                             {
                                 val = rmsoverviewrec.ds[1].data[0].val;
                             }
-                            fmt[num8 + 5][num9] = this.valueFormat(val, re.decimals);
+                            fmt[ivlCount + 5][lastCol] = this.valueFormat(val, re.decimals);
                         }
                         else
                         {
-                            fmt[num8 + 5][num9] = "";
+                            fmt[ivlCount + 5][lastCol] = "";
                         }
                         if (((rmsoverviewrec.ds[2] != null) && re.redInReport) && !double.IsNaN((double) rmsoverviewrec.ds[2].data[0].val))
                         {
-                            fmt[(num8 + 5) + 1][num9] = this.valueFormat(rmsoverviewrec.ds[2].data[0].val, re.decimals);
+                            fmt[(ivlCount + 5) + 1][lastCol] = this.valueFormat(rmsoverviewrec.ds[2].data[0].val, re.decimals);
                         }
                         else
                         {
-                            fmt[(num8 + 5) + 1][num9] = "";
+                            fmt[(ivlCount + 5) + 1][lastCol] = "";
                         }
                         if (((rmsoverviewrec.ds[3] != null) && re.varInReport) && !double.IsNaN((double) rmsoverviewrec.ds[3].data[0].val))
                         {
-                            fmt[(num8 + 5) + 2][num9] = this.valueFormat(rmsoverviewrec.ds[3].data[0].val, re.decimals);
+                            fmt[(ivlCount + 5) + 2][lastCol] = this.valueFormat(rmsoverviewrec.ds[3].data[0].val, re.decimals);
                         }
                         else
                         {
-                            fmt[(num8 + 5) + 2][num9] = "";
+                            fmt[(ivlCount + 5) + 2][lastCol] = "";
                         }
-                        num5++;
+                        pageCols++;
                     }
-                    num7 = section.sectionID;
+                    prevSectionID = section.sectionID;
                 }
             }
-            int num10 = 1;
-            int num11 = 1;
+            int pageFrom = 1;
+            int pageTo = 1;
             str = str + this.commonHTMLhead(header);
-            while (num10 <= num9)
+            while (pageFrom <= lastCol)
             {
                 page++;
-                // Advances num11 to at most 9 or 6 columns past num10. Columns num10 to num11 - 1
-                // form this page.
-                while ((num11 <= num9) && ((num11 - num10) < (cmd.landscape ? 9 : 6)))
+                // Advances pageTo to at most 9 or 6 columns past pageFrom. Columns pageFrom to
+                // pageTo - 1 form this page.
+                while ((pageTo <= lastCol) && ((pageTo - pageFrom) < (cmd.landscape ? 9 : 6)))
                 {
-                    num11++;
+                    pageTo++;
                 }
-                this.formatPeriodicalDetailHTMLheader(ref cmd, header, ref endTime, ref str, page, ref line, fmt, num10, num11, cmd.landscape);
+                this.formatPeriodicalDetailHTMLheader(ref cmd, header, ref endTime, ref str, page, ref line, fmt, pageFrom, pageTo, cmd.landscape);
                 str = str + "<tbody>\n";
-                for (int i = 0; i < num8; i++)
+                for (int i = 0; i < ivlCount; i++)
                 {
                     str = str + string.Format("<tr><td>{0}", this.htmlNoBreak(fmt[5 + i][0]));
-                    int item = num10;
-                    while (item < num11)
+                    int item = pageFrom;
+                    while (item < pageTo)
                     {
                         str = str + string.Format("<td>{0}", this.htmlNoBreak(fmt[5 + i][item]));
                         item++;
                     }
                     item = 0;
                     int num14 = cmd.landscape ? 9 : 6;
-                    while (((num11 - num10) + item) < num14)
+                    while (((pageTo - pageFrom) + item) < num14)
                     {
                         str = str + "<td><br/> \n";
                         item++;
@@ -1970,29 +1970,29 @@ namespace RMS
                     // When the detail rows reach the line limit minus the three summary rows, the
                     // page is closed and the same column range continues on a new page, with the
                     // headers repeated.
-                    if (line >= (num3 - num4))
+                    if (line >= (maxLines - summaryRows))
                     {
                         str = str + "</tbody>\n";
                         str = str + "</table>";
                         str = str + this.htmlReportMainFooter(cmd.zone == TIMEZONE.UTC, page, true);
                         page++;
-                        this.formatPeriodicalDetailHTMLheader(ref cmd, header, ref endTime, ref str, page, ref line, fmt, num10, num11, cmd.landscape);
+                        this.formatPeriodicalDetailHTMLheader(ref cmd, header, ref endTime, ref str, page, ref line, fmt, pageFrom, pageTo, cmd.landscape);
                     }
                 }
                 str = str + "</tbody>\n";
                 str = str + "<tbody>\n";
-                for (int n = 0; n < num4; n++)
+                for (int n = 0; n < summaryRows; n++)
                 {
-                    str = str + string.Format("<tr><td>{0}", this.htmlNoBreak(fmt[(5 + num8) + n][0]));
-                    int num16 = num10;
-                    while (num16 < num11)
+                    str = str + string.Format("<tr><td>{0}", this.htmlNoBreak(fmt[(5 + ivlCount) + n][0]));
+                    int num16 = pageFrom;
+                    while (num16 < pageTo)
                     {
-                        str = str + string.Format("<td>{0}", this.htmlNoBreak(fmt[(5 + num8) + n][num16]));
+                        str = str + string.Format("<td>{0}", this.htmlNoBreak(fmt[(5 + ivlCount) + n][num16]));
                         num16++;
                     }
                     num16 = 0;
                     int num17 = cmd.landscape ? 9 : 6;
-                    while (((num11 - num10) + num16) < num17)
+                    while (((pageTo - pageFrom) + num16) < num17)
                     {
                         str = str + "<td><br/> \n";
                         num16++;
@@ -2004,14 +2004,14 @@ namespace RMS
                 str = str + "</table>";
                 // Pads with <br/> to one line before the limit, so the footer sits at the bottom
                 // of the page.
-                while (line < ((num3 - num4) - 1))
+                while (line < ((maxLines - summaryRows) - 1))
                 {
                     str = str + "<br/>";
                     line++;
                 }
                 // Only the final column page omits the page break.
-                str = str + this.htmlReportMainFooter(cmd.zone == TIMEZONE.UTC, page, num11 <= num9);
-                num10 = num11;
+                str = str + this.htmlReportMainFooter(cmd.zone == TIMEZONE.UTC, page, pageTo <= lastCol);
+                pageFrom = pageTo;
             }
             str = str + "  </body>\n";
             str = str + "</html>\n";
