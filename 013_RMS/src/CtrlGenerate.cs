@@ -89,7 +89,7 @@ namespace RMS {
 
 			// The arguments dialog is created once, so arguments entered there carry over between
 			// generations.
-			m_argsDlg  = m_argsDlg = new genArgsDlg(m_tags);
+			m_argsDlg  = new genArgsDlg(m_tags);
 
 			// Both time pickers start at midnight of their current date.
 			dtTimeEnd.Value    = new DateTime(dtTimeEnd.Value.Year, dtTimeEnd.Value.Month, dtTimeEnd.Value.Day, 0, 0, 0);
