@@ -153,7 +153,7 @@ namespace RMS
             checkTimeStamps.Checked = m_tag.layout.timeStamps;
             checkQuality.Checked = m_tag.layout.qual_grp;
             checkLimitOutput.Checked = m_tag.layout.limitOutput;
-            numCellCount.Value = (decimal)m_tag.layout.cellCount;
+            numCellCount.Value = m_tag.layout.cellCount;
 
             // Only the copy shown in the pickers is converted back; m_startTime stays as stored.
             IGSS.IGSSTIME dispTime = m_startTime;
@@ -327,7 +327,7 @@ namespace RMS
             m_targetCell.col = Utilities.getColNoBycolStr(textGridCol.Text);
             m_targetCell.row = row;
             m_tag.layout = readLayout();
-            numCellCount.Value = (decimal)m_tag.layout.cellCount;
+            numCellCount.Value = m_tag.layout.cellCount;
             m_prevTag = m_tag;
             DialogResult = DialogResult.OK;
             Close();
