@@ -1864,7 +1864,7 @@ namespace RMS
                     // When a page-break section starts, or the page is full, the rest of the page
                     // is filled with blank columns so that the next element starts a new page.
                     // Only rows 0 to 3 are blanked.
-                    if (((section.pageBreak && (section.sectionID != prevSectionID) && (prevSectionID != -1)) || (pageCols > prWideMax)) ? true : false)
+                    if ((section.pageBreak && (section.sectionID != prevSectionID) && (prevSectionID != -1)) || (pageCols > prWideMax))
                     {
                         for (int k = pageCols; k <= prWideMax; k++)
                         {
@@ -2359,7 +2359,7 @@ namespace RMS
                     {
                         this.formatSnapShotHTMLpageBreak(ref cmd, header, ref str, ref page, ref line);
                     }
-                    if (((rmsoverviewrec.ds[0] != null) && (rmsoverviewrec.ds[0].data.Count > 0)) ? true : false)
+                    if ((rmsoverviewrec.ds[0] != null) && (rmsoverviewrec.ds[0].data.Count > 0))
                     {
                         // Looks the element up again by "name@area". The element was found when
                         // its tag was built, because ds[0] is set only when that tag exists.
