@@ -1943,7 +1943,7 @@ namespace RMS
                 page++;
                 // Advances pageTo to at most 9 or 6 columns past pageFrom. Columns pageFrom to
                 // pageTo - 1 form this page.
-                while ((pageTo <= lastCol) && ((pageTo - pageFrom) < (cmd.landscape ? 9 : 6)))
+                while ((pageTo <= lastCol) && ((pageTo - pageFrom) < prWideMax))
                 {
                     pageTo++;
                 }
@@ -1959,8 +1959,7 @@ namespace RMS
                         item++;
                     }
                     item = 0;
-                    int num14 = cmd.landscape ? 9 : 6;
-                    while (((pageTo - pageFrom) + item) < num14)
+                    while (((pageTo - pageFrom) + item) < prWideMax)
                     {
                         str = str + "<td><br/> \n";
                         item++;
@@ -1991,8 +1990,7 @@ namespace RMS
                         num16++;
                     }
                     num16 = 0;
-                    int num17 = cmd.landscape ? 9 : 6;
-                    while (((pageTo - pageFrom) + num16) < num17)
+                    while (((pageTo - pageFrom) + num16) < prWideMax)
                     {
                         str = str + "<td><br/> \n";
                         num16++;
