@@ -322,8 +322,7 @@ namespace DashBoard
                     }
                     if (fInfo != null)
                     {
-                        String otherFile = filePath;
-                        DateTime localWriteTime = File.GetLastWriteTimeUtc(otherFile);
+                        DateTime localWriteTime = File.GetLastWriteTimeUtc(filePath);
                         // A newer server copy is fetched only when there are no unsaved local
                         // edits, so typing is never overwritten.
                         if (fInfo.latestWriteTime > localWriteTime && !m_noteDirty)

@@ -106,15 +106,17 @@ namespace DashBoard
                         // append range starts at currentEnd (or newStart, if later). Whether a
                         // record lying exactly on a boundary can come back twice depends on how
                         // the fetch functions treat their range ends.
-                        nbcl = m_conf.getBclData(m_conf.Felms, m_curElms, (IGSSTIME)newStart, (IGSSTIME)(newEnd < currentStart ? newEnd : currentStart), m_caption);
-                        nhdm = m_conf.getHdmData(m_conf.Felms, m_curElms, (IGSSTIME)newStart, (IGSSTIME)(newEnd < currentStart ? newEnd : currentStart), m_caption);
+                        IGSSTIME prependEnd = (IGSSTIME)(newEnd < currentStart ? newEnd : currentStart);
+                        nbcl = m_conf.getBclData(m_conf.Felms, m_curElms, (IGSSTIME)newStart, prependEnd, m_caption);
+                        nhdm = m_conf.getHdmData(m_conf.Felms, m_curElms, (IGSSTIME)newStart, prependEnd, m_caption);
                     }
 
                     // Append data.
                     if (newEnd > currentEnd)
                     {
-                        ebcl = m_conf.getBclData(m_conf.Felms, m_curElms, (IGSSTIME)(newStart > currentEnd ? newStart : currentEnd), (IGSSTIME)newEnd, m_caption);
-                        ehdm = m_conf.getHdmData(m_conf.Felms, m_curElms, (IGSSTIME)(newStart > currentEnd ? newStart : currentEnd), (IGSSTIME)newEnd, m_caption);
+                        IGSSTIME appendStart = (IGSSTIME)(newStart > currentEnd ? newStart : currentEnd);
+                        ebcl = m_conf.getBclData(m_conf.Felms, m_curElms, appendStart, (IGSSTIME)newEnd, m_caption);
+                        ehdm = m_conf.getHdmData(m_conf.Felms, m_curElms, appendStart, (IGSSTIME)newEnd, m_caption);
                     }
                   
 
