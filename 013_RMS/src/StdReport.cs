@@ -1983,17 +1983,17 @@ namespace RMS
                 for (int n = 0; n < summaryRows; n++)
                 {
                     str = str + string.Format("<tr><td>{0}", this.htmlNoBreak(fmt[(5 + ivlCount) + n][0]));
-                    int num16 = pageFrom;
-                    while (num16 < pageTo)
+                    int item = pageFrom;
+                    while (item < pageTo)
                     {
-                        str = str + string.Format("<td>{0}", this.htmlNoBreak(fmt[(5 + ivlCount) + n][num16]));
-                        num16++;
+                        str = str + string.Format("<td>{0}", this.htmlNoBreak(fmt[(5 + ivlCount) + n][item]));
+                        item++;
                     }
-                    num16 = 0;
-                    while (((pageTo - pageFrom) + num16) < prWideMax)
+                    item = 0;
+                    while (((pageTo - pageFrom) + item) < prWideMax)
                     {
                         str = str + "<td><br/> \n";
-                        num16++;
+                        item++;
                     }
                     str = str + "</tr>\n";
                     line++;
