@@ -1443,10 +1443,10 @@ namespace RMS
                 {
                     List<EVENTINTERVAL> eivl = evt.evaluateIntervals(m_dbManager, m_startTime, m_endTime);
 
-                    // Event number 0 with several intervals writes one result per interval. Each
+                    // Event number 0 writes one result per interval. Each
                     // result is offset by two cells when time stamps take a row, so with time
                     // stamps interval 3 goes 4 cells from the target.
-                    if (rt.eventNumber == 0 && eivl.Count > 1)  /* Special case - want individually calculated intervals */
+                    if (rt.eventNumber == 0 && eivl.Count > 0)  /* Special case - want individually calculated intervals */
                     {
                         int rowOffset = rt.layout.timeStamps ? 2 : 1;
                         int row, col;
@@ -1512,8 +1512,7 @@ namespace RMS
                 {
                     List<EVENTINTERVAL> eivl = evt.evaluateIntervals(m_dbManager, m_startTime, m_endTime);
 
-                    // Unlike alarms and event info, this uses a step of one cell per interval and
-                    // also applies with a single interval.
+                    // Unlike alarms and event info, this uses a step of one cell per interval.
                     if (rt.eventNumber == 0 && eivl.Count > 0)
                     {
                         for (int i = 0; i < eivl.Count; i++)
@@ -1576,7 +1575,7 @@ namespace RMS
 
                 // Event number 0 writes every interval. Event info numbers start at 1, so
                 // fmtEventInfo gets i + 1.
-                if (rt.eventNumber == 0 && eivl.Count > 1)  /* Special case - want alle intervals */
+                if (rt.eventNumber == 0 && eivl.Count > 0)  /* Special case - want alle intervals */
                 {
                     int rowOffset = rt.layout.timeStamps ? 2 : 1;
                     

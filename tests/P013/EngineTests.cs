@@ -241,6 +241,36 @@ namespace IGSS.Tests.P013
             }
         }
 
+        [Fact]
+        public void Generate_AllIntervalsOfAnEventWithOneIntervalWriteItsAlarmsAndItsStart()
+        {
+            Excel.Application reader;
+            Excel.Workbook book = generate("OneInterval", (wb, sheet1, pump, evt) =>
+            {
+                // PumpRun's runs of at most seven hours: 00:00-06:00 alone
+                evt.duration = 7 * 3600;
+                wb.reportEvents.updateEvent(evt);
+                reportTag alm = tag(TAGTYPE.ALARM, 101, "Tank1_Level", SRC.ELM_ALARM, DR.NONE, REDUCTION1.UNKNOWN, IVLUNIT.ALL);
+                alm.almReduc1 = ALMREDUCTION1.ALNO;
+                alm.almReduc2 = ALMREDUCTION2.NONE;
+                alm.almGrouping = ALMREDGROUP.NONE;
+                alm.eventID = evt.eventID;
+                alm.eventNumber = Event.EVENTNO_ALL;
+                wb.reportObjects.insertReportObject(alm, (Excel.Range)sheet1.Cells[2, 2]);
+                wb.reportObjects.insertReportObject(eventTag(TAGTYPE.EVENTINFO_START, evt, Event.EVENTNO_ALL), (Excel.Range)sheet1.Cells[2, 3]);
+            }, null, out reader);
+            try
+            {
+                // alarms.txt: the alarm of Tank1_Level begun in the run (05:15); the run's start
+                Assert.Equal(new object[] { 100.0, null }, new[] { cell(book, "Sheet1", 2, 2), cell(book, "Sheet1", 3, 2) });
+                Assert.Equal((DateTime)day, DateTime.FromOADate((double)cell(book, "Sheet1", 2, 3)));
+            }
+            finally
+            {
+                Utilities.releaseXL(ref reader);
+            }
+        }
+
         private void startTag(ThisWorkbook wb, Excel.Worksheet sheet)
         {
             wb.reportObjects.insertReportObject(new reportTag(dbg, conf) { tagType = TAGTYPE.RUNTIME_STARTTIME }, (Excel.Range)sheet.Cells[2, 2]);
