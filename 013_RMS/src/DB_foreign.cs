@@ -241,8 +241,8 @@ namespace RMS {
                     } else if (valType == typeof(byte)) {
                         val = rdr.GetByte(colIdx);
                     } else if (valType == typeof(bool)) {
-                        // A true boolean is stored as 0 and a false one as 1.
-                        val = rdr.GetBoolean(colIdx) ? 0 : 1;
+                        // A true boolean is stored as 1 and a false one as 0.
+                        val = rdr.GetBoolean(colIdx) ? 1 : 0;
                     } else
                         throw (new Exception(String.Format(RMS.Properties.Resources.IDS_ERR_FRG_NUMVALTYPE, ds.name, valType)));
                 }

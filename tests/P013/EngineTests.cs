@@ -392,6 +392,27 @@ namespace IGSS.Tests.P013
         }
 
         [Fact]
+        public void ForeignRows_BooleanValueReadsOneWhenTrueAndZeroWhenFalse()
+        {
+            ForeignDataSource src = new ForeignDataSource(dbg) { name = "Pumps", fieldType = ETYPE.DIGITAL };
+            System.Data.DataTable rows = new System.Data.DataTable();
+            rows.Columns.Add("ts", typeof(DateTime));
+            rows.Columns.Add("running", typeof(bool));
+            rows.Rows.Add(new DateTime(2026, 12, 1, 6, 0, 0), true);
+            rows.Rows.Add(new DateTime(2026, 12, 1, 12, 0, 0), false);
+            using (System.Data.DataTableReader rdr = rows.CreateDataReader())
+            {
+                bool withQuality;
+                Type valType;
+                Assert.True(rdr.Read());
+                DB_foreign.checkFields(src, rdr, out withQuality, out valType);
+                Assert.Equal(1.0, (double)DB_foreign.extractValue(src, rdr, valType, day, IGSSQUALITY.qualGOOD).val);
+                Assert.True(rdr.Read());
+                Assert.Equal(0.0, (double)DB_foreign.extractValue(src, rdr, valType, day, IGSSQUALITY.qualGOOD).val);
+            }
+        }
+
+        [Fact]
         public void UnackDuration_OfAnAlarmStillActiveAndUnacknowledgedRunsToTheWindowEnd()
         {
             DB_manager db = new DB_manager(conf, dbg, true);
