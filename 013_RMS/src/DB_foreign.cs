@@ -179,8 +179,8 @@ namespace RMS {
                         // A source without a timestamp stamps each row with the current local
                         // time.
                         IGSSTIME dt = ds.noTimeStamp ? IGSSTIME.ltime() : (IGSSTIME)rdr.GetDateTime(0);
-                        // Rows without a quality column are given BAD quality.
-                        IGSSQUALITY q = inclQ ? (IGSSQUALITY)rdr.GetInt32(ds.noTimeStamp ? 1 : 2) : IGSSQUALITY.BAD;
+                        // Rows without a quality column are given GOOD quality.
+                        IGSSQUALITY q = inclQ ? (IGSSQUALITY)rdr.GetInt32(ds.noTimeStamp ? 1 : 2) : IGSSQUALITY.qualGOOD;
                         if (!ds.isUTC) {
                             // Converts the source's local time back to UTC, the opposite direction
                             // of the query bounds.

@@ -163,7 +163,7 @@ namespace RMS {
                     IGSSTIME dt = (IGSSTIME)rd.GetDateTime(0);
                     // Reads the quality from column 2, which assumes a timestamp column comes
                     // first.
-                    IGSSQUALITY q = inclQ ? (IGSSQUALITY)rd.GetInt32(2) : IGSSQUALITY.BAD;
+                    IGSSQUALITY q = inclQ ? (IGSSQUALITY)rd.GetInt32(2) : IGSSQUALITY.qualGOOD;
                     if (!foreignDS.isUTC) {
                         IGSSTIME.AddUtcOffset(ref dt, false);
                     }
