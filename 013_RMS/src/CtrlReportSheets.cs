@@ -33,8 +33,8 @@ namespace RMS
             m_sheets = Globals.ThisWorkbook.reportOptions;
             m_event = Globals.ThisWorkbook.reportEvents;
             CultureInfo oldCI = Utilities.SetXLculture();
-            populateList();
             m_dirty = false;
+            populateList();
             enableControls();
             Utilities.SetCulture(oldCI);
         }

@@ -425,6 +425,30 @@ namespace IGSS.Tests.P013
         }
     
         [Fact]
+        public void ReportSheets_ASheetWithNoDefinitionAtStartIsStoredWhenTheWorkbookIsSaved()
+        {
+            Excel.Application app = new Excel.ApplicationClass();
+            Excel.Workbook book = app.Workbooks.Add();
+            ((Excel.Worksheet)book.Worksheets.Add(null, book.Worksheets[1])).Name = "Pump";
+            book.SaveAs(Path.Combine(m_rms.data.dir, "Sheets" + Guid.NewGuid().ToString("N") + ".xlsx"));
+            ThisWorkbook wb = new ThisWorkbook(app, book);
+            wb.Startup();
+            try
+            {
+                wb.BeforeSave();
+                List<SHEET> stored = wb.reportOptions.getSheets();
+                Assert.Contains(stored, sh => sh.name == "Sheet1" && sh.check);
+                Assert.Contains(stored, sh => sh.name == "Pump" && !sh.check);
+            }
+            finally
+            {
+                wb.Shutdown();
+                Utilities.releaseXL(ref app);
+                Globals.ThisWorkbook = m_wb;
+            }
+        }
+
+        [Fact]
         public void PastedCopyOfATagGetsItsOwnTag_DeletedTagIsRemovedOnTheNextActivation()
         {
             Excel.Range b2 = (Excel.Range)m_sheet.Cells[2, 2], b5 = (Excel.Range)m_sheet.Cells[5, 2];
