@@ -99,7 +99,7 @@ namespace Maintenance
 		/// <summary>
 		/// Each record is first read as the common mntobjdata header to learn mtype, then read
 		/// again from the same pointer as the matching struct. Records of any other mtype add no
-		/// job.
+		/// job. A used-time or changes job takes the states that come with its record.
 		/// </summary>
 		static public int EnumCallbackHandler(IntPtr pMntObj, IntPtr pStates, int iNStates)
 		{
@@ -119,12 +119,16 @@ namespace Maintenance
 				mntobjutm mntutm = new mntobjutm();
 				mntutm = (mntobjutm)(Marshal.PtrToStructure(pMntObj,typeof(mntobjutm)));
 				Job ju = new Job( mntutm);
+				if (iNStates > 0)
+					Marshal.Copy(pStates, ju.pDigStates, 0, iNStates);
 				MainForm.app.AddJob ( ju);
 				break;
 			case tagMNTTYPE.MNTTYPE_CHANGES:
 				mntobjchg mntchg = new mntobjchg();
 				mntchg = (mntobjchg)(Marshal.PtrToStructure(pMntObj,typeof(mntobjchg)));
 				Job jc = new Job( mntchg);
+				if (iNStates > 0)
+					Marshal.Copy(pStates, jc.pDigStates, 0, iNStates);
 				MainForm.app.AddJob ( jc);
 				break;
 			case tagMNTTYPE.MNTTYPE_COUNT:

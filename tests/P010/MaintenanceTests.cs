@@ -253,6 +253,32 @@ namespace IGSS.Tests.P010
         }
 
         [Fact]
+        public void EditJob_OfAReloadedChangesJob_KeepsItsStates()
+        {
+            using (MaintenanceApp app = new MaintenanceApp())
+            {
+                newJob(app, "btnAddChangesJob", "Pump1", "Pump starts", 10);
+                MaintenanceApp.withDialogs(() => app.call("jobGrid_OnEditJob", job("Pump starts").GUID, EventArgs.Empty),
+                    dlg =>
+                    {
+                        MaintenanceApp.find<CheckedListBox>(dlg).SetItemChecked(1, true);
+                        MaintenanceApp.find<Button>(dlg, "OK").PerformClick();
+                    });
+                app.call("buttonRefreshJobList_Click", null, EventArgs.Empty);
+
+                int[] shown = null;
+                MaintenanceApp.withDialogs(() => app.call("jobGrid_OnEditJob", job("Pump starts").GUID, EventArgs.Empty),
+                    dlg =>
+                    {
+                        shown = MaintenanceApp.find<CheckedListBox>(dlg).CheckedIndices.Cast<int>().ToArray();
+                        MaintenanceApp.find<Button>(dlg, "OK").PerformClick();
+                    });
+                Assert.Equal(new[] { 1 }, shown);
+                Assert.Equal("1", app.records().Single()[3]);
+            }
+        }
+
+        [Fact]
         public void EditNote_WritesTheNoteFileAndKeepsItsNameInTheRecord()
         {
             using (MaintenanceApp app = new MaintenanceApp())
