@@ -1,6 +1,9 @@
 extern alias dash;
 using System;
+using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Soap;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using IGSS;
@@ -113,6 +116,31 @@ namespace IGSS.Tests.P004
             view.SelectedItem = "Original";
             typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(view, new object[] { EventArgs.Empty });
             Assert.Equal("Original", app.container.Name);
+        }
+
+        /// <summary>A type that no dashboard holds; it notes when a file makes one.</summary>
+        [Serializable]
+        public class Foreign : ISerializable
+        {
+            public static bool made;
+            public Foreign() { }
+            protected Foreign(SerializationInfo info, StreamingContext context) { made = true; }
+            public void GetObjectData(SerializationInfo info, StreamingContext context) { }
+        }
+
+        [Fact]
+        public void Open_RefusesAFileOfTheServerThatNamesATypeNoDashboardHolds()
+        {
+            if (app.container != null && app.container.dirty)
+                app.click("butSave");
+            using (Stream s = File.Create(Path.Combine(app.dir, "genfiles", "Foreign.DASH")))
+                new SoapFormatter().Serialize(s, new Foreign());
+            app.pollServer();
+            DashboardApp.answer<FileOpen>(d => { find<ListBox>(d).SelectedItem = "Foreign"; return DialogResult.OK; });
+            DashboardApp.answerMessageBox(DialogResult.OK);
+            app.click("buttonFileOpen");
+            Assert.False(Foreign.made);
+            Assert.Null(app.container);
         }
 
         [Fact]

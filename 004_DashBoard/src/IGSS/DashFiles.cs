@@ -4,7 +4,10 @@ using DevComponents.DotNetBar;
 using IGSS.Properties;
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Soap;
 using System.Timers;
 using System.Windows.Forms;
@@ -241,6 +244,9 @@ namespace IGSS
                     Stream fs = File.OpenRead(path);
 
                     SoapFormatter formatter = new SoapFormatter();
+                    DashBinder binder = new DashBinder();
+                    formatter.Binder = binder;
+                    formatter.SurrogateSelector = binder;
 
                     // Read from file and desiarilize to a WidgetContainer object
                     wc = (DashBoard.WidgetContainer)formatter.Deserialize(fs);
@@ -488,6 +494,44 @@ namespace IGSS
         }
 
         #endregion
+
+        /// <summary>
+        /// A dashboard file holds the container, its widgets, their colours and plain values. Any
+        /// other type that a file from the server names is refused before it is created. Mono's
+        /// SoapFormatter asks no binder for the core library's types, but it asks the selector.
+        /// </summary>
+        private class DashBinder : SerializationBinder, ISurrogateSelector
+        {
+            private static bool admitted(Type t)
+            {
+                return t.IsPrimitive || t == typeof(String) || t == typeof(Color)
+                    || t == typeof(DashBoard.WidgetContainer) || t.IsSubclassOf(typeof(DashBoard.WidgetBase));
+            }
+
+            public override Type BindToType(String assemblyName, String typeName)
+            {
+                String asm = new AssemblyName(assemblyName).Name;
+                foreach (Type known in new Type[] { typeof(DashFiles), typeof(Color), typeof(String) })
+                {
+                    Type t = asm == known.Assembly.GetName().Name ? known.Assembly.GetType(typeName) : null;
+                    if (t != null && admitted(t))
+                        return t;
+                }
+                throw new SerializationException(String.Format("{0}, {1}", typeName, assemblyName));
+            }
+
+            public ISerializationSurrogate GetSurrogate(Type type, StreamingContext context, out ISurrogateSelector selector)
+            {
+                if (!admitted(type))
+                    throw new SerializationException(type.AssemblyQualifiedName);
+                selector = null;
+                return null;
+            }
+
+            public void ChainSelector(ISurrogateSelector selector) { throw new NotSupportedException(); }
+
+            public ISurrogateSelector GetNextSelector() { return null; }
+        }
 
         public event EventHandler<EventArgs> dashFilesChanged;
         private DashConfig m_conf;
