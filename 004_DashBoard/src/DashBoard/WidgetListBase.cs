@@ -769,9 +769,10 @@ namespace DashBoard
             // descending and 0 means not sorted.
             int currSortOrder = m_listFormat[column].sortSeq;
 
-            // make room for the toggled column - (+/-) 1,2,3 must now be (+/-) 2,3
+            // make room for the toggled column - (+/-) 1,2,3 must now be (+/-) 2,3. An unsorted
+            // column stays 0; toggling one puts every sorted column one place later.
             for (int i = 0; i < m_listFormat.Count; i++)
-                if (Math.Abs(m_listFormat[i].sortSeq) < Math.Abs(currSortOrder))
+                if (m_listFormat[i].sortSeq != 0 && (currSortOrder == 0 || Math.Abs(m_listFormat[i].sortSeq) < Math.Abs(currSortOrder)))
                     m_listFormat[i].sortSeq += m_listFormat[i].sortSeq > 0 ? 1 : -1;
 
             // toggle the specified column
