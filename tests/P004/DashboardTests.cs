@@ -116,6 +116,11 @@ namespace IGSS.Tests.P004
             view.SelectedItem = "Original";
             typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(view, new object[] { EventArgs.Empty });
             Assert.Equal("Original", app.container.Name);
+            // the next start empties the local copies and still lists the recent dashboards of the server
+            DashFiles next = new DashFiles(app.form.m_conf);
+            ((System.Timers.Timer)typeof(DashFiles).GetField("m_timer", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(next)).Enabled = false;
+            Assert.True(app.get<BaseItem>("butMRU1").Visible && app.get<BaseItem>("butMRU2").Visible);
+            Assert.Equal("Other", app.get<BaseItem>("butMRU2").Text.Substring(4));
         }
 
         /// <summary>A type that no dashboard holds; it notes when a file makes one.</summary>

@@ -338,7 +338,7 @@ namespace IGSS
             for (int i = 1; i <= MRUCOUNT; i++)
             {
                 mru = reg.myGetPrivateProfileString("Dashboard", String.Format("MRU_{0}", i), "", reg.REGDEST.REG_LOCAL_MACHINE);
-                if (mru != "" && nameExist(mru))
+                if (mru != "" && (nameExist(mru) || m_files.Contains(mru)))
                     m_mru[j++] = mru;
             }
             fillMRUbuttons();
